@@ -1,0 +1,15 @@
+// Engine stand-in: UnityEngine.RequireComponent, names a component that must sit beside this one.
+using System;
+
+namespace UnityEngine {
+  [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
+  public sealed class RequireComponent : Attribute {
+    public Type m_Type0;
+    public Type m_Type1;
+    public Type m_Type2;
+
+    public RequireComponent(Type requiredComponent) {
+      m_Type0 = requiredComponent;
+    }
+  }
+}

@@ -1,0 +1,10 @@
+// Engine stand-in: UnityEngine.TouchPhase, the phase of a touch on the screen.
+namespace UnityEngine {
+  public enum TouchPhase {
+    Began = 0,
+    Moved = 1,
+    Stationary = 2,
+    Ended = 3,
+    Canceled = 4
+  }
+}
