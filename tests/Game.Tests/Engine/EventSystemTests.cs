@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-namespace Game.Tests.Engine
+namespace Game.Tests.EngineStandIn
 {
   public class EventSystemTests
   {
