@@ -1116,6 +1116,11 @@ public class AnalyticManager : Singleton<AnalyticManager>
         this.LogGaEvent("UI_Shop", "Leave");
     }
 
+    public void SendExtendPack_Start(string iapId)
+    {
+        this.LogGaEvent("UI_ExtendPack", "Start", iapId);
+    }
+
     public void SendShopEquip(string iapId)
     {
         this.LogGaEvent("UI_Shop", "Equip", iapId);

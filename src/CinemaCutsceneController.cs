@@ -1,6 +1,5 @@
 #define DEF_DISABLE_DEBUGLOG
 using SolvoVik.Utilities;
-using SolvoVik.Utilities.SystemExtensions;
 using UnityEngine;
 
 /// <summary>

@@ -130,6 +130,7 @@ public static class ConstValue
 
     public static readonly string IAP_THANKFORBUY = "UIShop_ConfirmBuy";
     public static readonly string IAP_THANKFORFOLLOW = "UIShop_ConfirmFollow";
+    public static readonly string IAP_STORE_OPUS2 = "Store_OPUS2";
 
     public static readonly string FACEBOOK_LINK = "http://redirect.studio.example/OurGamesRedirect.html?game=Social_Facebook";
     public static readonly string TWITTER_LINK = "http://redirect.studio.example/OurGamesRedirect.html?game=Social_Twitter";

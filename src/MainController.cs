@@ -375,7 +375,7 @@ public partial class MainController : TSRootBehaviour<MainController> {
       NoteLocalKey = "UIMode_Reminder"
     };
     // Mouse and keyboard gets three choices. Every other platform gets two, using EASY2 and HARD2.
-    if (PlatformManager.nowPlatform == EnumPlatformControl.MOUSE_KEYBOARD) {
+    if (PlatformManager.nowPlatform == EnumPlatform.PC) {
       UIModeBtnBase.Setting veryEasyBtnSetting = new UIModeBtnBase.Setting {
         Mode = (int)EnumDifficultyMode.BOOK,
         TitleLocalKey = "UIMode_VeryEasyTitle",

@@ -6,9 +6,6 @@ using SolvoVik.Utilities;
 using System;
 using UnityEngine.UI;
 
-#if DEF_DISABLE_DEBUGLOG
-using Debug = UnityEngine.Debug;
-#endif
 
 public class MainMenuController : MonoBehaviour
 {
@@ -109,7 +106,7 @@ public class MainMenuController : MonoBehaviour
         merchRoot.SetActive(false);
 
         //version
-        versionText.text = string.Format("v{0}", Tools.CurrentBundleVersion.version);
+        versionText.text = string.Format("v{0}", SolvoVik.Utilities.Tools.CurrentVersion.bundleVersion);
         var ga = GameAnalyticsSDK.GameAnalytics.SettingsGA;
         int nowPlatform = -1;
 

@@ -3,7 +3,6 @@
 using System;
 using System.Diagnostics;
 using System.Collections.Generic;
-using Debug = UnityEngine.Debug;
 using Random = UnityEngine.Random;
 
 using UnityEngine;
@@ -204,7 +203,7 @@ public class SocialController : Singleton<SocialController>
         socialHelper.LoadFriends(callback);
     }
 
-    public ILeaderboard LoadLeaderboard(string leaderboardId, Range range, System.Action<bool> callback, UserScope userScope = UserScope.Global, TimeScope timeScope = TimeScope.AllTime)
+    public ILeaderboard LoadLeaderboard(string leaderboardId, UnityEngine.SocialPlatforms.Range range, System.Action<bool> callback, UserScope userScope = UserScope.Global, TimeScope timeScope = TimeScope.AllTime)
     {
         return socialHelper.LoadLeaderboard(leaderboardId, range, callback, userScope, timeScope);
     }

@@ -278,7 +278,7 @@ public class UIExtendPacksController : TSBaseBehaviour
 
     private void OnCloseBtnClick(GameObject obj)
     {
-        TSRootBehaviour<SolvoVik.Utilities.Audio.AudioController>.Instance.PlayAudioDefault(AudioDefault.AudioCallType.Option_BtnClose);
+        TSRootBehaviour<AudioController>.Instance.PlayAudioDefault(AudioDefault.AudioCallType.Option_BtnClose);
         AnalyticManager.Instance.SendShopCloseBtn();
         // Restores the cursor and selection before the callback, so the caller sees the input
         // state from before the popup.
@@ -290,13 +290,13 @@ public class UIExtendPacksController : TSBaseBehaviour
 
     private void OnRestoreBtnClick()
     {
-        TSRootBehaviour<SolvoVik.Utilities.Audio.AudioController>.Instance.PlayAudioRoomHUD(AudioRoomHUD.AudioCallType.BtnIAP);
+        TSRootBehaviour<AudioController>.Instance.PlayAudioRoomHUD(AudioRoomHUD.AudioCallType.BtnIAP);
         AnalyticManager.Instance.SendShopRestoreBtn();
     }
 
     private void OnRedeemBtnClick()
     {
-        TSRootBehaviour<SolvoVik.Utilities.Audio.AudioController>.Instance.PlayAudioRoomHUD(AudioRoomHUD.AudioCallType.BtnIAP);
+        TSRootBehaviour<AudioController>.Instance.PlayAudioRoomHUD(AudioRoomHUD.AudioCallType.BtnIAP);
         AnalyticManager.Instance.SendShopRedeemBtn();
         // The notification panel is brought to the front for the prompt and its old sibling index
         // is kept, so every exit path can put it back.

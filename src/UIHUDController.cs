@@ -4,7 +4,6 @@ using DG.Tweening;
 using SolvoVik.Utilities.MultiPlatform;
 using System;
 using SolvoVik.Utilities;
-using SolvoVik.Utilities.Tween;
 
 /// <summary>
 /// HUD overlay for the space scene; hardware input and on-screen buttons both route to the same

@@ -1,7 +1,6 @@
 using SolvoVik.Utilities;
 using UnityEngine;
 using DG.Tweening;
-using SolvoVik.Utilities.Tween;
 using System;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using SolvoVik.Utilities;
-using SolvoVik.IO;
 
 /// <summary>
 /// One dialog host for notice, yes/no, name confirmation and text input panels; only one panel is

@@ -238,7 +238,7 @@ public class UIOptionController : MonoBehaviour
     /// </summary>
     private void ResetGameMode(EnumDifficultyMode mode)
     {
-        if (PlatformManager.nowPlatform == PlatformType.AppleMobile)
+        if (PlatformManager.nowPlatform == EnumPlatform.MOBILE)
         {
             switch (mode)
             {
@@ -521,7 +521,7 @@ public class UIOptionController : MonoBehaviour
     {
         TSRootBehaviour<AudioController>.Instance.PlayAudioDefault(AudioDefault.AudioCallType.Option_MusicOn);
 
-        if (PlatformManager.nowPlatform == PlatformType.AppleMobile)
+        if (PlatformManager.nowPlatform == EnumPlatform.MOBILE)
         {
             switch (lastSelectMode)
             {

@@ -3,9 +3,6 @@
 using UnityEngine;
 using DG.Tweening;
 using SolvoVik.Utilities;
-#if ENABLE_SOCIAL
-using SolvoVik.Utilities.Social;
-#endif
 using UnityEngine.UI;
 
 public class UIRoomHUDController : TSBaseBehaviour {

@@ -737,6 +737,15 @@ public class UIShopController : TSBaseBehaviour
     }
 
     /// <summary>
+    /// Closes the shop without its close callback, for a caller that takes over the screen.
+    /// </summary>
+    public void OnForceDisable()
+    {
+        JoystickEnd();
+        Destroy(gameObject);
+    }
+
+    /// <summary>
     /// Close
     /// </summary>
     private void OnCloseBtnClick(GameObject obj)

@@ -1,3 +1,4 @@
+using SolvoVik.Utilities.Animation;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;

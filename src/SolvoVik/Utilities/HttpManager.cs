@@ -130,6 +130,27 @@ namespace SolvoVik.Utilities
         }
 
         /// <summary>
+        /// Waits for the request, then calls back with its HTTP status (0 when no response came)
+        /// and its text.
+        /// </summary>
+        public void SendRequest(WWW www, System.Action<int, string> callback)
+        {
+            StartCoroutine(DoRequest(www, callback));
+        }
+
+        private static IEnumerator DoRequest(WWW www, System.Action<int, string> callback)
+        {
+            yield return www;
+            int statusCode = 0;
+            string status;
+            if (www.responseHeaders.TryGetValue("STATUS", out status))
+            {
+                int.TryParse(status.Split(' ')[1], out statusCode);
+            }
+            callback(statusCode, www.text);
+        }
+
+        /// <summary>
         /// Selects which handlers and headers CreateWebRequest attaches. enableUpload is only read
         /// by the payload overload.
         /// </summary>

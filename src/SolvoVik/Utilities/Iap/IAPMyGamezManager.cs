@@ -2,7 +2,6 @@
 
 using UnityEngine;
 using System.Collections.Generic;
-using Debug = TSUtil.Debug;
 using System;
 using Prime31;
 

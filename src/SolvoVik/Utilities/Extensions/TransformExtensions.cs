@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace SolvoVik.Utilities
+namespace SolvoVik.Utilities.Extensions
 {
     public static class TransformExtensions
     {

@@ -1,0 +1,10 @@
+// SCAFFOLD (generated from shared/gaps.md; replace with real code)
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public enum EnumGameCenterLeaderBoardId {
+  Leaderboard_Collection,
+  Leaderboard_TotalScan,
+}

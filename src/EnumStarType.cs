@@ -1,0 +1,15 @@
+// SCAFFOLD (generated from shared/gaps.md; replace with real code)
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public enum EnumStarType {
+  Exoplanet,
+  Unknown,
+  Dead,
+  DeadWithPlanet,
+  FoundSolar,
+  FoundLisa,
+  Background,
+}

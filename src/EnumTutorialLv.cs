@@ -1,0 +1,14 @@
+// SCAFFOLD (generated from shared/gaps.md; replace with real code)
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public enum EnumTutorialLv {
+  MAX,
+  MOVE,
+  REPOSITION,
+  SCAN,
+  SCAN_AGAIN,
+  SCAN_SUCCESS,
+}

@@ -1,0 +1,9 @@
+// SCAFFOLD (generated from shared/gaps.md; replace with real code)
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class RedeemResult {
+  public List<string> Items = new List<string>();
+}

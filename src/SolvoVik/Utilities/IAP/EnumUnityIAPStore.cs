@@ -1,0 +1,12 @@
+// SCAFFOLD (generated from shared/gaps.md; replace with real code)
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SolvoVik.Utilities.IAP {
+  public enum EnumUnityIAPStore {
+    APPLE_APPSTORE,
+    GOOGLE_PLAY,
+  }
+}

@@ -1,0 +1,11 @@
+// SCAFFOLD (generated from shared/gaps.md; replace with real code)
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace GameAnalyticsSDK.Setup {
+  public class Settings {
+    public string[] Build;
+  }
+}

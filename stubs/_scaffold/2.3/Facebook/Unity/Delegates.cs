@@ -1,0 +1,1 @@
+namespace Facebook.Unity { public delegate void InitDelegate(); public delegate void HideUnityDelegate(bool isUnityShown); }
