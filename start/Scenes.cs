@@ -1,0 +1,9 @@
+// The start's scenes: the builder of each scene in the build settings, registered with the engine.
+using UnityEngine;
+
+public static class Scenes
+{
+  public static void Register()
+  {
+  }
+}
