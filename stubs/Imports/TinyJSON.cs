@@ -1,0 +1,7 @@
+// Stand-in for the TinyJSON library's namespace: the game only imports it (using TinyJSON) and uses nothing from it.
+namespace TinyJSON
+{
+  internal static class Imported
+  {
+  }
+}
