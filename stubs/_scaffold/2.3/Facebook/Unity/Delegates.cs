@@ -1,1 +1,0 @@
-namespace Facebook.Unity { public delegate void InitDelegate(); public delegate void HideUnityDelegate(bool isUnityShown); }

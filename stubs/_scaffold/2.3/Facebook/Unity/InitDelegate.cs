@@ -1,9 +1,0 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-namespace Facebook.Unity {
-  // TODO delegate Facebook.Unity.InitDelegate
-}
