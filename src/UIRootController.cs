@@ -1,36 +1,165 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using SolvoVik.Utilities;
+using SolvoVik.Utilities.ObjectPools;
 
-public class UIRootController : TSRootBehaviour<UIRootController> {
-  public List<string> missionList = new List<string>();
-  public MainMenuController mainMenuController;
-  public SolvoVik.Utilities.ObjectPools.ObjectPool uiLockPool;
-  public UIAboutUsController aboutUsCtrl;
-  public UIDatabaseController databaseCtrl;
-  public UIExtendPacksController extendPackCtrl;
-  public UIHUDController spaceHUDCtrl;
-  public UIHeadphonesController headphonesCtrl;
-  public UILanguageController languageCtrl;
-  public UILoaderController loaderCtrl;
-  public UIMissionDialogController missionDialogCtrl;
-  public UIModeController modeController;
-  public UINotificationController notificationCtrl;
-  public UINotificationFullController notificationFullCtrl;
-  public UIOptionController optionCtrl;
-  public UIPaywallController paywallCtrl;
-  public UIRoomHUDController roomHUDCtrl;
-  public UISelectController selectCtrl;
-  public UIShopController shopCtrl;
-  public UIUnlockController unlockCtrl;
-  public int charOfLine;
-  public void FadeToBlack(bool p0, float p1, Action p2, bool p3) { throw new System.NotImplementedException(); }
-  public void FadeToColor(Color p0, bool p1, float p2, Action p3, bool p4) { throw new System.NotImplementedException(); }
-  public void MainMenuEnd() { throw new System.NotImplementedException(); }
-  public void ShowOffSpaceDialogueRealTime() { throw new System.NotImplementedException(); }
-  public void ShowRoomHUD(bool p0, bool p1, bool p2) { throw new System.NotImplementedException(); }
-  public void ShowSpaceDiaglogueRealTime(List<StoryReportData> p0, float p1) { throw new System.NotImplementedException(); }
-  public void ShowStoryReportDialog(List<StoryReportData> p0, bool p1, Action p2, EnumDialogTransferIcon p3) { throw new System.NotImplementedException(); }
+/// <summary>
+/// The root of the UI: it holds every screen, so the game reaches them through Instance. Screens
+/// that destroy themselves when they close (the shop, options, paywall, episode packs, select and
+/// the full notification) are made anew from their prefab whenever they are asked for again.
+/// </summary>
+public class UIRootController : TSRootBehaviour<UIRootController>
+{
+    [Header("Main Menu")]
+    public UIHeadphonesController headphonesCtrl;
+    public MainMenuController mainMenuController;
+    public UILanguageController languageCtrl;
+    public UIModeController modeController;
+    public UILoaderController loaderCtrl;
+
+    [Header("Game")]
+    public UIRoomHUDController roomHUDCtrl;
+    public UIHUDController spaceHUDCtrl;
+    public UIStoryDialogController storyDialogCtrl;
+    public UIAboutUsController aboutUsCtrl;
+    public UIDatabaseController databaseCtrl;
+    public UIMissionDialogController missionDialogCtrl;
+    public UIUnlockController unlockCtrl;
+    public ObjectPool uiLockPool;
+
+    [Header("Notification")]
+    public UINotificationController notificationCtrl;
+
+    [Header("Made On Demand")]
+    public UINotificationFullController notificationFullPrefab;
+    public UISelectController selectPrefab;
+    public UIShopController shopPrefab;
+    public UIOptionController optionPrefab;
+    public UIPaywallController paywallPrefab;
+    public UIExtendPacksController extendPackPrefab;
+
+    [Header("Fade")]
+    public CanvasGroup fadeGroup;
+    public Image fadeImg;
+
+    /// <summary>
+    /// Characters per line of story text in languages written with spaces between words.
+    /// </summary>
+    public int charOfLine = 40;
+
+    /// <summary>
+    /// Ids of the missions the player has completed; the episode packs' conditions are checked
+    /// against it.
+    /// </summary>
+    [HideInInspector]
+    public List<string> missionList = new List<string>();
+
+    UINotificationFullController notificationFullInstance;
+    UISelectController selectInstance;
+    UIShopController shopInstance;
+    UIOptionController optionInstance;
+    UIPaywallController paywallInstance;
+    UIExtendPacksController extendPackInstance;
+    Coroutine fadeRoutine;
+
+    public UINotificationFullController notificationFullCtrl { get { return Spawn(ref notificationFullInstance, notificationFullPrefab); } }
+    public UISelectController selectCtrl { get { return Spawn(ref selectInstance, selectPrefab); } }
+    public UIShopController shopCtrl { get { return Spawn(ref shopInstance, shopPrefab); } }
+    public UIOptionController optionCtrl { get { return Spawn(ref optionInstance, optionPrefab); } }
+    public UIPaywallController paywallCtrl { get { return Spawn(ref paywallInstance, paywallPrefab); } }
+    public UIExtendPacksController extendPackCtrl { get { return Spawn(ref extendPackInstance, extendPackPrefab); } }
+
+    /// <summary>
+    /// The screen's live instance, or a new, inactive one from its prefab when it has none.
+    /// </summary>
+    T Spawn<T>(ref T instance, T prefab) where T : Component
+    {
+        if (null == instance)
+        {
+            instance = Instantiate(prefab, transform, false);
+            instance.name = prefab.name;
+            instance.gameObject.SetActive(false);
+        }
+        return instance;
+    }
+
+    /// <summary>
+    /// Ends the main menu: the menu itself and the screens of the new-game path go away.
+    /// </summary>
+    public void MainMenuEnd()
+    {
+        if (null != mainMenuController)
+        {
+            mainMenuController.Free();
+        }
+        if (null != languageCtrl)
+        {
+            languageCtrl.gameObject.SetActive(false);
+        }
+        if (null != modeController)
+        {
+            modeController.gameObject.SetActive(false);
+        }
+    }
+
+    public void ShowRoomHUD(bool isShow, bool haveNewColle, bool btnSpaceShowNew)
+    {
+        roomHUDCtrl.Show(isShow, haveNewColle, btnSpaceShowNew);
+    }
+
+    public void ShowStoryReportDialog(List<StoryReportData> datas, bool enableEntry, Action callback, EnumDialogTransferIcon transferIcon)
+    {
+        storyDialogCtrl.Show(datas, enableEntry, transferIcon, callback);
+    }
+
+    public void ShowSpaceDiaglogueRealTime(List<StoryReportData> datas, float showTime)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void ShowOffSpaceDialogueRealTime()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void FadeToBlack(bool isFadeIn, float duration, Action callback, bool ignoreTimeScale)
+    {
+        FadeToColor(Color.black, isFadeIn, duration, callback, ignoreTimeScale);
+    }
+
+    /// <summary>
+    /// Fading in covers the screen with the color over duration; fading out uncovers it. The
+    /// callback runs once the fade is done; a new fade replaces one that is still running.
+    /// </summary>
+    public void FadeToColor(Color color, bool isFadeIn, float duration, Action callback, bool ignoreTimeScale)
+    {
+        if (null != fadeRoutine)
+        {
+            StopCoroutine(fadeRoutine);
+        }
+        fadeImg.color = color;
+        fadeGroup.gameObject.SetActive(true);
+        fadeRoutine = StartCoroutine(Fade(isFadeIn ? 1f : 0f, duration, callback, ignoreTimeScale));
+    }
+
+    IEnumerator Fade(float targetAlpha, float duration, Action callback, bool ignoreTimeScale)
+    {
+        float startAlpha = fadeGroup.alpha;
+        for (float time = 0f; time < duration; time += ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime)
+        {
+            fadeGroup.alpha = Mathf.Lerp(startAlpha, targetAlpha, time / duration);
+            yield return null;
+        }
+        fadeGroup.alpha = targetAlpha;
+        // The cover stops taking clicks once it is clear.
+        fadeGroup.gameObject.SetActive(targetAlpha > 0f);
+        fadeRoutine = null;
+        if (null != callback)
+        {
+            callback();
+        }
+    }
 }
