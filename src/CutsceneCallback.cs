@@ -1,10 +1,37 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
 using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
-public class CutsceneCallback : UnityEngine.MonoBehaviour {
-  public Action finishCallback;
-  public bool autoDestroy;
+/// <summary>
+/// Calls back when the cutscene on its object finishes; with autoDestroy the cutscene's object
+/// is removed afterwards, for a cutscene made only for that one play.
+/// </summary>
+public class CutsceneCallback : MonoBehaviour
+{
+    public Action finishCallback;
+    public bool autoDestroy;
+
+    CinemaDirector.Cutscene cutscene;
+
+    void Awake()
+    {
+        cutscene = GetComponent<CinemaDirector.Cutscene>();
+        cutscene.CutsceneFinished += OnCutsceneFinished;
+    }
+
+    void OnDestroy()
+    {
+        cutscene.CutsceneFinished -= OnCutsceneFinished;
+    }
+
+    void OnCutsceneFinished(object sender, EventArgs e)
+    {
+        if (null != finishCallback)
+        {
+            finishCallback();
+        }
+        if (autoDestroy)
+        {
+            Destroy(gameObject);
+        }
+    }
 }

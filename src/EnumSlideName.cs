@@ -1,9 +1,7 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumSlideName {
-  Slide_Demo,
+/// <summary>
+/// Slide cutscenes, by the name of their resource.
+/// </summary>
+public enum EnumSlideName
+{
+    Slide_Demo,
 }

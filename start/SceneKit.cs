@@ -35,6 +35,12 @@ public static class SceneKit
     });
   }
 
+  /// <summary>A prefab holding a component of type T, its fields wired.</summary>
+  public static T Prefab<T>(string name) where T : Component
+  {
+    return Prefab(name, p => Wire(p.AddComponent<T>())).GetComponent<T>();
+  }
+
   /// <summary>
   /// Fills each of a script's empty serialized fields that holds a scene object (a GameObject or a component,
   /// not an array, not a prefab) with a new child object named like the field; a child that is one of the
