@@ -1,9 +1,11 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
 
+/// <summary>
+/// A mission the player holds: the star it points at, the mission's id and its group.
+/// </summary>
+[Serializable]
 public class MissionInfo {
+  public string starId;
   public string missionId;
+  public string missionGroup;
 }

@@ -1,13 +1,16 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
+using SolvoVik.Utilities.Localization;
 
+/// <summary>
+/// The player's options, saved apart from the game so that a restart keeps them. A new
+/// OptionInfo has no difficulty chosen yet (NA), music and sound on; its language is set by
+/// SaveInfoManager from the system language.
+/// </summary>
+[Serializable]
 public class OptionInfo {
-  public EnumDifficultyMode difficultyMode;
-  public SolvoVik.Utilities.Localization.EnumLanguage language;
-  public bool enableMusic;
-  public bool enableSound;
-  public bool isAskSurvey;
+  public EnumDifficultyMode difficultyMode = EnumDifficultyMode.NA;
+  public EnumLanguage language;
+  public bool enableMusic = true;
+  public bool enableSound = true;
+  public bool isAskSurvey = false;
 }

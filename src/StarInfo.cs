@@ -1,9 +1,11 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
 
+/// <summary>
+/// A scanned star kept in the save: which star, and the system name it carries (the name the
+/// player gave it).
+/// </summary>
+[Serializable]
 public class StarInfo {
+  public string starId;
   public string systemName;
 }

@@ -1,13 +1,20 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
+namespace SolvoVik.Utilities.Storage
+{
+    /// <summary>
+    /// Where save records are kept: strings by key.
+    /// </summary>
+    public interface IStorage
+    {
+        void SetString(string key, string value);
 
-namespace SolvoVik.Utilities.Storage {
-  public interface IStorage {
-    string GetString(string p0, string p1);
-    void Save();
-    void SetString(string p0, string p1);
-  }
+        /// <summary>
+        /// Returns defaultValue when nothing is kept under key.
+        /// </summary>
+        string GetString(string key, string defaultValue);
+
+        /// <summary>
+        /// Writes what was set so far to lasting storage.
+        /// </summary>
+        void Save();
+    }
 }
