@@ -1,9 +1,12 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumAudioSnapShot {
-  Slide,
+/// <summary>
+/// The audio mixer's snapshots; each value indexes AudioController.snapshots.
+/// </summary>
+public enum EnumAudioSnapShot
+{
+    /// <summary>
+    /// Value 0: the mix the game starts with.
+    /// </summary>
+    MainMenu,
+    Loading,
+    Slide,
 }

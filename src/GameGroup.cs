@@ -1,9 +1,8 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum GameGroup {
-  Mobile,
+/// <summary>
+/// The group of builds this one belongs to; its name keys the remote settings and is sent with
+/// the survey link.
+/// </summary>
+public enum GameGroup
+{
+    Mobile,
 }

@@ -1,8 +1,8 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
-public class NotificationController : UnityEngine.MonoBehaviour {
+/// <summary>
+/// The local notifications. MainController holds it, and nothing asks it for any yet.
+/// </summary>
+public class NotificationController : MonoBehaviour
+{
 }

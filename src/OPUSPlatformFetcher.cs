@@ -1,9 +1,18 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
+using SolvoVik.Utilities.MultiPlatform;
 
-public class OPUSPlatformFetcher {
-  public static OPUSPlatformFetcher Instance;
+/// <summary>
+/// Tells PlatformManager which platform this build is for.
+/// </summary>
+public class OPUSPlatformFetcher
+{
+    public static readonly OPUSPlatformFetcher Instance = new OPUSPlatformFetcher();
+
+    /// <summary>
+    /// This is the mobile (Android) build: ConstValue.GAME_GROUP is Mobile and MainController
+    /// holds the Android IAP key.
+    /// </summary>
+    public EnumPlatform FetchPlatform()
+    {
+        return EnumPlatform.MOBILE;
+    }
 }

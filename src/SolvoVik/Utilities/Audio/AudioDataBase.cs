@@ -1,10 +1,13 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
-namespace SolvoVik.Utilities.Audio {
-  public class AudioDataBase<T> : MonoBehaviour {
-  }
+namespace SolvoVik.Utilities.Audio
+{
+	/// <summary>
+	/// A clip table: one entry per AudioCallType, in the enum's order, so an entry is found by
+	/// its type's value.
+	/// </summary>
+	public class AudioDataBase<T> : MonoBehaviour
+	{
+		public T[] datas;
+	}
 }

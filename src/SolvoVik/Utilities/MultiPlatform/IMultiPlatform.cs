@@ -1,10 +1,12 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
+namespace SolvoVik.Utilities.MultiPlatform
+{
+    /// <summary>
+    /// A component that keeps its settings per platform.
+    /// </summary>
+    public interface IMultiPlatform
+    {
+        void SaveMultiInfo(EnumPlatform savePlatform);
 
-namespace SolvoVik.Utilities.MultiPlatform {
-  public interface IMultiPlatform {
-  }
+        void LoadMultiInfo(EnumPlatform savePlatform);
+    }
 }

@@ -1,12 +1,16 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
+namespace SolvoVik.Utilities.MultiPlatform
+{
+    /// <summary>
+    /// One platform's entry of a multi-platform component's settings.
+    /// </summary>
+    [System.Serializable]
+    public class MultiPlatformInfo
+    {
+        public EnumPlatform platform;
 
-namespace SolvoVik.Utilities.MultiPlatform {
-  public class MultiPlatformInfo {
-    public SolvoVik.Utilities.MultiPlatform.EnumPlatform platform;
-    public bool isInit;
-  }
+        /// <summary>
+        /// False until a value has been saved into this entry.
+        /// </summary>
+        public bool isInit;
+    }
 }

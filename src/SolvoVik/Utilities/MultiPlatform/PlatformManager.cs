@@ -1,12 +1,18 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
+namespace SolvoVik.Utilities.MultiPlatform
+{
+    /// <summary>
+    /// The platform the game runs as, set once at start.
+    /// </summary>
+    public static class PlatformManager
+    {
+        /// <summary>
+        /// MOBILE until Init runs.
+        /// </summary>
+        public static EnumPlatform nowPlatform;
 
-namespace SolvoVik.Utilities.MultiPlatform {
-  public static class PlatformManager {
-    public static SolvoVik.Utilities.MultiPlatform.EnumPlatform nowPlatform;
-    public static void Init(OPUSPlatformFetcher p0) { throw new System.NotImplementedException(); }
-  }
+        public static void Init(OPUSPlatformFetcher fetcher)
+        {
+            nowPlatform = fetcher.FetchPlatform();
+        }
+    }
 }
