@@ -1,10 +1,8 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumPostMode {
-  NORMAL,
-  FREE,
+/// <summary>
+/// How a game goes on once its story has ended: towards the ending, or in free play.
+/// </summary>
+public enum EnumPostMode
+{
+    NORMAL,
+    FREE,
 }
