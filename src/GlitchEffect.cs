@@ -1,9 +1,10 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
-public class GlitchEffect : UnityEngine.MonoBehaviour {
-  public float intensity;
+/// <summary>
+/// The glitch image effect of a camera: how strongly it glitches while enabled.
+/// </summary>
+public class GlitchEffect : MonoBehaviour
+{
+    [Range(0f, 1f)]
+    public float intensity;
 }

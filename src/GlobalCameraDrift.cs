@@ -1,9 +1,15 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
-public class GlobalCameraDrift : UnityEngine.MonoBehaviour {
-  public void ResetSaveAcceleration() { throw new System.NotImplementedException(); }
+/// <summary>
+/// The camera's drift after a pan: the acceleration it saved from the pan keeps it moving while
+/// enabled, until reset.
+/// </summary>
+public class GlobalCameraDrift : MonoBehaviour
+{
+    public Vector3 saveAcceleration;
+
+    public void ResetSaveAcceleration()
+    {
+        saveAcceleration = Vector3.zero;
+    }
 }

@@ -1,8 +1,8 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
-public class GlobalCameraShaker : UnityEngine.MonoBehaviour {
+/// <summary>
+/// Marks the camera that the game shakes.
+/// </summary>
+public class GlobalCameraShaker : MonoBehaviour
+{
 }
