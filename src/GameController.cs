@@ -1,28 +1,29 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
+using SolvoVik.Utilities;
 using UnityEngine;
-using UnityEngine.UI;
 
-public class GameController : TSRootBehaviour<GameController> {
-  public Action<List<StarBaseData>, float> onSetDetectorConfusStarsPos;
-  public RoomController roomCtrl;
-  public SpaceController spaceCtrl;
-  public StarBase lockTarget;
-  public bool CheckLockCoolDown(StarBase p0) { throw new System.NotImplementedException(); }
-  public bool SetNewLockTarget(StarBase p0) { throw new System.NotImplementedException(); }
-  public bool enableFilter;
-  public bool isTutorial;
-  public void BackRoom(bool p0) { throw new System.NotImplementedException(); }
-  public void CheckMission(bool p0, Action p1) { throw new System.NotImplementedException(); }
-  public void CheckStoryProgress(string p0, Action p1) { throw new System.NotImplementedException(); }
-  public void CheckStoryProgress(string p0, Action p1, bool p2) { throw new System.NotImplementedException(); }
-  public void CheckUnLockTarget(StarBase p0) { throw new System.NotImplementedException(); }
-  public void EnterSpace() { throw new System.NotImplementedException(); }
-  public void PreStartGame() { throw new System.NotImplementedException(); }
-  public void RepositionBtnClick() { throw new System.NotImplementedException(); }
-  public void ResetAllIAPProduct() { throw new System.NotImplementedException(); }
-  public void ScanStar() { throw new System.NotImplementedException(); }
-  public void SetRoomInteractionActive(bool p0) { throw new System.NotImplementedException(); }
-  public void UpdateIAPProduct(EnumProduct p0, bool p1) { throw new System.NotImplementedException(); }
+/// <summary>
+/// Runs the game in the "Game" scene: the ship's room and the telescope's space, the story and the
+/// products the player owns. Its parts are split by area over GameController.*.cs.
+/// </summary>
+public partial class GameController : TSRootBehaviour<GameController>
+{
+    public RoomController roomCtrl;
+    public SpaceController spaceCtrl;
+
+    /// <summary>
+    /// Starts the game once the scene has loaded: the space is made ready and hidden, and the
+    /// player is put in the room as the save left it, with its HUD and music. A new game's opening
+    /// runs first; the game is saved once it has, so the next start continues it.
+    /// </summary>
+    public void PreStartGame()
+    {
+        spaceCtrl.Init();
+        TSRootBehaviour<AudioController>.Instance.PlayBGM(Singleton<SaveInfoManager>.Instance.playerInfo.currentRoomBGM);
+        if (Singleton<SaveInfoManager>.Instance.RemoveProgress(EnumGameProgress.INTRO_CUTSCENE))
+        {
+            Singleton<SaveInfoManager>.Instance.SaveGame();
+        }
+        roomCtrl.canMoveCamera = true;
+        TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.Show(true, Singleton<SaveInfoManager>.Instance.CheckCollectionNew());
+    }
 }

@@ -47,8 +47,9 @@ public class SaveInfoManager : Singleton<SaveInfoManager> {
 
   #region Save / Load
   /// <summary>
-  /// Returns whether a saved game exists. Without one, playerInfo becomes a new game (not saved
-  /// until SaveGame).
+  /// Returns whether there is a saved game to continue. Without a save, playerInfo becomes a new
+  /// game (not saved until SaveGame); a save whose opening has not run yet (as a restart leaves
+  /// it) is loaded but starts as a new game.
   /// </summary>
   public bool LoadGame() {
     PlayerInfo info = SaveHelper.Instance.LoadFile<PlayerInfo>(PlayerKey);
@@ -57,7 +58,7 @@ public class SaveInfoManager : Singleton<SaveInfoManager> {
       return false;
     }
     playerInfo = info;
-    return true;
+    return !CheckProgress(EnumGameProgress.INTRO_CUTSCENE);
   }
 
   public void SaveGame() {

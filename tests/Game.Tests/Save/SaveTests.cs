@@ -28,6 +28,7 @@ namespace Game.Tests
       string dir = NewDir();
       SaveInfoManager save = NewRun(dir);
       Assert.False(save.LoadGame());
+      save.RemoveProgress(EnumGameProgress.INTRO_CUTSCENE);
       save.RemoveProgress(EnumGameProgress.TUTORIAL_ROOMPROP);
       save.AddProgress(EnumGameProgress.PAYWALL);
       save.playerInfo.lastStoryId = "One_1";
@@ -134,7 +135,8 @@ namespace Game.Tests
       Assert.False(save.CheckProgress(EnumGameProgress.PAYWALL));
       Assert.Null(save.GetCollectionInfo("Slide_Demo"));
 
-      Assert.True(save.LoadGame());
+      // The restarted save has not run its opening: the menu offers a new game.
+      Assert.False(save.LoadGame());
       save.RestoreMemory();
       Assert.NotNull(save.GetCollectionInfo("Slide_Demo"));
       Assert.False(save.CheckCollectionNew());
