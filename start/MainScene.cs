@@ -1,21 +1,17 @@
-// Scene 0, "Main", as the editor would have saved it: MainController with its prefabs, the EventSystem,
-// GoogleAnalyticsChecker, the main camera and UIRootController with its screens (blank art).
+// Scene 0, "Main", as the editor would have saved it: MainController with its prefabs, the EventSystem, the cameras
+// under CameraGroupController, GoogleAnalyticsChecker and UIRootController with its screens (blank art). Objects
+// wake in the order they are made here: MainController makes the game data that the cameras read when they wake.
+using Colorful;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using UnityStandardAssets.ImageEffects;
 
 public static class MainScene
 {
   public static void Build()
   {
-    var camera = new GameObject("Main Camera", typeof(Camera));
-    camera.tag = "MainCamera";
     var eventSystem = new GameObject("EventSystem", typeof(EventSystem)).GetComponent<EventSystem>();
-
-    var analytics = new GameObject("GoogleAnalyticsChecker").AddComponent<GoogleAnalyticsChecker>();
-    analytics.defaultPrefab = SceneKit.Prefab("GAv4", p => p.AddComponent<GoogleAnalyticsV4>());
-
-    BuildUIRoot();
 
     var main = new GameObject("MainController").AddComponent<MainController>();
     main.eventSystem = eventSystem;
@@ -25,6 +21,30 @@ public static class MainScene
     main.audioCtrlPrefab = AudioPrefab.Build();
     main.IAPAndroidKey = string.Empty;
     SceneKit.Wire(main);
+
+    BuildCameras();
+
+    var analytics = new GameObject("GoogleAnalyticsChecker").AddComponent<GoogleAnalyticsChecker>();
+    analytics.defaultPrefab = SceneKit.Prefab("GAv4", p => p.AddComponent<GoogleAnalyticsV4>());
+
+    BuildUIRoot();
+  }
+
+  static void BuildCameras()
+  {
+    var group = new GameObject("Cameras").AddComponent<CameraGroupController>();
+    var mainCam = new GameObject("Main Camera", typeof(Camera), typeof(PhysicsRaycaster), typeof(ChannelMixer), typeof(RadialBlur),
+      typeof(DoubleVision), typeof(HueSaturationValue), typeof(GlobalCameraShaker), typeof(GlobalCameraDrift), typeof(GlitchEffect),
+      typeof(DirectionalBlur), typeof(BlurOptimized));
+    mainCam.tag = "MainCamera";
+    mainCam.transform.SetParent(group.transform, false);
+    mainCam.transform.localPosition = new Vector3(0, 0, ConstValue.Cam_Z);
+    var uiCam = new GameObject("UI Camera", typeof(Camera), typeof(GlitchEffect));
+    uiCam.tag = "UICamera";
+    uiCam.transform.SetParent(group.transform, false);
+    group.cacheUICam = uiCam.GetComponent<Camera>();
+    group.raycaseter = mainCam.GetComponent<PhysicsRaycaster>();
+    foreach (Camera camera in group.GetComponentsInChildren<Camera>()) camera.orthographicSize = 9.6f;
   }
 
   static void BuildUIRoot()
@@ -34,7 +54,6 @@ public static class MainScene
     root.fadeGroup = fade.GetComponent<CanvasGroup>();
     root.fadeImg = fade.GetComponent<Image>();
     root.fadeGroup.alpha = 0f;
-    fade.SetActive(false);
     root.notificationFullPrefab = SceneKit.Prefab<UINotificationFullController>("notificationFull");
     SceneKit.Wire(root);
     // Screens wait hidden until they are shown; the headphones screen shows at once.

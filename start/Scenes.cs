@@ -5,5 +5,7 @@ public static class Scenes
 {
   public static void Register()
   {
+    Engine.RegisterScene(0, "Main", MainScene.Build);
+    Engine.RegisterScene(1, "Game", GameScene.Build);
   }
 }
