@@ -1,8 +1,6 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumAboutUs {
+/// <summary>
+/// What the player chose on the about-us screen, sent as the AboutUs event's action by name.
+/// </summary>
+public enum EnumAboutUs
+{
 }

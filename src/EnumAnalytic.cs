@@ -1,20 +1,19 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumAnalytic {
-  AboutUs,
-  RoomButton,
-  SubMission,
-  SpaceButton,
-  Option,
-  Database,
-  MenuButton,
-  Game,
-  SpaceEvents,
-  IAP,
-  Scan,
-  Talk,
+/// <summary>
+/// The event categories; each name is the first segment of a GameAnalytics event id, as in
+/// "SpaceEvents:FoundStar:S01".
+/// </summary>
+public enum EnumAnalytic
+{
+    Game,
+    MenuButton,
+    RoomButton,
+    SpaceButton,
+    SpaceEvents,
+    Scan,
+    SubMission,
+    Database,
+    Option,
+    AboutUs,
+    Talk,
+    IAP
 }

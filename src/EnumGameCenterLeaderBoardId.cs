@@ -1,10 +1,8 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumGameCenterLeaderBoardId {
-  Leaderboard_Collection,
-  Leaderboard_TotalScan,
+/// <summary>
+/// The leaderboards the game reports scores to.
+/// </summary>
+public enum EnumGameCenterLeaderBoardId
+{
+    Leaderboard_Collection,
+    Leaderboard_TotalScan
 }

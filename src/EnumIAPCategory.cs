@@ -1,13 +1,12 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumIAPCategory {
-  EpisodePacks,
-  Fashion,
-  Unlock,
-  Social,
-  Store,
+/// <summary>
+/// The category of a row of the IAP data sheet; it decides where the shop and the extend-pack popup
+/// show the product.
+/// </summary>
+public enum EnumIAPCategory
+{
+    Unlock,
+    Fashion,
+    Social,
+    Store,
+    EpisodePacks
 }

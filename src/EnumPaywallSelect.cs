@@ -1,10 +1,8 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumPaywallSelect {
-  Purchase,
-  EnterShop,
+/// <summary>
+/// The paywall's answers, sent as analytics labels by name.
+/// </summary>
+public enum EnumPaywallSelect
+{
+    Purchase,
+    EnterShop
 }

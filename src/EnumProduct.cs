@@ -1,13 +1,12 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumProduct {
-  FULL_GAME,
-  MAX,
-  PACK_MAKONOTE,
-  PACK_MAKOINSIST,
-  PACK_PLANETDREAM,
+/// <summary>
+/// The products a player can own; the IAP data's product_0 and the redeem server's items name them
+/// by these names. MAX stands for no product.
+/// </summary>
+public enum EnumProduct
+{
+    FULL_GAME,
+    PACK_MAKONOTE,
+    PACK_MAKOINSIST,
+    PACK_PLANETDREAM,
+    MAX
 }

@@ -1,11 +1,9 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumShopTab {
-  Game,
-  Fashion,
-  Misc,
+/// <summary>
+/// The shop's tabs, in the order their buttons are built (values 0 to 2).
+/// </summary>
+public enum EnumShopTab
+{
+    Game = 0,
+    Fashion = 1,
+    Misc = 2
 }

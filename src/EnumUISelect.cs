@@ -1,10 +1,8 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumUISelect {
-  Free,
-  Unlock,
+/// <summary>
+/// The version chosen on the select screen, sent as an analytics label by name.
+/// </summary>
+public enum EnumUISelect
+{
+    Free,
+    Unlock
 }

@@ -1,10 +1,9 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum ProgressionStatus {
-  Complete,
-  Start,
+/// <summary>
+/// A story's progression status. AnalyticManager casts it by value to GameAnalytics'
+/// GAProgressionStatus, so the numbers are that enum's (Start 1, Complete 2).
+/// </summary>
+public enum ProgressionStatus
+{
+    Start = 1,
+    Complete = 2
 }

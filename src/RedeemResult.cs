@@ -1,9 +1,10 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
 using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
 
-public class RedeemResult {
-  public List<string> Items = new List<string>();
+/// <summary>
+/// The redeem server's answer to an accepted code, as JSON: {"Items": ["FULL_GAME"]}. Each item is
+/// an EnumProduct name.
+/// </summary>
+public class RedeemResult
+{
+    public List<string> Items = new List<string>();
 }

@@ -1,23 +1,39 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
 using System;
-using System.Collections.Generic;
-using UnityEngine;
 using UnityEngine.SocialPlatforms;
-using UnityEngine.UI;
 
-namespace Opus.Socializations {
-  public interface ISocialHelper {
-    ILeaderboard LoadLeaderboard(string p0, UnityEngine.SocialPlatforms.Range p1, Action<bool> p2, UserScope p3, TimeScope p4);
-    ILocalUser localUser { get; }
-    bool ReportAchievementProgress(string p0, float p1, Action<bool> p2);
-    bool ReportScore(string p0, int p1);
-    void Initialize(object p0);
-    void LoadAchievements(Action<IAchievement[]> p0);
-    void LoadAchievementsDesc(Action<IAchievementDescription[]> p0);
-    void LoadFriends(Action<bool, IUserProfile[]> p0);
-    void LoadScores(string p0, Action<IScore[]> p1);
-    void LoadUsers(string[] p0, Action<IUserProfile[]> p1);
-    void ShowAchievement();
-    void ShowLeaderboard();
-  }
+namespace Opus.Socializations
+{
+    /// <summary>
+    /// A platform's social service as SocialController uses it: sign-in, achievements and
+    /// leaderboards. GameCenterManager implements it.
+    /// </summary>
+    public interface ISocialHelper
+    {
+        ILocalUser localUser { get; }
+
+        void Initialize(object payload);
+
+        void ShowLeaderboard();
+
+        void ShowAchievement();
+
+        /// <summary>
+        /// True when the report was handed to the platform; false leaves it to be sent again.
+        /// </summary>
+        bool ReportAchievementProgress(string id, float progressCompleted, Action<bool> callback);
+
+        bool ReportScore(string id, int score);
+
+        void LoadAchievements(Action<IAchievement[]> callback);
+
+        void LoadScores(string leadboardId, Action<IScore[]> callback);
+
+        void LoadAchievementsDesc(Action<IAchievementDescription[]> callback);
+
+        void LoadUsers(string[] userIDs, Action<IUserProfile[]> callback);
+
+        void LoadFriends(Action<bool, IUserProfile[]> callback);
+
+        ILeaderboard LoadLeaderboard(string leaderboardId, UnityEngine.SocialPlatforms.Range range, Action<bool> callback, UserScope userScope, TimeScope timeScope);
+    }
 }

@@ -1,12 +1,11 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-namespace SolvoVik.Utilities.IAP {
-  public enum EnumUnityIAPStore {
-    APPLE_APPSTORE,
-    GOOGLE_PLAY,
-  }
+namespace SolvoVik.Utilities.IAP
+{
+    /// <summary>
+    /// The store a product id belongs to.
+    /// </summary>
+    public enum EnumUnityIAPStore
+    {
+        APPLE_APPSTORE,
+        GOOGLE_PLAY
+    }
 }
