@@ -2,6 +2,7 @@
 // under CameraGroupController, GoogleAnalyticsChecker and UIRootController with its screens (blank art). Objects
 // wake in the order they are made here: MainController makes the game data that the cameras read when they wake.
 using Colorful;
+using SolvoVik.Utilities.Tools;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -11,6 +12,8 @@ public static class MainScene
 {
   public static void Build()
   {
+    // The GameAnalytics settings asset: the build's version for each platform (iOS, Android).
+    GameAnalyticsSDK.GameAnalytics.SettingsGA.Build = new[] { CurrentVersion.displayVersion, CurrentVersion.displayVersion };
     var eventSystem = new GameObject("EventSystem", typeof(EventSystem)).GetComponent<EventSystem>();
 
     var main = new GameObject("MainController").AddComponent<MainController>();
@@ -55,6 +58,11 @@ public static class MainScene
     root.fadeImg = fade.GetComponent<Image>();
     root.fadeGroup.alpha = 0f;
     root.notificationFullPrefab = SceneKit.Prefab<UINotificationFullController>("notificationFull");
+    MenuUI.Build(root);
+    RoomUI.Build(root);
+    SpaceUI.Build(root);
+    ShopUI.Build(root);
+    OptionUI.Build(root);
     SceneKit.Wire(root);
     // Screens wait hidden until they are shown; the headphones screen shows at once.
     foreach (Transform screen in root.transform)

@@ -1,0 +1,10 @@
+// The option screens under UIRootController in scene 0; what they hold beyond what SceneKit.Wire makes of their fields.
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class OptionUI
+{
+  public static void Build(UIRootController root)
+  {
+  }
+}

@@ -1,0 +1,10 @@
+// The room screens under UIRootController in scene 0; what they hold beyond what SceneKit.Wire makes of their fields.
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class RoomUI
+{
+  public static void Build(UIRootController root)
+  {
+  }
+}

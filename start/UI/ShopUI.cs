@@ -1,0 +1,10 @@
+// The shop screens under UIRootController in scene 0; what they hold beyond what SceneKit.Wire makes of their fields.
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class ShopUI
+{
+  public static void Build(UIRootController root)
+  {
+  }
+}

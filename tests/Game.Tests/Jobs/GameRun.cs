@@ -1,0 +1,54 @@
+// A run of the game as the start joins it: the scenes the start registers, scene 0 loaded, the frame loop driven by
+// the test, input as the start's commands give it.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests.Jobs
+{
+  public sealed class GameRun
+  {
+    public readonly string dataPath;
+
+    /// <summary>A new run; on a fresh save folder unless one is given (a save left by an earlier run).</summary>
+    public GameRun(string dataPath = null)
+    {
+      this.dataPath = dataPath ?? Path.Combine(Path.GetTempPath(), "game-" + Path.GetRandomFileName());
+      Engine.Reset(this.dataPath);
+      Scenes.Register();
+      Engine.Start(0);
+    }
+
+    /// <summary>A new run of the program on the same save folder.</summary>
+    public GameRun Restart() { return new GameRun(dataPath); }
+
+    public void Wait(float seconds) { Engine.Run(seconds); }
+
+    /// <summary>What the start's `screen` command prints.</summary>
+    public string Screen { get { return Commands.Screen(); } }
+
+    /// <summary>The start's `click NAME`, then one frame.</summary>
+    public void Click(string name)
+    {
+      GameObject target = Commands.FindClickable(name);
+      Assert.True(target != null, "nothing to click named " + name + " on:\n" + Screen);
+      HostInput.Click(target);
+      Engine.Step();
+    }
+
+    /// <summary>The start's `key NAME [SECONDS]`, then one frame.</summary>
+    public void Key(string name, float seconds = 0f)
+    {
+      HostInput.Press(name, seconds);
+      Engine.Step();
+    }
+
+    /// <summary>Waits until the screen shows text, for at most that long.</summary>
+    public void WaitFor(string text, float seconds = 10f)
+    {
+      for (float waited = 0f; waited < seconds && !Screen.Contains(text); waited += Time.Step) Engine.Step();
+      Assert.True(Screen.Contains(text), "no \"" + text + "\" on:\n" + Screen);
+    }
+  }
+}
