@@ -5,5 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public enum EnumStarGroup {
+  Main,
   Sub,
 }

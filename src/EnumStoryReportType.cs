@@ -1,11 +1,9 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumStoryReportType {
-  NOTE,
-  DIALOGUE,
-  ITEM,
+/// <summary>
+/// How a story row shows: a dialog line, a dialog line with an item picture, or a note.
+/// </summary>
+public enum EnumStoryReportType
+{
+	DIALOGUE,
+	ITEM,
+	NOTE,
 }

@@ -1,9 +1,15 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
+using SolvoVik.Utilities.GoogleData;
 
-public class MissionDataView : SolvoVik.Utilities.GoogleData.GoogleDataBase<MissionData> {
-  public MissionData GetMissionData(string p0) { throw new System.NotImplementedException(); }
+/// <summary>
+/// The missions sheet, by mission id.
+/// </summary>
+public class MissionDataView : GoogleDataBase<MissionData>
+{
+	/// <summary>
+	/// The mission's row, or null when the sheet has no such mission.
+	/// </summary>
+	public MissionData GetMissionData(string missionId)
+	{
+		return datas.Find(t => t.missionId == missionId);
+	}
 }

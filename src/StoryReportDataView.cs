@@ -1,9 +1,16 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
 using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
+using SolvoVik.Utilities.GoogleData;
 
-public class StoryReportDataView : SolvoVik.Utilities.GoogleData.GoogleDataBase<StoryReportData> {
-  public List<StoryReportData> GetDatas(string p0) { throw new System.NotImplementedException(); }
+/// <summary>
+/// The story sheet: the dialogs of the game, each a run of rows sharing a story id.
+/// </summary>
+public class StoryReportDataView : GoogleDataBase<StoryReportData>
+{
+	/// <summary>
+	/// The story's rows in sheet order; an empty list when the sheet has no such story.
+	/// </summary>
+	public List<StoryReportData> GetDatas(string storyId)
+	{
+		return datas.FindAll(t => t.storyId == storyId);
+	}
 }

@@ -1,4 +1,5 @@
-// Placeholder until the data prefab lands.
+// The data prefab MainController instantiates: GoogleDataManager, which reads the data sheets under Resources/GoogleData;
+// nothing to wire.
 using UnityEngine;
 using SolvoVik.Utilities.GoogleData;
 

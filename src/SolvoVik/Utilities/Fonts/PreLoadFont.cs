@@ -1,11 +1,17 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
-namespace SolvoVik.Utilities.Fonts {
-  public class PreLoadFont {
-    public bool isPreLoadDone;
-  }
+namespace SolvoVik.Utilities.Fonts
+{
+    /// <summary>
+    /// One font to load before the game scene, and whether it is loaded.
+    /// </summary>
+    public class PreLoadFont
+    {
+        public string fontName;
+        /// <summary>
+        /// Held so that the loaded font stays in memory.
+        /// </summary>
+        public Font font;
+        public bool isPreLoadDone;
+    }
 }

@@ -1,16 +1,18 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-namespace SolvoVik.Utilities.Localization {
-  public enum EnumLanguage {
-    CHT,
-    CHS,
-    JP,
-    KR,
-    EN,
-    JP_SWITCH,
-  }
+namespace SolvoVik.Utilities.Localization
+{
+    /// <summary>
+    /// The languages of the texts. The names are the language columns of the strings sheet.
+    /// </summary>
+    public enum EnumLanguage
+    {
+        CHT,
+        CHS,
+        JP,
+        KR,
+        EN,
+        /// <summary>
+        /// Japanese of the console version.
+        /// </summary>
+        JP_SWITCH,
+    }
 }

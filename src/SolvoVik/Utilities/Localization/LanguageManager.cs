@@ -1,11 +1,20 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-namespace SolvoVik.Utilities.Localization {
-  public class LanguageManager : Singleton<LanguageManager> {
-    public void PreGetSystemLanguage() { throw new System.NotImplementedException(); }
-  }
+namespace SolvoVik.Utilities.Localization
+{
+    /// <summary>
+    /// Reads the device's language before the options load.
+    /// </summary>
+    public class LanguageManager : Singleton<LanguageManager>
+    {
+        /// <summary>
+        /// Shows the texts in the system language at once: it becomes LocalizationManager's
+        /// nowLanguage, which a new OptionInfo (no options saved yet) takes as its language. Saved
+        /// options then put their own language back.
+        /// </summary>
+        public void PreGetSystemLanguage()
+        {
+            ILocaleGetter localeGetter = new DefaultLocale();
+            localeGetter.Init();
+            LocalizationManager.Instance.nowLanguage = localeGetter.GetSystemLanguage();
+        }
+    }
 }
