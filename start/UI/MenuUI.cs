@@ -16,6 +16,7 @@ public static class MenuUI
     root.mainMenuController = SceneKit.Make<MainMenuController>("mainMenu", root.transform);
     Label(root.mainMenuController.playText, "PLAY");
     Label(root.mainMenuController.continueText, "CONTINUE");
+    root.mainMenuController.merchBtn.transform.SetParent(root.mainMenuController.merchRoot.transform, false);
 
     root.languageCtrl = SceneKit.Make<UILanguageController>("language", root.transform);
     EnumLanguage[] languages = { EnumLanguage.EN, EnumLanguage.CHT, EnumLanguage.CHS, EnumLanguage.JP, EnumLanguage.KR };
