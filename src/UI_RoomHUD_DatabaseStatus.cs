@@ -1,9 +1,15 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
-public class UI_RoomHUD_DatabaseStatus : UnityEngine.MonoBehaviour {
-  public void DataNew(bool p0) { throw new System.NotImplementedException(); }
+/// <summary>
+/// The database button's status: its NEW effect shows while the collection holds entries not
+/// seen yet.
+/// </summary>
+public class UI_RoomHUD_DatabaseStatus : MonoBehaviour
+{
+    public GameObject newEffect;
+
+    public void DataNew(bool haveNew)
+    {
+        newEffect.SetActive(haveNew);
+    }
 }

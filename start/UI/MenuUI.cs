@@ -42,6 +42,8 @@ public static class MenuUI
     root.loaderCtrl.canvasGroup = loader.GetComponent<CanvasGroup>();
     SceneKit.Wire(root.loaderCtrl);
 
+    root.selectPrefab = SceneKit.Prefab<UISelectController>("select");
+
     root.notificationCtrl = SceneKit.Make<UINotificationController>("notification", root.transform);
   }
 

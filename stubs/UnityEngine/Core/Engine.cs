@@ -373,14 +373,17 @@ namespace UnityEngine
       return load.operation;
     }
 
-    /// <summary>A scene load started on an earlier frame: a single load happens at once, an additive one reports progress over a few frames first.</summary>
+    /// <summary>How long an additive scene load takes to read its scene before it is added.</summary>
+    const float SceneLoadSeconds = 1f;
+
+    /// <summary>A scene load started on an earlier frame: a single load happens at once, an additive one reports progress over SceneLoadSeconds first.</summary>
     static void ProcessLoads()
     {
       foreach (PendingLoad load in loads.ToArray())
       {
         if (load.additive && load.operation.m_Progress < 0.9f)
         {
-          load.operation.m_Progress = Mathf.Min(0.9f, load.operation.m_Progress + 0.3f);
+          load.operation.m_Progress = Mathf.Min(0.9f, load.operation.m_Progress + Time.unscaledDeltaTime / SceneLoadSeconds);
           continue;
         }
         loads.Remove(load);
@@ -417,6 +420,7 @@ namespace UnityEngine
     #region instantiate
     internal static Object Clone(Object original, Transform parent, bool worldPositionStays, Tuple<Vector3, Quaternion> placement)
     {
+      if (ReferenceEquals(original, null)) throw new ArgumentException("The Object you want to instantiate is null.");
       GameObject source = original as GameObject ?? (original as Component)?.gameObject;
       if (source == null)
       {
