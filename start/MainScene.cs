@@ -58,6 +58,9 @@ public static class MainScene
     root.fadeImg = fade.GetComponent<Image>();
     root.fadeGroup.alpha = 0f;
     root.notificationFullPrefab = SceneKit.Prefab<UINotificationFullController>("notificationFull");
+    // Each button holds its label.
+    SceneKit.Nest(root.notificationFullPrefab.btnOk, root.notificationFullPrefab.okText);
+    SceneKit.Nest(root.notificationFullPrefab.btnNo, root.notificationFullPrefab.noText);
     MenuUI.Build(root);
     RoomUI.Build(root);
     SpaceUI.Build(root);

@@ -35,6 +35,16 @@ public static class SceneKit
     });
   }
 
+  /// <summary>Puts objects (or the objects of components) under parent, as the scene nests them.</summary>
+  public static void Nest(GameObject parent, params UnityEngine.Object[] children)
+  {
+    foreach (UnityEngine.Object child in children)
+    {
+      GameObject go = child as GameObject ?? ((Component)child).gameObject;
+      go.transform.SetParent(parent.transform, false);
+    }
+  }
+
   /// <summary>A prefab holding a component of type T, its fields wired.</summary>
   public static T Prefab<T>(string name) where T : Component
   {

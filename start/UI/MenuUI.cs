@@ -44,7 +44,14 @@ public static class MenuUI
 
     root.selectPrefab = SceneKit.Prefab<UISelectController>("select");
 
-    root.notificationCtrl = SceneKit.Make<UINotificationController>("notification", root.transform);
+    UINotificationController n = SceneKit.Make<UINotificationController>("notification", root.transform);
+    SceneKit.Nest(n.notificationObj, n.notificationAvatarImg, n.notificationAvatarName, n.notificationMsgText);
+    SceneKit.Nest(n.confirmObj, n.confirmAvatarImg, n.confirmAvatarName, n.confirmMsgText, n.confirmBtnNo, n.confirmBtnYes, n.confirmTutorial);
+    SceneKit.Nest(n.confirmNameObj, n.confirmNameAvatarImg, n.confirmNameAvatarName, n.confirmNameMsgText, n.confirmName,
+      n.confirmNameBtnNo, n.confirmNameBtnYes);
+    SceneKit.Nest(n.confirmInputObj, n.confirmInputAvatarImg, n.confirmInputAvatarName, n.confirmInputBtnNo, n.confirmInputBtnYes,
+      n.confirmInputText, n.confirmInputValue);
+    root.notificationCtrl = n;
   }
 
   /// <summary>A fixed label on an object, in the font of the language shown.</summary>
