@@ -1,8 +1,9 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
-public class AreaCreater : UnityEngine.MonoBehaviour {
+/// <summary>
+/// The space editor's tool for making the areas of the star field (an editor-side helper of
+/// SpaceEditor; nothing of it runs in the game).
+/// </summary>
+public class AreaCreater : MonoBehaviour
+{
 }

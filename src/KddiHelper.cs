@@ -1,8 +1,7 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public class KddiHelper {
+/// <summary>
+/// The KDDI market's licence check of another version of the game: OnAuthorizeLicenseCallback
+/// reports its result to it. This version does not run the check.
+/// </summary>
+public class KddiHelper
+{
 }
