@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Net.Sockets;
@@ -23,7 +24,15 @@ namespace UnityEngine.Networking
 
   internal static class HttpWork
   {
-    static readonly HttpClient client = new HttpClient { Timeout = Timeout.InfiniteTimeSpan };
+    static readonly HttpClient client = new HttpClient(new SocketsHttpHandler { Proxy = new StandardProxy() }) { Timeout = Timeout.InfiniteTimeSpan };
+
+    /// <summary>The standard proxy setting (HttpClient.DefaultProxy: http_proxy unless the host sets another), read at each request.</summary>
+    sealed class StandardProxy : IWebProxy
+    {
+      public ICredentials Credentials { get; set; }
+      public Uri GetProxy(Uri destination) { return HttpClient.DefaultProxy.GetProxy(destination); }
+      public bool IsBypassed(Uri host) { return HttpClient.DefaultProxy.IsBypassed(host); }
+    }
 
     /// <summary>Starts the request; timeoutSeconds 0 = no time limit. The task never fails: errors are in its result.</summary>
     internal static Task<HttpResult> Start(string url, string method, Dictionary<string, string> headers, byte[] body, int timeoutSeconds)

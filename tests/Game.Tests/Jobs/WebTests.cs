@@ -1,0 +1,83 @@
+// Issue: web services: the remote settings and discount labels, the survey, through the web server stand-in as the proxy.
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Reflection;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests.Jobs
+{
+  public class WebTests : IDisposable
+  {
+    readonly WebServer server = new WebServer(AppContext.BaseDirectory, 0);
+    readonly IWebProxy standardProxy = HttpClient.DefaultProxy;
+
+    public WebTests()
+    {
+      server.Start();
+      HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + server.port, true);
+    }
+
+    public void Dispose()
+    {
+      server.Stop();
+      HttpClient.DefaultProxy = standardProxy;
+    }
+
+    /// <summary>A new run of the program on the same save; the headphones screen shows again, as in a new process.</summary>
+    static GameRun Relaunch(GameRun run)
+    {
+      typeof(MainController).GetField("isShowHeadphones", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+      return run.Restart();
+    }
+
+    static GameRun RunWhereEarthIsFound()
+    {
+      var first = new GameRun();
+      first.Wait(0.1f);
+      SaveInfoManager.Instance.playerInfo.isFoundEarth = true;
+      SaveInfoManager.Instance.SaveGame();
+      return Relaunch(first);
+    }
+
+    [Fact]
+    public void MainMenuReadsTheRemoteSettingsAndDiscountLabels()
+    {
+      var run = new GameRun();
+      run.Wait(2f);
+      Assert.Equal(100f, GameSettingController.Instance.surveyShowPercent);
+      Assert.True(GameSettingController.Instance.enableRedeem);
+      Assert.Equal("SAVE 30%", GameSettingController.Instance.discountSetting["Pack_MakoNote"]);
+    }
+
+    [Fact]
+    public void SurveyShowsTheServersTextsOnceAndOkOpensItsLinkForTheGameGroup()
+    {
+      GameRun run = RunWhereEarthIsFound();
+      run.WaitFor("titleText: Player Survey");
+      Assert.Contains("okText: Answer", run.Screen);
+      run.Click("btnOk");
+      Assert.Contains("http://redirect.studio.example/OurGamesRedirect.html?game=Survey_2&l=EN&platform=Mobile", Application.openedURLs);
+      Assert.DoesNotContain("Player Survey", run.Screen);
+
+      run = Relaunch(run);
+      run.Wait(4f);
+      Assert.DoesNotContain("Player Survey", run.Screen);
+    }
+
+    [Fact]
+    public void SurveyShowsTheLocalizedTextsWhenTheServerIsDownAndNoGoesOn()
+    {
+      GameRun run = RunWhereEarthIsFound();
+      run.Wait(1f);
+      server.Stop();
+      run.WaitFor("titleText: Survey");
+      Assert.Contains("okText: Sure", run.Screen);
+      run.Click("btnNo");
+      Assert.DoesNotContain("titleText: Survey", run.Screen);
+      Assert.Empty(Application.openedURLs);
+    }
+  }
+}
