@@ -2,6 +2,7 @@
 // the test, input as the start's commands give it.
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +16,8 @@ namespace Game.Tests.Jobs
     public GameRun(string dataPath = null)
     {
       this.dataPath = dataPath ?? Path.Combine(Path.GetTempPath(), "game-" + Path.GetRandomFileName());
+      // A new process starts with the game's statics as their initializers leave them.
+      typeof(MainController).GetField("isShowHeadphones", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
       Engine.Reset(this.dataPath);
       Scenes.Register();
       Engine.Start(0);

@@ -2,7 +2,6 @@
 using System;
 using System.Net;
 using System.Net.Http;
-using System.Reflection;
 using GameServer;
 using UnityEngine;
 using Xunit;
@@ -26,20 +25,13 @@ namespace Game.Tests.Jobs
       HttpClient.DefaultProxy = standardProxy;
     }
 
-    /// <summary>A new run of the program on the same save; the headphones screen shows again, as in a new process.</summary>
-    static GameRun Relaunch(GameRun run)
-    {
-      typeof(MainController).GetField("isShowHeadphones", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-      return run.Restart();
-    }
-
     static GameRun RunWhereEarthIsFound()
     {
       var first = new GameRun();
       first.Wait(0.1f);
       SaveInfoManager.Instance.playerInfo.isFoundEarth = true;
       SaveInfoManager.Instance.SaveGame();
-      return Relaunch(first);
+      return first.Restart();
     }
 
     [Fact]
@@ -62,7 +54,7 @@ namespace Game.Tests.Jobs
       Assert.Contains("http://redirect.studio.example/OurGamesRedirect.html?game=Survey_2&l=EN&platform=Mobile", Application.openedURLs);
       Assert.DoesNotContain("Player Survey", run.Screen);
 
-      run = Relaunch(run);
+      run = run.Restart();
       run.Wait(4f);
       Assert.DoesNotContain("Player Survey", run.Screen);
     }
