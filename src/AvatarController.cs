@@ -1,9 +1,19 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
-public class AvatarController : UnityEngine.MonoBehaviour {
-  public void PlayAni(string p0) { throw new System.NotImplementedException(); }
+/// <summary>
+/// The hero or the heroine in the room: plays the animations that story rows name.
+/// </summary>
+public class AvatarController : TSBaseBehaviour {
+
+	public Animator animator;
+
+	/// <summary>
+	/// Plays the animation by its Animator trigger; a row that names none leaves the avatar as it is.
+	/// </summary>
+	public void PlayAni(string aniName) {
+		if (string.IsNullOrEmpty(aniName)) {
+			return;
+		}
+		animator.SetTrigger(aniName);
+	}
 }

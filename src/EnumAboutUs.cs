@@ -3,4 +3,9 @@
 /// </summary>
 public enum EnumAboutUs
 {
+    Facebook,
+    Twitter,
+    Weibo,
+    Web,
+    RateUs,
 }

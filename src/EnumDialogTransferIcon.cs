@@ -1,10 +1,8 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
+/// <summary>
+/// The icon a story dialog shows while its message is transferred, before the text; NONE shows the
+/// text at once.
+/// </summary>
 public enum EnumDialogTransferIcon {
-  disable,
-  NONE,
+	NONE,
+	disable,
 }

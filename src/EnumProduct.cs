@@ -8,5 +8,6 @@ public enum EnumProduct
     PACK_MAKONOTE,
     PACK_MAKOINSIST,
     PACK_PLANETDREAM,
+    SKIN_2P,
     MAX
 }

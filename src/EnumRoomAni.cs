@@ -1,8 +1,8 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
+/// <summary>
+/// The room tiles' animations, each an Animator trigger of the tile's name: the room lit as its
+/// voltage state is.
+/// </summary>
 public enum EnumRoomAni {
+	STABLE,
+	ALERT,
 }

@@ -1,8 +1,6 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
+/// <summary>
+/// The room's cutscenes; each value is its index in RoomCutsceneCtrl's cutscene list.
+/// </summary>
 public enum EnumRoomCutscene {
+	HEROINE_SHOW,
 }

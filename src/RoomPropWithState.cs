@@ -15,11 +15,11 @@ public class RoomPropWithState : RoomPropBase {
 		List<StoryReportData> storyDatas = null;
 
 		if( Singleton<SaveInfoManager>.Instance.playerInfo.roomVoltageState == VoltageState.ALERT ) {
-			// In ALERT the story id becomes the object name plus "_Alert", and the new value stays
-			// in storyId for later clicks.
+			// In ALERT the story id becomes the object name plus "_Alert"; out of it, the object name.
 			storyId = name + "_Alert";
 			storyDatas = Singleton<GoogleDataLinker>.Instance.storyReportDataView.GetDatas(storyId);
 		} else {
+			storyId = name;
 			storyDatas = Singleton<GoogleDataLinker>.Instance.storyReportDataView.GetDatas(storyId);
 		}
 

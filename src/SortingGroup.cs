@@ -1,9 +1,19 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
-public class SortingGroup : UnityEngine.MonoBehaviour {
-  public void ForceResetRenderingOrder() { throw new System.NotImplementedException(); }
+/// <summary>
+/// Draws the renderers under it together, in hierarchy order from its sorting order on.
+/// </summary>
+public class SortingGroup : MonoBehaviour {
+
+	public int sortingOrder;
+
+	/// <summary>
+	/// Gives the renderers under the group their order again, e.g. after a pooled object moved.
+	/// </summary>
+	public void ForceResetRenderingOrder() {
+		Renderer[] renderers = GetComponentsInChildren<Renderer>(true);
+		for (int i = 0; i < renderers.Length; i++) {
+			renderers[i].sortingOrder = sortingOrder + i;
+		}
+	}
 }

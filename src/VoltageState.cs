@@ -1,10 +1,7 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
+/// <summary>
+/// The ship's power as the room shows it; props with a state tell their alert story in ALERT.
+/// </summary>
 public enum VoltageState {
-  STABLE,
-  ALERT,
+	STABLE,
+	ALERT,
 }
