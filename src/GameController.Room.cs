@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SolvoVik.Utilities;
-using UnityEngine;
 
 /// <summary>
 /// The room and the story: story dialogs with the triggers their rows carry.
@@ -11,7 +10,6 @@ public partial class GameController
     /// <summary>
     /// The space's tutorial mission is running: its stars show their tutorial names.
     /// </summary>
-    [HideInInspector]
     public bool isTutorial;
 
     /// <summary>

@@ -79,7 +79,7 @@ public class RoomController : TSBaseBehaviour {
 	/// </summary>
 	public void ResetVoltageState() {
 		EnumRoomAni ani = VoltageState.ALERT == Singleton<SaveInfoManager>.Instance.playerInfo.roomVoltageState ? EnumRoomAni.ALERT : EnumRoomAni.STABLE;
-		foreach (RoomTileBase_AniState tile in GetComponentsInChildren<RoomTileBase_AniState>()) {
+		foreach (RoomTileBase_AniState tile in GetComponentsInChildren<RoomTileBase_AniState>(true)) {
 			tile.ShowRoomAnimation(ani);
 		}
 	}

@@ -50,7 +50,8 @@ public static class RoomBuilder
     skin.skin_4p = skins[3]; skin.skin_5p = skins[4]; skin.skin_6p = skins[5];
     room.heroineCtrl = Avatar("Heroine", central, 2f);
 
-    room.roomCutsceneCtrl = Part("RoomCutscenes", room.transform, typeof(RoomCutsceneCtrl)).GetComponent<RoomCutsceneCtrl>();
+    // Beside the room, so that they play while the room is hidden.
+    room.roomCutsceneCtrl = Part("RoomCutscenes", parent, typeof(RoomCutsceneCtrl)).GetComponent<RoomCutsceneCtrl>();
     foreach (EnumRoomCutscene cut in Enum.GetValues(typeof(EnumRoomCutscene)))
     {
       var cutscene = Part(cut.ToString(), room.roomCutsceneCtrl.transform, typeof(CinemaDirector.Cutscene)).GetComponent<CinemaDirector.Cutscene>();
