@@ -9,5 +9,6 @@ public enum EnumProduct
     PACK_MAKOINSIST,
     PACK_PLANETDREAM,
     SKIN_2P,
+    FOLLOW_FACEBOOK,
     MAX
 }

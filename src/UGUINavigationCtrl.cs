@@ -1,9 +1,19 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
 using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
+using UnityEngine.EventSystems;
 
-public class UGUINavigationCtrl : UnityEngine.MonoBehaviour {
-  public Action<GameObject> onSelect;
+/// <summary>
+/// Tells its owner when the controller's selection lands on this object, so a list can scroll to it.
+/// </summary>
+public class UGUINavigationCtrl : MonoBehaviour, ISelectHandler
+{
+    public Action<GameObject> onSelect;
+
+    public void OnSelect(BaseEventData eventData)
+    {
+        if (null != onSelect)
+        {
+            onSelect(gameObject);
+        }
+    }
 }

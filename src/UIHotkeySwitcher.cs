@@ -1,8 +1,8 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
-public class UIHotkeySwitcher : UnityEngine.MonoBehaviour {
+/// <summary>
+/// The hint of a key that switches the shop's tabs, shown beside the tab buttons.
+/// </summary>
+public class UIHotkeySwitcher : MonoBehaviour
+{
 }

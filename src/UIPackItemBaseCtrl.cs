@@ -6,8 +6,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shop card for one IAP entry; only the EpisodePacks category is laid out, any other category only
-/// logs an error.
+/// Shop card for one IAP entry: a product to buy (Unlock, Fashion), a free follow (Social), a store
+/// link (Store) or an episode pack; any other category only logs an error.
 /// </summary>
 public class UIPackItemBaseCtrl : MonoBehaviour
 {
@@ -136,8 +136,8 @@ public class UIPackItemBaseCtrl : MonoBehaviour
         // pile up.
         conditionList.Clear();
 
-        // Every button starts hidden; Init shows BUY for episode packs and ResetData later swaps
-        // in the mission buttons.
+        // Every button starts hidden; Init shows the one of the card's category and ResetData
+        // later swaps in the buttons of an owned product.
         for (int i = 0; i < btns.Length; i++)
         {
             btns[i].gameObject.SetActive(false);
@@ -173,6 +173,16 @@ public class UIPackItemBaseCtrl : MonoBehaviour
 
         switch (googleData.category)
         {
+            case EnumIAPCategory.Unlock:
+            case EnumIAPCategory.Fashion:
+            case EnumIAPCategory.Social:
+            case EnumIAPCategory.Store:
+                titleText.text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(googleData.title);
+                layoutDescription.text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(googleData.description);
+                SetItemImage(itemImage, googleData.image, EnumImageSource.Iap);
+                btns[(int)(googleData.category == EnumIAPCategory.Social ? EnumPackBtn.FREE : googleData.category == EnumIAPCategory.Store ? EnumPackBtn.LINK : EnumPackBtn.BUY)].gameObject.SetActive(true);
+                break;
+
             case EnumIAPCategory.EpisodePacks:
                 titleText.text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(googleData.title);
 
@@ -224,7 +234,7 @@ public class UIPackItemBaseCtrl : MonoBehaviour
 
     /// <summary>
     /// Call after SetProductData and after any ownership change; it rewrites the price and, for
-    /// owned packs, which action button shows.
+    /// owned products, which action button shows.
     /// </summary>
     public void ResetData()
     {
@@ -258,6 +268,12 @@ public class UIPackItemBaseCtrl : MonoBehaviour
                             // UNSATISFIED is driven by the same check, so START and UNSATISFIED
                             // are never both shown.
                             btns[(int)EnumPackBtn.UNSATISFIED].gameObject.SetActive(!CheckCondition(conditionList));
+                            break;
+                        default:
+                            // An owned product is not sold again; fashion is worn or taken off.
+                            btns[(int)EnumPackBtn.BUY].gameObject.SetActive(false);
+                            btns[(int)EnumPackBtn.EQUIP].gameObject.SetActive(googleData.category == EnumIAPCategory.Fashion && !isEquip);
+                            btns[(int)EnumPackBtn.UNEQUIP].gameObject.SetActive(googleData.category == EnumIAPCategory.Fashion && isEquip);
                             break;
                     }
                 }

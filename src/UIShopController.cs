@@ -282,6 +282,7 @@ public class UIShopController : TSBaseBehaviour
             switch (iapDatas[ii].category)
             {
                 case EnumIAPCategory.Unlock:
+                case EnumIAPCategory.EpisodePacks:
                     category = categoryUnlock;
                     break;
                 case EnumIAPCategory.Fashion:

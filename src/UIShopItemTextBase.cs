@@ -1,10 +1,11 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-public class UIShopItemTextBase : UnityEngine.MonoBehaviour {
-  public GameObject dotObj;
-  public Text showText;
+/// <summary>
+/// One line of text on a shop card, with the dot that can mark it.
+/// </summary>
+public class UIShopItemTextBase : MonoBehaviour
+{
+    public GameObject dotObj;
+    public Text showText;
 }
