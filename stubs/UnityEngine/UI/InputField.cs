@@ -1,11 +1,11 @@
-// Engine stand-in: UnityEngine.UI.InputField: holds its text (onValueChanged reports each change); a press selects it for typing; the host's typing ends with onEndEdit.
+// Engine stand-in: UnityEngine.UI.InputField: holds its text (onValueChanged reports each change); a press (or a click) selects it for typing; the host's typing ends with onEndEdit.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-  public class InputField : Selectable
+  public class InputField : Selectable, IPointerClickHandler
   {
     [Serializable]
     public class SubmitEvent : UnityEvent<string> { }
@@ -45,5 +45,8 @@ namespace UnityEngine.UI
     {
       if (IsInteractable()) Select();
     }
+
+    /// <summary>A click is a press first, which has selected the field.</summary>
+    public virtual void OnPointerClick(PointerEventData eventData) { }
   }
 }

@@ -1,0 +1,354 @@
+// Issue: the shop, purchases, the paywall, redeem, restore, equip, episode packs, locked props.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading.Tasks;
+using SolvoVik.Utilities.Iap;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+namespace Game.Tests.Jobs
+{
+  public class ShopTests
+  {
+    const string FullGameIapId = "com.solvovik.opus01.unlockcomplete";
+
+    /// <summary>The store stand-in takes the payment of the purchases made while act runs (the test's own call).</summary>
+    static void Paid(Action act)
+    {
+      GooglePlayBilling.approvePurchasesForTests = true;
+      try { act(); }
+      finally { GooglePlayBilling.approvePurchasesForTests = false; }
+    }
+
+    /// <summary>A click on a button of the shown card with that title.</summary>
+    static void ClickOnCard(GameRun run, string title, string button)
+    {
+      UIPackItemBaseCtrl card = UnityEngine.Object.FindObjectsOfType<UIPackItemBaseCtrl>().Single(c => c.gameObject.activeInHierarchy && c.titleText.text == title);
+      HostInput.Click(card.transform.Find(button).gameObject);
+      run.Wait(0.1f);
+    }
+
+    /// <summary>Reads the story dialog to its end as the player does (Next completes a row's typing, the next Next goes
+    /// on); returns the rows' texts, their line breaks as spaces.</summary>
+    static List<string> Read(GameRun run)
+    {
+      var texts = new List<string>();
+      run.WaitFor("MsgText: ");
+      while (UIRootController.Instance.storyDialogCtrl.gameObject.activeInHierarchy)
+      {
+        run.Click("nextBtn");
+        texts.Add(run.Screen.Split('\n').Last(l => l.StartsWith("noteMsgText: ") || l.StartsWith("dialogMsgText: ")).Split(new[] { ": " }, 2, StringSplitOptions.None)[1].Replace(" / ", " "));
+        run.Click("nextBtn");
+        run.Wait(1f);
+      }
+      return texts;
+    }
+
+    /// <summary>Types the code into the redeem prompt and confirms it.</summary>
+    static void Redeem(GameRun run, string code)
+    {
+      run.Click("redeemBtn");
+      run.WaitFor("confirmInputText: Enter your redeem code.");
+      run.Click("confirmInputValue");
+      HostInput.Type(code);
+      run.Click("confirmInputBtnYes");
+    }
+
+    static bool Owns(EnumProduct product) { return SaveInfoManager.Instance.CheckProduct(product); }
+
+    static Sprite HeroSkin() { return GameController.Instance.roomCtrl.heroCtrl.GetComponentInChildren<AvatarSkinBase>().spriteRenderer.sprite; }
+
+    [Fact]
+    public void ShopOpensFromTheRoomWithItsSheetInTabsAndCloses()
+    {
+      var run = MenuTests.NewGameInRoom();
+      run.Click("iapBtn");
+      Assert.Contains("titleText: Full Game", run.Screen);
+      Assert.Contains("btnBuyPrice: Buy", run.Screen);
+      Assert.DoesNotContain("[goToSpaceBtn]", run.Screen);
+      run.Key("NextTab");
+      Assert.Contains("titleText: Captain's Coat", run.Screen);
+      Assert.DoesNotContain("Full Game", run.Screen);
+      run.Key("NextTab");
+      run.Key("NextTab");
+      Assert.Contains("titleText: Follow Us", run.Screen);
+      Assert.Contains("titleText: Our Next Game", run.Screen);
+      run.Key("LastTab");
+      Assert.Contains("titleText: Captain's Coat", run.Screen);
+      run.Key("Shop");
+      Assert.Contains("[goToSpaceBtn]", run.Screen);
+      Assert.DoesNotContain("closeBtn", run.Screen);
+
+      run.Key("Shop");
+      run.Click("shop/closeBtn");
+      Assert.Contains("[iapBtn]", run.Screen);
+    }
+
+    [Fact]
+    public void UnpaidBuyIsRefusedAndGrantsNothing()
+    {
+      var run = MenuTests.NewGameInRoom();
+      run.Key("Shop");
+      run.Key("NextTab");
+      run.Click("btnBuy");
+      run.Wait(4f);
+      Assert.Contains("[btnBuy]", run.Screen);
+      Assert.DoesNotContain("MsgText", run.Screen);
+      Assert.False(Owns(EnumProduct.SKIN_2P));
+    }
+
+    [Fact]
+    public void AFashionItemOwnedIsWornAndTakenOff()
+    {
+      var run = MenuTests.NewGameInRoom();
+      SaveInfoManager.Instance.UpdateProduct(EnumProduct.SKIN_2P, false);
+      run.Key("Shop");
+      run.Key("NextTab");
+      run.Click("btnEquip");
+      Assert.Contains("[btnUnequip]", run.Screen);
+      Assert.Equal("Hero_Skin2P", HeroSkin().name);
+
+      run.Click("btnUnequip");
+      Assert.Contains("[btnEquip]", run.Screen);
+      Assert.Equal("Hero_Skin1P", HeroSkin().name);
+      Assert.Empty(UnityEngine.Debug.errors);
+      bool worn;
+      run = run.Restart();
+      run.Wait(1f);
+      Assert.True(SaveInfoManager.Instance.CheckProduct(EnumProduct.SKIN_2P, out worn) && !worn);
+    }
+
+    [Fact]
+    public void PaywallOnTheTelescopeLeavesOnlyThroughTheShop()
+    {
+      var run = MenuTests.NewGameInRoom();
+      SaveInfoManager.Instance.AddProgress(EnumGameProgress.PAYWALL);
+      run.Click("goToSpaceBtn");
+      Assert.Contains("[shopBtn]", run.Screen);
+      Assert.Contains("titleText: Full Game", run.Screen);
+      Assert.DoesNotContain("[goToSpaceBtn]", run.Screen);
+
+      run.Key("Cancel");
+      Assert.DoesNotContain("[shopBtn]", run.Screen);
+      run.Click("shop/closeBtn");
+      Assert.Contains("[goToSpaceBtn]", run.Screen);
+      run.Click("goToSpaceBtn");
+      Assert.Contains("[shopBtn]", run.Screen);
+    }
+
+    [Fact]
+    public void PaidFullGameOnThePaywallLetsThePlayerThrough()
+    {
+      var run = MenuTests.NewGameInRoom();
+      SaveInfoManager.Instance.AddProgress(EnumGameProgress.PAYWALL);
+      run.Click("goToSpaceBtn");
+      Paid(() => run.Click("btnBuy"));
+      Assert.Equal(new[] { "Thank you for your purchase!" }, Read(run));
+      Assert.DoesNotContain("[shopBtn]", run.Screen);
+      Assert.True(Owns(EnumProduct.FULL_GAME));
+
+      run.Click("goToSpaceBtn");
+      Assert.DoesNotContain("[shopBtn]", run.Screen);
+    }
+
+    [Fact]
+    public void PaidFullGameFromTheSelectScreenGoesOnWithTheNewGame()
+    {
+      var run = new GameRun();
+      run.Wait(3f);
+      run.Click("playBtn");
+      run.Click("EN");
+      run.Click("unlockBtn");
+      Paid(() => ClickOnCard(run, "Full Game", "btnBuy"));
+      Assert.Equal(new[] { "Thank you for your purchase!" }, Read(run));
+      run.WaitFor("[mode1]");
+      Assert.DoesNotContain("[unlockBtn]", run.Screen);
+      Assert.Empty(UnityEngine.Debug.errors);
+
+      run = run.Restart();
+      run.Wait(1f);
+      Assert.True(Owns(EnumProduct.FULL_GAME));
+    }
+
+    [Fact]
+    public void RestoreGrantsWhatTheStoreHasOnRecordOnceTheShopFetches()
+    {
+      var run = MenuTests.NewGameInRoom();
+      IAPManager.Instance.ownedProductIds = new List<string> { FullGameIapId };
+      Assert.False(Owns(EnumProduct.FULL_GAME));
+      run.Key("Shop");
+      Assert.True(Owns(EnumProduct.FULL_GAME));
+      Assert.DoesNotContain("[btnBuy]", run.Screen.Substring(0, run.Screen.IndexOf("Mako's Note")));
+    }
+
+    [Fact]
+    public void RedeemFailsOnAnEmptyCodeAndOnACodeTheServerRefuses()
+    {
+      using (var server = new RedeemServer())
+      {
+        var run = MenuTests.NewGameInRoom();
+        run.Key("Shop");
+        run.Click("redeemBtn");
+        run.Click("confirmInputBtnYes");
+        Assert.Contains("notificationMsgText: That code didn't work. Please check it and try again.", run.Screen);
+        Assert.Empty(server.requests);
+        run.Click("notification/closeBtn");
+
+        Redeem(run, "WRONG1");
+        run.WaitFor("notificationMsgText: That code didn't work.");
+        Assert.EndsWith("/Exchange/d/" + SaveInfoManager.Instance.deviceId + "/r/WRONG1", server.requests.Last());
+        Assert.False(Owns(EnumProduct.FULL_GAME));
+      }
+    }
+
+    [Fact]
+    public void AcceptedRedeemOnTheSelectScreenIsSavedAndTheNewGameGoesOn()
+    {
+      using (var server = new RedeemServer { accepted = "GIFT42" })
+      {
+        var run = new GameRun();
+        run.Wait(3f);
+        run.Click("playBtn");
+        run.Click("EN");
+        Redeem(run, "GIFT42");
+        run.WaitFor("notificationMsgText: Code redeemed. Enjoy!");
+        run.Click("notification/closeBtn");
+        run.WaitFor("[mode1]");
+
+        run = run.Restart();
+        run.Wait(1f);
+        Assert.True(Owns(EnumProduct.FULL_GAME));
+      }
+    }
+
+    [Fact]
+    public void FollowSavesItsRewardAndTheLinkOpensTheStorePage()
+    {
+      var run = MenuTests.NewGameInRoom();
+      Application.openedURLs.Clear();
+      run.Key("Shop");
+      run.Key("LastTab");
+      run.Key("NextTab");
+      run.Key("NextTab");
+      run.Click("btnFree");
+      Assert.Equal(new[] { "Thanks for following us!" }, Read(run));
+      Assert.True(Owns(EnumProduct.FOLLOW_FACEBOOK));
+      run.Click("btnLink");
+      Assert.Equal(new[] { "http://redirect.studio.example/OurGamesRedirect.html?game=Social_Facebook",
+        "http://redirect.studio.example/OurGamesRedirect.html?game=Store_OPUS2&p=Android&l=EN" }, Application.openedURLs);
+    }
+
+    [Fact]
+    public void BoughtEpisodePackStartsItsMissionFromTheShop()
+    {
+      var run = MenuTests.NewGameInRoom();
+      // Earth found in free mode: the pack's condition.
+      UIRootController.Instance.missionList.Add("M5_2_1");
+      SaveInfoManager.Instance.playerInfo.postMode = EnumPostMode.FREE;
+      run.Key("Shop");
+      Paid(() => ClickOnCard(run, "Mako's Note", "btnBuy"));
+      Read(run);
+      Assert.True(Owns(EnumProduct.PACK_MAKONOTE));
+
+      run.Click("btnMissionStart");
+      Assert.DoesNotContain("[closeBtn]", run.Screen);
+      Assert.Equal("If you are reading this, my note has reached you.", Read(run)[0]);
+      run.WaitFor("[goToSpaceBtn]");
+      Assert.Empty(UnityEngine.Debug.errors);
+    }
+
+    [Fact]
+    public void LockedWardrobeOffersTheCoatAndOpensOnceItIsBought()
+    {
+      var run = MenuTests.NewGameInRoom();
+      run.Click("Prop_Wardrobe");
+      Assert.Equal(new[] { "The wardrobe is locked. New clothes are in the shop." }, Read(run));
+      Assert.Contains("contentText: Get the Captain's Coat now?", run.Screen);
+      run.Click("noBtn");
+      Assert.DoesNotContain("contentText", run.Screen);
+      Assert.True(GameController.Instance.roomCtrl.canMoveCamera);
+
+      run.Click("Prop_Wardrobe");
+      Read(run);
+      Paid(() => run.Click("btnBuy"));
+      Assert.Equal(new[] { "Thank you for your purchase!" }, Read(run));
+      Assert.DoesNotContain("contentText", run.Screen);
+      Assert.Equal("Hero_Skin2P", HeroSkin().name);
+      var wardrobe = GameObject.Find("Prop_Wardrobe").GetComponent<RoomPropIAPBase>();
+      Assert.True(wardrobe.unlockObj.activeSelf && !wardrobe.lockObj.activeSelf);
+      Assert.Empty(UnityEngine.Debug.errors);
+    }
+
+    /// <summary>
+    /// The redeem API of the web server stand-in, for these tests: a plain HTTP server on 127.0.0.1 that the game
+    /// reaches as its HTTP proxy while the server is up. It registers every device and refuses every code but the
+    /// accepted one, which gives the full game.
+    /// </summary>
+    internal sealed class RedeemServer : IDisposable
+    {
+      static RedeemServer current;
+      readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+      public readonly List<string> requests = new List<string>();
+      public string accepted;
+
+      /// <summary>Requests go through the server while one is up (set before the first request of the run).</summary>
+      [ModuleInitializer]
+      internal static void RouteRequests() { HttpClient.DefaultProxy = new Proxy(); }
+
+      public RedeemServer()
+      {
+        listener.Start();
+        current = this;
+        Task.Run(Serve);
+      }
+
+      public void Dispose()
+      {
+        current = null;
+        listener.Stop();
+      }
+
+      async Task Serve()
+      {
+        while (true)
+        {
+          TcpClient client;
+          try { client = await listener.AcceptTcpClientAsync(); } catch { return; }
+          using (client)
+          using (var reader = new StreamReader(client.GetStream()))
+          {
+            string url = reader.ReadLine().Split(' ')[1];
+            int length = 0;
+            for (string header = reader.ReadLine(); !string.IsNullOrEmpty(header); header = reader.ReadLine())
+            {
+              if (header.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase)) length = int.Parse(header.Substring(15));
+            }
+            reader.Read(new char[length], 0, length);
+            bool register = url.Contains("/Redeem/api/Register/"), exchange = url.Contains("/Redeem/api/Exchange/");
+            if (register || exchange) lock (requests) requests.Add(url);
+            bool ok = register || exchange && url.EndsWith("/r/" + accepted);
+            string body = exchange && ok ? "{\"Items\":[\"FULL_GAME\"]}" : string.Empty;
+            byte[] answer = Encoding.UTF8.GetBytes((ok ? "HTTP/1.1 200 OK" : "HTTP/1.1 403 Forbidden") + "\r\nContent-Length: " + body.Length
+              + "\r\nConnection: close\r\n\r\n" + body);
+            await client.GetStream().WriteAsync(answer, 0, answer.Length);
+          }
+        }
+      }
+
+      sealed class Proxy : IWebProxy
+      {
+        public ICredentials Credentials { get; set; }
+        public Uri GetProxy(Uri destination) { return new Uri("http://127.0.0.1:" + ((IPEndPoint)current.listener.LocalEndpoint).Port); }
+        public bool IsBypassed(Uri host) { return current == null; }
+      }
+    }
+  }
+}
