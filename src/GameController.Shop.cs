@@ -1,4 +1,3 @@
-using System;
 using SolvoVik.Utilities;
 
 /// <summary>
@@ -7,32 +6,24 @@ using SolvoVik.Utilities;
 public partial class GameController
 {
     /// <summary>
-    /// Brings the room up to the saved products: after a purchase, a follow or a redeem.
+    /// Brings the room up to the saved products: after a purchase or a follow.
     /// </summary>
     public void ResetAllIAPProduct()
     {
-        for (EnumProduct product = 0; product < EnumProduct.MAX; ++product)
+        roomCtrl.ResetAvatarSkin();
+        foreach (RoomPropIAPBase prop in roomCtrl.GetComponentsInChildren<RoomPropIAPBase>(true))
         {
-            bool isEquip;
-            UpdateIAPProduct(product, Singleton<SaveInfoManager>.Instance.CheckProduct(product, out isEquip) && isEquip);
+            prop.ResetObjectStatus();
         }
     }
 
     /// <summary>
-    /// Shows the product as worn (isEquip) or taken off: a skin product (named like an
-    /// EnumAvatarSkin) dresses the hero, and the room props sold with it show as the save has them.
+    /// The player has put the product on (isEquip) or taken it off, and the save has it so: the
+    /// hero's skin and the room props sold with the product follow the save.
     /// </summary>
     public void UpdateIAPProduct(EnumProduct product, bool isEquip)
     {
-        EnumAvatarSkin skin;
-        if (Enum.TryParse(product.ToString(), out skin))
-        {
-            foreach (AvatarSkinBase skinBase in roomCtrl.heroCtrl.GetComponentsInChildren<AvatarSkinBase>(true))
-            {
-                skinBase.ChangeSkin(isEquip ? skin : EnumAvatarSkin.SKIN_1P);
-            }
-        }
-
+        roomCtrl.ResetAvatarSkin();
         foreach (RoomPropIAPBase prop in roomCtrl.GetComponentsInChildren<RoomPropIAPBase>(true))
         {
             IAPData iapData = Singleton<GoogleDataLinker>.Instance.IAPDataView.GetIAPDataById(prop.iapId);

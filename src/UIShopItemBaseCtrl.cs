@@ -1,8 +1,5 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
+/// <summary>
+/// A card of the shop and the paywall: the shop card of UIPackItemBaseCtrl, under the name they use.
+/// </summary>
 public class UIShopItemBaseCtrl : UIPackItemBaseCtrl {
 }

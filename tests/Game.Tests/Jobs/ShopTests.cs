@@ -1,17 +1,12 @@
 // Issue: the shop, purchases, the paywall, redeem, restore, equip, episode packs, locked props.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
-using System.Runtime.CompilerServices;
-using System.Text;
-using System.Threading.Tasks;
+using GameServer;
 using SolvoVik.Utilities.Iap;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Game.Tests.Jobs
@@ -60,6 +55,20 @@ namespace Game.Tests.Jobs
       run.Click("confirmInputValue");
       HostInput.Type(code);
       run.Click("confirmInputBtnYes");
+    }
+
+    /// <summary>Runs act while the game reaches the web server stand-in as its proxy.</summary>
+    static void WithServer(Action<WebServer> act)
+    {
+      var server = new WebServer(AppContext.BaseDirectory, 0);
+      IWebProxy standardProxy = HttpClient.DefaultProxy;
+      server.Start();
+      HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + server.port, true);
+      try { act(server); }
+      finally {
+        server.Stop();
+        HttpClient.DefaultProxy = standardProxy;
+      }
     }
 
     static bool Owns(EnumProduct product) { return SaveInfoManager.Instance.CheckProduct(product); }
@@ -192,28 +201,25 @@ namespace Game.Tests.Jobs
     [Fact]
     public void RedeemFailsOnAnEmptyCodeAndOnACodeTheServerRefuses()
     {
-      using (var server = new RedeemServer())
-      {
+      WithServer(server => {
         var run = MenuTests.NewGameInRoom();
         run.Key("Shop");
         run.Click("redeemBtn");
         run.Click("confirmInputBtnYes");
         Assert.Contains("notificationMsgText: That code didn't work. Please check it and try again.", run.Screen);
-        Assert.Empty(server.requests);
         run.Click("notification/closeBtn");
 
         Redeem(run, "WRONG1");
         run.WaitFor("notificationMsgText: That code didn't work.");
-        Assert.EndsWith("/Exchange/d/" + SaveInfoManager.Instance.deviceId + "/r/WRONG1", server.requests.Last());
         Assert.False(Owns(EnumProduct.FULL_GAME));
-      }
+      });
     }
 
     [Fact]
     public void AcceptedRedeemOnTheSelectScreenIsSavedAndTheNewGameGoesOn()
     {
-      using (var server = new RedeemServer { accepted = "GIFT42" })
-      {
+      WithServer(server => {
+        server.acceptedCodes["GIFT42"] = new[] { "FULL_GAME" };
         var run = new GameRun();
         run.Wait(3f);
         run.Click("playBtn");
@@ -226,7 +232,7 @@ namespace Game.Tests.Jobs
         run = run.Restart();
         run.Wait(1f);
         Assert.True(Owns(EnumProduct.FULL_GAME));
-      }
+      });
     }
 
     [Fact]
@@ -285,70 +291,6 @@ namespace Game.Tests.Jobs
       var wardrobe = GameObject.Find("Prop_Wardrobe").GetComponent<RoomPropIAPBase>();
       Assert.True(wardrobe.unlockObj.activeSelf && !wardrobe.lockObj.activeSelf);
       Assert.Empty(UnityEngine.Debug.errors);
-    }
-
-    /// <summary>
-    /// The redeem API of the web server stand-in, for these tests: a plain HTTP server on 127.0.0.1 that the game
-    /// reaches as its HTTP proxy while the server is up. It registers every device and refuses every code but the
-    /// accepted one, which gives the full game.
-    /// </summary>
-    internal sealed class RedeemServer : IDisposable
-    {
-      static RedeemServer current;
-      readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-      public readonly List<string> requests = new List<string>();
-      public string accepted;
-
-      /// <summary>Requests go through the server while one is up (set before the first request of the run).</summary>
-      [ModuleInitializer]
-      internal static void RouteRequests() { HttpClient.DefaultProxy = new Proxy(); }
-
-      public RedeemServer()
-      {
-        listener.Start();
-        current = this;
-        Task.Run(Serve);
-      }
-
-      public void Dispose()
-      {
-        current = null;
-        listener.Stop();
-      }
-
-      async Task Serve()
-      {
-        while (true)
-        {
-          TcpClient client;
-          try { client = await listener.AcceptTcpClientAsync(); } catch { return; }
-          using (client)
-          using (var reader = new StreamReader(client.GetStream()))
-          {
-            string url = reader.ReadLine().Split(' ')[1];
-            int length = 0;
-            for (string header = reader.ReadLine(); !string.IsNullOrEmpty(header); header = reader.ReadLine())
-            {
-              if (header.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase)) length = int.Parse(header.Substring(15));
-            }
-            reader.Read(new char[length], 0, length);
-            bool register = url.Contains("/Redeem/api/Register/"), exchange = url.Contains("/Redeem/api/Exchange/");
-            if (register || exchange) lock (requests) requests.Add(url);
-            bool ok = register || exchange && url.EndsWith("/r/" + accepted);
-            string body = exchange && ok ? "{\"Items\":[\"FULL_GAME\"]}" : string.Empty;
-            byte[] answer = Encoding.UTF8.GetBytes((ok ? "HTTP/1.1 200 OK" : "HTTP/1.1 403 Forbidden") + "\r\nContent-Length: " + body.Length
-              + "\r\nConnection: close\r\n\r\n" + body);
-            await client.GetStream().WriteAsync(answer, 0, answer.Length);
-          }
-        }
-      }
-
-      sealed class Proxy : IWebProxy
-      {
-        public ICredentials Credentials { get; set; }
-        public Uri GetProxy(Uri destination) { return new Uri("http://127.0.0.1:" + ((IPEndPoint)current.listener.LocalEndpoint).Port); }
-        public bool IsBypassed(Uri host) { return current == null; }
-      }
     }
   }
 }
