@@ -1,12 +1,11 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public class CoordinateInfo {
-  public int areaX;
-  public int areaY;
-  public string areaLocKey;
-  public string subAreaLocKey;
+/// <summary>
+/// Where a point of space lies: its coordinate cell (areaX, areaY, from 1), the section it lies in
+/// (a localization key, empty outside every section) and its zone (a localization key).
+/// </summary>
+public class CoordinateInfo
+{
+	public int areaX;
+	public int areaY;
+	public string areaLocKey = string.Empty;
+	public string subAreaLocKey = string.Empty;
 }

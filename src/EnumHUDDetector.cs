@@ -1,12 +1,11 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumHUDDetector {
-  CLOSE,
-  NORMAL,
-  IDLE,
-  NOTHING,
+/// <summary>
+/// What the space HUD's detector shows: nothing (not unlocked), idle (no target), the target in
+/// range, or the target close to the centre.
+/// </summary>
+public enum EnumHUDDetector
+{
+	NOTHING,
+	IDLE,
+	NORMAL,
+	CLOSE,
 }

@@ -1,11 +1,10 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumSpaceLayerFilter {
-  ALWAYS,
-  FILTER_ON,
-  FILTER_OFF,
+/// <summary>
+/// When a space layer shows against the telescope's filter: always, only with the filter on, or only
+/// with it off.
+/// </summary>
+public enum EnumSpaceLayerFilter
+{
+	ALWAYS,
+	FILTER_ON,
+	FILTER_OFF,
 }

@@ -1,9 +1,8 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumSpaceLayerStarsType {
-  STARS,
+/// <summary>
+/// What a space layer holds; only STARS layers give the detector stars to confuse the target with.
+/// </summary>
+public enum EnumSpaceLayerStarsType
+{
+	STARS,
+	BACKGROUND,
 }

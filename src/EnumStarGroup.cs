@@ -1,10 +1,8 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumStarGroup {
-  Main,
-  Sub,
+/// <summary>
+/// Whether a mission belongs to the main story or is a side (sub) mission.
+/// </summary>
+public enum EnumStarGroup
+{
+	Main,
+	Sub,
 }

@@ -1,8 +1,10 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumTargetDashboard {
+/// <summary>
+/// The parts of the space HUD's target panel.
+/// </summary>
+public enum EnumTargetDashboard
+{
+	COORDINATES,
+	SECTION,
+	ZONE,
+	FILTER,
 }

@@ -1,14 +1,13 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-
-public enum EnumTutorialLv {
-  MAX,
-  MOVE,
-  REPOSITION,
-  SCAN,
-  SCAN_AGAIN,
-  SCAN_SUCCESS,
+/// <summary>
+/// The steps of the telescope's tutorial, in order, and MAX, the space HUD of the game proper: move
+/// the view, put it back, scan a star, scan again after a dead one, the first planets found.
+/// </summary>
+public enum EnumTutorialLv
+{
+	MOVE,
+	REPOSITION,
+	SCAN,
+	SCAN_AGAIN,
+	SCAN_SUCCESS,
+	MAX,
 }

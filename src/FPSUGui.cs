@@ -1,8 +1,8 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
-public class FPSUGui : UnityEngine.MonoBehaviour {
+/// <summary>
+/// The frame rate display that MainController links to; nothing shows it in the player.
+/// </summary>
+public class FPSUGui : MonoBehaviour
+{
 }

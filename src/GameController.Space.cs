@@ -1,21 +1,580 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
 using System;
 using System.Collections.Generic;
+using UnityEngine;
+using SolvoVik.Utilities;
 
 /// <summary>
-/// The telescope's space: entering and leaving it, locking on and scanning stars, missions.
+/// The telescope's space: going there from the room and back, the telescope's tutorial, locking on
+/// and scanning stars, what a scan saves and reports, the missions a scan completes and the story
+/// they lead on to.
 /// </summary>
 public partial class GameController
 {
-  public Action<List<StarBaseData>, float> onSetDetectorConfusStarsPos;
-  public StarBase lockTarget;
-  public bool enableFilter;
-  public bool CheckLockCoolDown(StarBase p0) { throw new System.NotImplementedException(); }
-  public bool SetNewLockTarget(StarBase p0) { throw new System.NotImplementedException(); }
-  public void BackRoom(bool p0) { throw new System.NotImplementedException(); }
-  public void CheckMission(bool p0, Action p1) { throw new System.NotImplementedException(); }
-  public void CheckUnLockTarget(StarBase p0) { throw new System.NotImplementedException(); }
-  public void EnterSpace() { throw new System.NotImplementedException(); }
-  public void RepositionBtnClick() { throw new System.NotImplementedException(); }
-  public void ScanStar() { throw new System.NotImplementedException(); }
+    public Action<List<StarBaseData>, float> onSetDetectorConfusStarsPos;
+    [HideInInspector]
+    public StarBase lockTarget;
+    [HideInInspector]
+    public bool enableFilter;
+
+    /// <summary>
+    /// Seconds of moving the view that the tutorial's first step asks for.
+    /// </summary>
+    public float tutorialMoveTime = 3f;
+
+    private EnumTutorialLv tutorialLv = EnumTutorialLv.MAX;
+    private float tutorialMoveLeft;
+    private float lockStartTime;
+    private bool isScanning;
+    /// <summary>
+    /// The kind of the last scan this run, which rowScanCount counts in a row.
+    /// </summary>
+    private SubStarType? lastScanType;
+
+    private UIHUDController spaceHUDCtrl
+    {
+        get { return TSRootBehaviour<UIRootController>.Instance.spaceHUDCtrl; }
+    }
+
+    #region Enter / Back
+    /// <summary>
+    /// From the room to the telescope: the room waits hidden, the space shows as the story has it,
+    /// with its music; the HUD shows the tutorial's first step while the tutorial is still to come
+    /// (TUTORIAL_SCAN_AGAIN), else the game's HUD.
+    /// </summary>
+    public void EnterSpace()
+    {
+        roomCtrl.canMoveCamera = false;
+        roomCtrl.gameObject.SetActive(false);
+        TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.Show(false, false);
+
+        isTutorial = Singleton<SaveInfoManager>.Instance.CheckProgress(EnumGameProgress.TUTORIAL_SCAN_AGAIN);
+        spaceCtrl.cacheGameObj.SetActive(true);
+        spaceCtrl.ResetSpace();
+        ListenSpaceInput(true);
+
+        CameraGroupController cameraGroup = TSRootBehaviour<CameraGroupController>.Instance;
+        cameraGroup.ResetCameraPos();
+        cameraGroup.ResetCameraOrthographicSize();
+        cameraGroup.EnableCameraStandbyForSpace(true);
+        TSRootBehaviour<AudioController>.Instance.PlayBGM(Singleton<SaveInfoManager>.Instance.playerInfo.currentSpaceBGM);
+
+        ShowTutorialLv(isTutorial ? EnumTutorialLv.MOVE : EnumTutorialLv.MAX);
+        spaceCtrl.canMoveCamera = true;
+    }
+
+    /// <summary>
+    /// From the telescope back to the room; withFade goes through black (as the story sends the
+    /// player back).
+    /// </summary>
+    public void BackRoom(bool withFade)
+    {
+        if (withFade)
+        {
+            TSRootBehaviour<UIRootController>.Instance.FadeToBlack(true, 0.5f, () => {
+                BackRoom(false);
+                TSRootBehaviour<UIRootController>.Instance.FadeToBlack(false, 0.5f, null, true);
+            }, true);
+            return;
+        }
+
+        spaceCtrl.canMoveCamera = false;
+        ListenSpaceInput(false);
+        spaceCtrl.FreeAllStarPool();
+        spaceHUDCtrl.Show(false);
+        spaceCtrl.cacheGameObj.SetActive(false);
+
+        CameraGroupController cameraGroup = TSRootBehaviour<CameraGroupController>.Instance;
+        cameraGroup.EnableCameraStandbyForSpace(false);
+        cameraGroup.ResetCameraPos();
+        cameraGroup.ResetCameraOrthographicSize();
+        TSRootBehaviour<AudioController>.Instance.PlayBGM(Singleton<SaveInfoManager>.Instance.playerInfo.currentRoomBGM);
+
+        roomCtrl.gameObject.SetActive(true);
+        roomCtrl.canMoveCamera = true;
+        TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.Show(true, Singleton<SaveInfoManager>.Instance.CheckCollectionNew());
+    }
+
+    private void ListenSpaceInput(bool isListen)
+    {
+        if (isListen)
+        {
+            spaceCtrl.RegisterUserTouchCallback(OnSpaceTouch);
+            spaceCtrl.RegisterUserKeyboardCallback(OnSpaceKeyboard);
+            spaceCtrl.RegisterUpdateMainLayerCallback(OnSpaceCoordinateUpdate);
+        }
+        else
+        {
+            spaceCtrl.DeregisterUserTouchCallback(OnSpaceTouch);
+            spaceCtrl.DeregisterUserKeyboardCallback(OnSpaceKeyboard);
+            spaceCtrl.DeregisterUpdateMainLayerCallback(OnSpaceCoordinateUpdate);
+        }
+    }
+
+    private void OnSpaceTouch(TouchPhase touchPhase, Vector3 pos)
+    {
+        if (isTutorial)
+        {
+            spaceHUDCtrl.navMoveCtrl.OnTutorialTouchMove(touchPhase, pos);
+        }
+        else
+        {
+            spaceHUDCtrl.navMoveCtrl.OnUserTouchMove(touchPhase, pos);
+        }
+        TSRootBehaviour<CameraGroupController>.Instance.OnSpaceCameraMove(touchPhase, pos);
+        OnSpaceMove(touchPhase);
+    }
+
+    private void OnSpaceKeyboard(TouchPhase touchPhase, Vector3 vec)
+    {
+        if (isTutorial)
+        {
+            spaceHUDCtrl.navMoveCtrl.OnTutorialKeyboardMove(touchPhase, vec);
+        }
+        else
+        {
+            spaceHUDCtrl.navMoveCtrl.OnUserKeyboardMove(touchPhase, vec);
+        }
+        TSRootBehaviour<CameraGroupController>.Instance.OnSpaceCameraMove(touchPhase, vec);
+        OnSpaceMove(touchPhase);
+    }
+
+    /// <summary>
+    /// The view moved: the tutorial's first step counts the time down; in the game the PC's
+    /// movement hint goes for good.
+    /// </summary>
+    private void OnSpaceMove(TouchPhase touchPhase)
+    {
+        if (touchPhase != TouchPhase.Moved)
+        {
+            return;
+        }
+        if (tutorialLv == EnumTutorialLv.MOVE)
+        {
+            tutorialMoveLeft = Mathf.Max(0f, tutorialMoveLeft - Time.deltaTime);
+            spaceHUDCtrl.SetCounterAlpha(1f);
+            spaceHUDCtrl.SetCounterText(tutorialMoveLeft);
+            if (tutorialMoveLeft <= 0f)
+            {
+                ShowTutorialLv(EnumTutorialLv.REPOSITION);
+            }
+        }
+        else if (tutorialLv == EnumTutorialLv.MAX && Singleton<SaveInfoManager>.Instance.RemoveProgress(EnumGameProgress.TUTORIAL_SPACEMOVE))
+        {
+            Singleton<SaveInfoManager>.Instance.SaveGame();
+            spaceHUDCtrl.navMovementTutorialPC.SetActive(false);
+            spaceHUDCtrl.navMoveJoystick.SetActive(false);
+        }
+    }
+
+    private void OnSpaceCoordinateUpdate(CoordinateInfo info)
+    {
+        spaceHUDCtrl.targetCtrl.OnSpaceMainLayerPosUpdate(info);
+        spaceHUDCtrl.navDialCtrl.OnCoordinateUpdate(info);
+    }
+    #endregion
+
+    #region Tutorial
+    /// <summary>
+    /// The HUD of a tutorial step (MAX: the game's HUD, with the hints the story has turned on). The
+    /// first step counts down the moving time; the reposition step waits for the view to be put back.
+    /// </summary>
+    private void ShowTutorialLv(EnumTutorialLv lv)
+    {
+        tutorialLv = lv;
+        spaceHUDCtrl.Show(true, lv);
+        switch (lv)
+        {
+            case EnumTutorialLv.MOVE:
+                tutorialMoveLeft = tutorialMoveTime;
+                spaceHUDCtrl.SetCounterText(tutorialMoveLeft);
+                break;
+            case EnumTutorialLv.REPOSITION:
+                spaceHUDCtrl.RepositionBtnClick += OnTutorialReposition;
+                break;
+            case EnumTutorialLv.MAX:
+                spaceHUDCtrl.ResetInGameTutorialUI();
+                break;
+        }
+    }
+
+    private void OnTutorialReposition()
+    {
+        spaceHUDCtrl.RepositionBtnClick -= OnTutorialReposition;
+        ShowTutorialLv(EnumTutorialLv.SCAN);
+    }
+
+    /// <summary>
+    /// The tutorial is done for good: its stars go, the game's HUD enters.
+    /// </summary>
+    private void EndTutorial()
+    {
+        Singleton<SaveInfoManager>.Instance.RemoveProgress(EnumGameProgress.TUTORIAL_SCAN_AGAIN);
+        Singleton<SaveInfoManager>.Instance.SaveGame();
+        isTutorial = false;
+        spaceCtrl.ResetSpace();
+        ShowTutorialLv(EnumTutorialLv.MAX);
+    }
+    #endregion
+
+    #region Lock / Scan
+    /// <summary>
+    /// A star near the centre asks for the lock, closer ones first; none is taken while a scan
+    /// runs. The star locked before lets go.
+    /// </summary>
+    public bool SetNewLockTarget(StarBase star)
+    {
+        if (isScanning)
+        {
+            return false;
+        }
+        StarBase oldTarget = lockTarget;
+        lockTarget = star;
+        lockStartTime = Time.time;
+        if (null != oldTarget && oldTarget != star)
+        {
+            oldTarget.starLockCtrl.UnLock();
+        }
+        return true;
+    }
+
+    public void CheckUnLockTarget(StarBase star)
+    {
+        if (lockTarget == star)
+        {
+            lockTarget = null;
+        }
+    }
+
+    /// <summary>
+    /// Whether the star's lock has settled (lockTime seconds), so it can be scanned.
+    /// </summary>
+    public bool CheckLockCoolDown(StarBase star)
+    {
+        return lockTarget == star && Time.time - lockStartTime >= TSRootBehaviour<GameDataController>.Instance.lockTime;
+    }
+
+    /// <summary>
+    /// Scans the locked star. Refused while nothing is locked on, the lock has not settled, the star
+    /// is scanned already or a scan runs. The view holds still until the scan's result is kept.
+    /// </summary>
+    public void ScanStar()
+    {
+        if (isScanning || null == lockTarget || !CheckLockCoolDown(lockTarget) || lockTarget.CheckScanned())
+        {
+            return;
+        }
+        StarBase star = lockTarget;
+        StarGoogleData starData = star.starGoogleData;
+        isScanning = true;
+        spaceCtrl.canMoveCamera = false;
+        spaceHUDCtrl.scanCtrl.canScan = false;
+        spaceHUDCtrl.GetComponentInChildren<UIStarScanController>(true).ShowEffect(star, starData, () => {
+            OnScanEnd(star, starData);
+        });
+    }
+
+    /// <summary>
+    /// The scan screen has closed: the star is kept as scanned (a good planet may be named first),
+    /// its name shows, the report follows, and a mission star leads on to its story.
+    /// </summary>
+    private void OnScanEnd(StarBase star, StarGoogleData starData)
+    {
+        PlayerInfo playerInfo = Singleton<SaveInfoManager>.Instance.playerInfo;
+        bool isTutorialSuccess = tutorialLv == EnumTutorialLv.SCAN_AGAIN && starData.starId == ConstValue.TUTORIAL_SCANSUCCESS_STARID;
+        if (isTutorialSuccess)
+        {
+            playerInfo.tutorialStarKeys.Add(star.starBaseData.starKey);
+        }
+        playerInfo.findStarCount++;
+        playerInfo.lastStarId = starData.starId;
+
+        CoordinateInfo coordinate = spaceCtrl.GetCoordinateInfoForMissionHint(star.starBaseData.worldPos);
+        CollectionInfo collectionInfo = KeepStar(star.starBaseData, starData, coordinate);
+        SubStarType? scanType = GetScanType(starData);
+        if (isTutorialSuccess)
+        {
+            collectionInfo.planetName = GetEarthlikeName(ConstValue.TUTORIAL_EARTHLIKE_CNT + playerInfo.tutorialStarKeys.Count - 1);
+        }
+
+        if (scanType == SubStarType.GOOD && !isTutorial)
+        {
+            TSRootBehaviour<UIRootController>.Instance.notificationCtrl.ShowConfirmName(
+                ConstValue.SYSTEM_AVATAR_IMG,
+                ConstValue.SYSTEM_AVATAR_NAME_LOCKEY,
+                GetEarthlikeName(ConstValue.DEFAULT_EARTHLIKE_CNT + playerInfo.renameStarCount),
+                (isYes) => {
+                    if (isYes)
+                    {
+                        collectionInfo.planetName = GetEarthlikeName(ConstValue.DEFAULT_EARTHLIKE_CNT + playerInfo.renameStarCount);
+                        playerInfo.renameStarCount++;
+                    }
+                    OnStarKept(star, starData, scanType, coordinate, isTutorialSuccess);
+                });
+            return;
+        }
+        OnStarKept(star, starData, scanType, coordinate, isTutorialSuccess);
+    }
+
+    private void OnStarKept(StarBase star, StarGoogleData starData, SubStarType? scanType, CoordinateInfo coordinate, bool isTutorialSuccess)
+    {
+        PlayerInfo playerInfo = Singleton<SaveInfoManager>.Instance.playerInfo;
+        star.ResetOwn();
+        star.GetComponent<StarNameController>().FreeStarName();
+        star.ResetStarName();
+
+        if (scanType.HasValue)
+        {
+            playerInfo.rowScanCount = lastScanType == scanType ? playerInfo.rowScanCount + 1 : 1;
+            lastScanType = scanType;
+            Singleton<SocialController>.Instance.CheckAchievementStarScan(scanType.Value);
+        }
+        Singleton<SocialController>.Instance.CheckAchievementStarScan();
+        Singleton<SocialController>.Instance.CheckAchievementStarScan(coordinate);
+        Singleton<AnalyticManager>.Instance.SendFoundStar(starData.starId);
+        if (starData.starType == EnumStarType.Dead)
+        {
+            Singleton<AnalyticManager>.Instance.SendScanDead();
+        }
+        else if (starData.starType == EnumStarType.FoundSolar)
+        {
+            Singleton<AnalyticManager>.Instance.SendScanSolar(starData.starId);
+        }
+
+        bool isMission = null != Singleton<SaveInfoManager>.Instance.GetMissionInfo(starData.starId) && null != starData.missionData;
+        if (isMission)
+        {
+            Singleton<AnalyticManager>.Instance.SendGameMissionFound();
+        }
+        Singleton<HintV2Manager>.Instance.CheckFoundStar(starData.starId);
+        Singleton<SaveInfoManager>.Instance.SaveGame();
+
+        TSRootBehaviour<UIRootController>.Instance.ShowSpaceDiaglogueRealTime(GetStarReport(starData, scanType), ConstValue.ForceCloseStarReportSeconds);
+
+        if (tutorialLv == EnumTutorialLv.SCAN && starData.starId == ConstValue.TUTORIAL_SCANFAIL_STARID)
+        {
+            ShowTutorialLv(EnumTutorialLv.SCAN_AGAIN);
+        }
+        else if (isTutorialSuccess)
+        {
+            ShowTutorialLv(EnumTutorialLv.SCAN_SUCCESS);
+            StartCoroutine(TSUtil.WaitForSeconds(ConstValue.ForceCloseStarReportSeconds, EndTutorial));
+        }
+
+        if (isMission)
+        {
+            CompleteMission(starData, OnScanDone);
+        }
+        else
+        {
+            OnScanDone();
+        }
+    }
+
+    private void OnScanDone()
+    {
+        isScanning = false;
+        spaceHUDCtrl.scanCtrl.canScan = true;
+        spaceCtrl.canMoveCamera = true;
+        if (tutorialLv == EnumTutorialLv.MAX)
+        {
+            Singleton<HintV2Manager>.Instance.ShowHintV2UI();
+        }
+    }
+
+    /// <summary>
+    /// Saves the star as scanned under a catalogue name from its coordinates and key (e.g. "0502-017"):
+    /// planets and signals in the collection (new), dead stars apart, found stars in their lists.
+    /// Returns the collection's entry, if any.
+    /// </summary>
+    private CollectionInfo KeepStar(StarBaseData starBaseData, StarGoogleData starData, CoordinateInfo coordinate)
+    {
+        PlayerInfo playerInfo = Singleton<SaveInfoManager>.Instance.playerInfo;
+        string systemName = string.Format("{0:00}{1:00}-{2:000}", coordinate.areaX, coordinate.areaY, starBaseData.starKey);
+        CollectionInfo collectionInfo = new CollectionInfo {
+            collectionId = starData.starId,
+            starId = starData.starId,
+            systemName = systemName,
+            isNew = true
+        };
+        switch (starData.starType)
+        {
+            case EnumStarType.Exoplanet:
+                // Planets are lettered from b, as astronomers do: the scored planet 2 is "c".
+                collectionInfo.planetName = string.Format("{0} {1}", systemName, (char)(ConstValue.ASCII_b + Mathf.Max(starData.planetNumber - 1, 0)));
+                break;
+            case EnumStarType.Unknown:
+                collectionInfo.planetName = ConstValue.STAR_POS_UNKNOW;
+                break;
+            case EnumStarType.Dead:
+            case EnumStarType.DeadWithPlanet:
+                playerInfo.starInfos.Add(new StarInfo { starId = starData.starId, systemName = systemName });
+                return null;
+            case EnumStarType.FoundSolar:
+                playerInfo.scanedSolarPlanet.Add(starData.starId);
+                collectionInfo.planetName = starData.starName.ToLocalText();
+                collectionInfo.systemName = starData.systemName.ToLocalText();
+                break;
+            case EnumStarType.FoundLisa:
+                playerInfo.scanedLisaStar.Add(starData.starId);
+                collectionInfo.planetName = starData.starName.ToLocalText();
+                collectionInfo.systemName = starData.systemName.ToLocalText();
+                break;
+            default:
+                return null;
+        }
+        playerInfo.collectionInfos.Add(collectionInfo);
+        return collectionInfo;
+    }
+
+    /// <summary>
+    /// What the scan counts as: good planets when the scored planet shows, planets none of them good,
+    /// a dead star, a found star; an unknown signal counts as nothing.
+    /// </summary>
+    private static SubStarType? GetScanType(StarGoogleData starData)
+    {
+        switch (starData.starType)
+        {
+            case EnumStarType.Dead:
+                return SubStarType.BAD;
+            case EnumStarType.DeadWithPlanet:
+                return SubStarType.NORMAL;
+            case EnumStarType.Exoplanet:
+                return starData.planetGood > 0 && starData.planetNumber > 0 ? SubStarType.GOOD : SubStarType.NORMAL;
+            case EnumStarType.FoundSolar:
+                return SubStarType.SOLAR_PLANET;
+            case EnumStarType.FoundLisa:
+                return SubStarType.LISA_STAR;
+            default:
+                return null;
+        }
+    }
+
+    /// <summary>
+    /// The ship's report of a scan: the planet's description for good planets and found stars, else
+    /// what the scan found.
+    /// </summary>
+    private static List<StoryReportData> GetStarReport(StarGoogleData starData, SubStarType? scanType)
+    {
+        string locKey;
+        switch (starData.starType)
+        {
+            case EnumStarType.Dead:
+                locKey = "StarReport_Dead";
+                break;
+            case EnumStarType.DeadWithPlanet:
+                locKey = "StarReport_DeadWithPlanet";
+                break;
+            case EnumStarType.Unknown:
+                locKey = "StarReport_Unknown";
+                break;
+            default:
+                locKey = scanType == SubStarType.NORMAL ? "StarReport_NoGood" : ConstValue.LOCKEY_PLANETDESCRIPTION + starData.starId;
+                break;
+        }
+        StoryReportData report = new StoryReportData {
+            type = EnumStoryReportType.NOTE,
+            avatar = ConstValue.SYSTEM_AVATAR_IMG,
+            dialoguer = "Ship",
+            locKey = locKey
+        };
+        return new List<StoryReportData> { report };
+    }
+
+    /// <summary>
+    /// e.g. "Earthlike-100".
+    /// </summary>
+    private static string GetEarthlikeName(int number)
+    {
+        return string.Format("{0}-{1}", ConstValue.SYSTEM_STAR_NAME.ToLocalText(), number);
+    }
+
+    /// <summary>
+    /// Whether the star is kept as scanned, by its id.
+    /// </summary>
+    public bool CheckStarFound(string starId)
+    {
+        StarGoogleData starData = Singleton<GoogleDataLinker>.Instance.starGoogleDataView.GetData(starId);
+        PlayerInfo playerInfo = Singleton<SaveInfoManager>.Instance.playerInfo;
+        if (null == starData)
+        {
+            return false;
+        }
+        switch (starData.starType)
+        {
+            case EnumStarType.FoundSolar:
+                return playerInfo.scanedSolarPlanet.Contains(starId);
+            case EnumStarType.FoundLisa:
+                return playerInfo.scanedLisaStar.Contains(starId);
+            default:
+                return null != Singleton<SaveInfoManager>.Instance.GetStarInfo(starData, null);
+        }
+    }
+    #endregion
+
+    #region Mission
+    /// <summary>
+    /// Opens the mission list; callback runs when it closes. The story (isStory) opens it only when
+    /// the player holds missions; the HUD's button opens it anyway.
+    /// </summary>
+    public void CheckMission(bool isStory, Action callback)
+    {
+        if (isStory && Singleton<SaveInfoManager>.Instance.playerInfo.missionInfos.Count == 0)
+        {
+            if (null != callback)
+            {
+                callback();
+            }
+            return;
+        }
+        TSRootBehaviour<UIRootController>.Instance.missionDialogCtrl.Show(callback);
+    }
+
+    /// <summary>
+    /// The scanned star was a mission's: a side mission counts for its achievements, the last main
+    /// mission of a zone completes the zone, and the story goes on. The mission's id names the story
+    /// that follows it; Earth's is the ending (Last_1), after which Earth is found and free play
+    /// opens.
+    /// </summary>
+    private void CompleteMission(StarGoogleData starData, Action callback)
+    {
+        MissionData missionData = starData.missionData;
+        PlayerInfo playerInfo = Singleton<SaveInfoManager>.Instance.playerInfo;
+        Singleton<SocialController>.Instance.ReportSubMissionComplete(missionData);
+
+        EnumMissionLevel level;
+        if (missionData.group == EnumStarGroup.Main
+            && Enum.TryParse(missionData.missionId.Split('_')[0], out level)
+            && playerInfo.missionInfos.TrueForAll(m => !m.missionId.StartsWith(level + "_") || CheckStarFound(m.starId)))
+        {
+            Singleton<SocialController>.Instance.ReportCompleteZone(level);
+            Singleton<AnalyticManager>.Instance.SendGoogleEvent_CompleteZone(level);
+        }
+
+        if (starData.starId == ConstValue.EARTH_STARID)
+        {
+            playerInfo.isFoundEarth = true;
+            Singleton<SaveInfoManager>.Instance.SaveGame();
+            CheckStoryProgress(ConstValue.EARTH_STORYID, () => {
+                playerInfo.canPlayFreeMode = true;
+                Singleton<SaveInfoManager>.Instance.SaveGame();
+                callback();
+            });
+            return;
+        }
+        CheckStoryProgress(missionData.missionId, callback);
+    }
+    #endregion
+
+    /// <summary>
+    /// The HUD's reposition: every layer back to where it started, the view on space's origin.
+    /// </summary>
+    public void RepositionBtnClick()
+    {
+        foreach (SpaceLayerBase spaceLayer in spaceCtrl.spaceLayerBases)
+        {
+            spaceLayer.ResetLayer();
+        }
+        spaceCtrl.UpdateAllTiles();
+        spaceCtrl.ForceUpdateCoordinateHUD();
+    }
 }

@@ -1,9 +1,15 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-public class HUDRed : UnityEngine.MonoBehaviour {
-  public void SetHot() { throw new System.NotImplementedException(); }
+/// <summary>
+/// The space HUD turning red hot: its frame takes the alert colour for good.
+/// </summary>
+public class HUDRed : MonoBehaviour
+{
+	public Image frameImg;
+
+	public void SetHot()
+	{
+		frameImg.color = TSRootBehaviour<GameDataController>.Instance.alertColor;
+	}
 }

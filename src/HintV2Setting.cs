@@ -1,8 +1,12 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
 
-public class HintV2Setting {
+/// <summary>
+/// What one state of the guided hint shows: the nav dial pointing at the target, and the guide
+/// button that takes the view to it.
+/// </summary>
+[Serializable]
+public class HintV2Setting
+{
+	public bool showDirection;
+	public bool showGuideBtn;
 }

@@ -1,8 +1,10 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
 
-public class SolarInfo {
+/// <summary>
+/// One entry of SolarInfoController's list of the solar system's planets; the list holds no data
+/// the game reads yet.
+/// </summary>
+[Serializable]
+public class SolarInfo
+{
 }

@@ -1,10 +1,21 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
-public class UIDetectorCtrl : UnityEngine.MonoBehaviour {
-  public RectTransform targetRectTransform;
-  public void ShowDetector(EnumHUDDetector p0) { throw new System.NotImplementedException(); }
+/// <summary>
+/// The space HUD's detector: hidden until the story turns it on, then idle, or signalling the hint's
+/// target in range or close by. targetRectTransform is the mark the detector puts over a star.
+/// </summary>
+public class UIDetectorCtrl : MonoBehaviour
+{
+	public RectTransform targetRectTransform;
+	public GameObject idleObj;
+	public GameObject normalObj;
+	public GameObject closeObj;
+
+	public void ShowDetector(EnumHUDDetector state)
+	{
+		idleObj.SetActive(state == EnumHUDDetector.IDLE);
+		normalObj.SetActive(state == EnumHUDDetector.NORMAL);
+		closeObj.SetActive(state == EnumHUDDetector.CLOSE);
+		targetRectTransform.gameObject.SetActive(state == EnumHUDDetector.NORMAL || state == EnumHUDDetector.CLOSE);
+	}
 }

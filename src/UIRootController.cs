@@ -41,6 +41,9 @@ public class UIRootController : TSRootBehaviour<UIRootController>
     public UIPaywallController paywallPrefab;
     public UIExtendPacksController extendPackPrefab;
 
+    [Header("Space Dialogue")]
+    public Text spaceDialogueText;
+
     [Header("Fade")]
     public CanvasGroup fadeGroup;
     public Image fadeImg;
@@ -64,6 +67,7 @@ public class UIRootController : TSRootBehaviour<UIRootController>
     UIPaywallController paywallInstance;
     UIExtendPacksController extendPackInstance;
     Coroutine fadeRoutine;
+    Coroutine spaceDialogueRoutine;
 
     public UINotificationFullController notificationFullCtrl { get { return Spawn(ref notificationFullInstance, notificationFullPrefab); } }
     public UISelectController selectCtrl { get { return Spawn(ref selectInstance, selectPrefab); } }
@@ -115,14 +119,41 @@ public class UIRootController : TSRootBehaviour<UIRootController>
         storyDialogCtrl.Show(datas, enableEntry, transferIcon, callback);
     }
 
+    /// <summary>
+    /// Shows the story rows over the space HUD, each as "speaker: text", for showTime seconds of
+    /// real time; a new dialogue replaces the one showing.
+    /// </summary>
     public void ShowSpaceDiaglogueRealTime(List<StoryReportData> datas, float showTime)
     {
-        throw new System.NotImplementedException();
+        ShowOffSpaceDialogueRealTime();
+        string[] lines = new string[datas.Count];
+        for (int i = 0; i < datas.Count; i++)
+        {
+            lines[i] = string.Format("{0}: {1}", (ConstValue.LOCKEY_AVATAR + datas[i].dialoguer).ToLocalText(), datas[i].locKey.ToLocalText());
+        }
+        spaceDialogueText.text = string.Join("\n", lines);
+        spaceDialogueText.gameObject.SetActive(true);
+        spaceDialogueRoutine = StartCoroutine(HideSpaceDialogue(showTime));
     }
 
     public void ShowOffSpaceDialogueRealTime()
     {
-        throw new System.NotImplementedException();
+        if (null != spaceDialogueRoutine)
+        {
+            StopCoroutine(spaceDialogueRoutine);
+            spaceDialogueRoutine = null;
+        }
+        spaceDialogueText.gameObject.SetActive(false);
+    }
+
+    IEnumerator HideSpaceDialogue(float showTime)
+    {
+        for (float time = 0f; time < showTime; time += Time.unscaledDeltaTime)
+        {
+            yield return null;
+        }
+        spaceDialogueRoutine = null;
+        spaceDialogueText.gameObject.SetActive(false);
     }
 
     public void FadeToBlack(bool isFadeIn, float duration, Action callback, bool ignoreTimeScale)

@@ -1,11 +1,27 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
 using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
+using DG.Tweening;
+using SolvoVik.Utilities;
 
-public class UIScanBtnController : UnityEngine.MonoBehaviour {
-  public bool canScan;
-  public void EffectScanDown() { throw new System.NotImplementedException(); }
-  public void Init(Action p0) { throw new System.NotImplementedException(); }
+/// <summary>
+/// The space HUD's scan button (one for touch screens, one for PC). canScan is false while a scan
+/// runs, so the Scan input is ignored until it ends.
+/// </summary>
+public class UIScanBtnController : TSBaseBehaviour
+{
+	[HideInInspector]
+	public bool canScan = true;
+
+	public void Init(Action clickCallback)
+	{
+		EventTriggerListener.Get(cacheGameObj).onClick = (obj) => clickCallback();
+	}
+
+	/// <summary>
+	/// The button springs back from a press.
+	/// </summary>
+	public void EffectScanDown()
+	{
+		cacheTrans.DOScale(Vector3.one * 0.9f, 0.1f).From();
+	}
 }

@@ -1,9 +1,26 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
 using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
+using DG.Tweening;
 
-public class UISpaceHUDEntry : UnityEngine.MonoBehaviour {
-  public void HUDEntry(bool p0, Action p1) { throw new System.NotImplementedException(); }
+/// <summary>
+/// The space HUD's entry: the HUD fades in, with the filter switch once the filter is unlocked, and
+/// the callback runs when it has.
+/// </summary>
+public class UISpaceHUDEntry : MonoBehaviour
+{
+	public CanvasGroup canvasGroup;
+	public GameObject filterObj;
+	public float entryTime = 0.5f;
+
+	public void HUDEntry(bool showFilter, Action callback)
+	{
+		filterObj.SetActive(showFilter);
+		canvasGroup.alpha = 0f;
+		canvasGroup.DOFade(1f, entryTime).OnComplete(() => {
+			if (callback != null)
+			{
+				callback();
+			}
+		});
+	}
 }

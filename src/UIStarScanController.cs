@@ -69,7 +69,7 @@ public class UIStarScanController : TSBaseBehaviour {
 		//Set Result List
 		//---Is Good?(Score=1)
 		if (starData.planetNumber > 0) {
-			// With planetNumber 3, total 5 and good 2, slot 2 gets the real score; 4 more slots
+			// With planetNumber 2, total 5 and good 2, slot 1 gets the real score; 4 more slots
 			// are drawn, and the first of them is also marked good.
 			goodPlanetIdx = starData.planetNumber - 1;
 			showPlanets.Add(new StarScanPlanetInfo(goodPlanetIdx, true));

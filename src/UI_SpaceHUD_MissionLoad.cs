@@ -1,9 +1,16 @@
-// SCAFFOLD (generated from shared/gaps.md; replace with real code)
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-public class UI_SpaceHUD_MissionLoad : UnityEngine.MonoBehaviour {
-  public string missionString;
+/// <summary>
+/// The target panel's loading line: the title of the mission whose target the panel loads.
+/// </summary>
+public class UI_SpaceHUD_MissionLoad : MonoBehaviour
+{
+	public Text missionText;
+
+	public string missionString
+	{
+		get { return missionText.text; }
+		set { missionText.text = value; }
+	}
 }

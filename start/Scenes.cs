@@ -12,5 +12,6 @@ public static class Scenes
       p.AddComponent<CinemaDirector.Cutscene>().Duration = 3f;
       p.AddComponent<CutsceneTransition>();
     }));
+    SpaceAssets.Register();
   }
 }
