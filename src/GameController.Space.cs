@@ -37,14 +37,13 @@ public partial class GameController
 
     #region Enter / Back
     /// <summary>
-    /// From the room to the telescope: the room waits hidden, the space shows as the story has it,
-    /// with its music; the HUD shows the tutorial's first step while the tutorial is still to come
-    /// (TUTORIAL_SCAN_AGAIN), else the game's HUD.
+    /// From the room to the telescope: the room stops taking input, the space shows as the story has
+    /// it, with its music; the HUD shows the tutorial's first step while the tutorial is still to
+    /// come (TUTORIAL_SCAN_AGAIN), else the game's HUD.
     /// </summary>
     public void EnterSpace()
     {
-        roomCtrl.canMoveCamera = false;
-        roomCtrl.gameObject.SetActive(false);
+        SetRoomInteractionActive(false);
         TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.Show(false, false);
 
         isTutorial = Singleton<SaveInfoManager>.Instance.CheckProgress(EnumGameProgress.TUTORIAL_SCAN_AGAIN);
@@ -70,10 +69,7 @@ public partial class GameController
     {
         if (withFade)
         {
-            TSRootBehaviour<UIRootController>.Instance.FadeToBlack(true, 0.5f, () => {
-                BackRoom(false);
-                TSRootBehaviour<UIRootController>.Instance.FadeToBlack(false, 0.5f, null, true);
-            }, true);
+            BackRoomThroughBlack(null);
             return;
         }
 
@@ -89,9 +85,16 @@ public partial class GameController
         cameraGroup.ResetCameraOrthographicSize();
         TSRootBehaviour<AudioController>.Instance.PlayBGM(Singleton<SaveInfoManager>.Instance.playerInfo.currentRoomBGM);
 
-        roomCtrl.gameObject.SetActive(true);
-        roomCtrl.canMoveCamera = true;
+        SetRoomInteractionActive(true);
         TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.Show(true, Singleton<SaveInfoManager>.Instance.CheckCollectionNew());
+    }
+
+    private void BackRoomThroughBlack(Action callback)
+    {
+        TSRootBehaviour<UIRootController>.Instance.FadeToBlack(true, 0.5f, () => {
+            BackRoom(false);
+            TSRootBehaviour<UIRootController>.Instance.FadeToBlack(false, 0.5f, callback, true);
+        }, true);
     }
 
     private void ListenSpaceInput(bool isListen)
@@ -193,8 +196,43 @@ public partial class GameController
                 break;
             case EnumTutorialLv.MAX:
                 spaceHUDCtrl.ResetInGameTutorialUI();
+                StartGameTutorial();
                 break;
         }
+    }
+
+    /// <summary>
+    /// The first of the game's HUD tutorials still to come whose part the player now has: the
+    /// mission list once missions are held, the filter once unlocked, the detector once on. Each is
+    /// done for good when its callback comes, and the guided hint starts (it waits for the mission
+    /// list's tutorial).
+    /// </summary>
+    private void StartGameTutorial()
+    {
+        SaveInfoManager save = Singleton<SaveInfoManager>.Instance;
+        EnumGameProgress tutorial;
+        if (save.CheckProgress(EnumGameProgress.TUTORIAL_MISSION) && save.playerInfo.missionInfos.Count > 0)
+        {
+            tutorial = EnumGameProgress.TUTORIAL_MISSION;
+        }
+        else if (save.CheckProgress(EnumGameProgress.TUTORIAL_FILTER) && save.CheckProgress(EnumGameProgress.ENABLE_FILTER))
+        {
+            tutorial = EnumGameProgress.TUTORIAL_FILTER;
+        }
+        else if (save.CheckProgress(EnumGameProgress.TUTORIAL_DETECTOR) && save.CheckProgress(EnumGameProgress.ENABLE_DETECTOR))
+        {
+            tutorial = EnumGameProgress.TUTORIAL_DETECTOR;
+        }
+        else
+        {
+            return;
+        }
+        spaceHUDCtrl.StartGameTutorial(tutorial, () => {
+            save.RemoveProgress(tutorial);
+            save.SaveGame();
+            spaceHUDCtrl.EndGameTutorial(tutorial);
+            Singleton<HintV2Manager>.Instance.ShowHintV2UI();
+        });
     }
 
     private void OnTutorialReposition()
@@ -204,11 +242,13 @@ public partial class GameController
     }
 
     /// <summary>
-    /// The tutorial is done for good: its stars go, the game's HUD enters.
+    /// The tutorial is done for good (and the room HUD's pointer to the telescope with it): its stars
+    /// go, the game's HUD enters.
     /// </summary>
     private void EndTutorial()
     {
         Singleton<SaveInfoManager>.Instance.RemoveProgress(EnumGameProgress.TUTORIAL_SCAN_AGAIN);
+        Singleton<SaveInfoManager>.Instance.RemoveProgress(EnumGameProgress.TUTORIAL_ROOMHUD);
         Singleton<SaveInfoManager>.Instance.SaveGame();
         isTutorial = false;
         spaceCtrl.ResetSpace();
@@ -259,7 +299,7 @@ public partial class GameController
     /// </summary>
     public void ScanStar()
     {
-        if (isScanning || null == lockTarget || !CheckLockCoolDown(lockTarget) || lockTarget.CheckScanned())
+        if (isScanning || null == lockTarget || !CheckLockCoolDown(lockTarget) || lockTarget.isOwn)
         {
             return;
         }
@@ -370,10 +410,18 @@ public partial class GameController
         }
     }
 
+    /// <summary>
+    /// The view is free again, unless the story has taken the player back to the room; the game's
+    /// HUD shows the next hint.
+    /// </summary>
     private void OnScanDone()
     {
         isScanning = false;
         spaceHUDCtrl.scanCtrl.canScan = true;
+        if (!spaceCtrl.cacheGameObj.activeSelf)
+        {
+            return;
+        }
         spaceCtrl.canMoveCamera = true;
         if (tutorialLv == EnumTutorialLv.MAX)
         {
@@ -530,15 +578,17 @@ public partial class GameController
     }
 
     /// <summary>
-    /// The scanned star was a mission's: a side mission counts for its achievements, the last main
-    /// mission of a zone completes the zone, and the story goes on. The mission's id names the story
-    /// that follows it; Earth's is the ending (Last_1), after which Earth is found and free play
-    /// opens.
+    /// The scanned star was a mission's: the mission joins the completed ones (which the episode
+    /// packs' conditions name), a side mission counts for its achievements, the last main
+    /// mission of a zone completes the zone, and the story goes on as a main story: the one named by
+    /// the mission's id, when the story sheet has it; Earth's is the ending (Last_1), and Earth is
+    /// found.
     /// </summary>
     private void CompleteMission(StarGoogleData starData, Action callback)
     {
         MissionData missionData = starData.missionData;
         PlayerInfo playerInfo = Singleton<SaveInfoManager>.Instance.playerInfo;
+        TSRootBehaviour<UIRootController>.Instance.missionList.Add(missionData.missionId);
         Singleton<SocialController>.Instance.ReportSubMissionComplete(missionData);
 
         EnumMissionLevel level;
@@ -550,18 +600,47 @@ public partial class GameController
             Singleton<AnalyticManager>.Instance.SendGoogleEvent_CompleteZone(level);
         }
 
+        string storyId = missionData.missionId;
         if (starData.starId == ConstValue.EARTH_STARID)
         {
             playerInfo.isFoundEarth = true;
             Singleton<SaveInfoManager>.Instance.SaveGame();
-            CheckStoryProgress(ConstValue.EARTH_STORYID, () => {
-                playerInfo.canPlayFreeMode = true;
-                Singleton<SaveInfoManager>.Instance.SaveGame();
-                callback();
-            });
+            storyId = ConstValue.EARTH_STORYID;
+        }
+        if (Singleton<GoogleDataLinker>.Instance.storyReportDataView.GetDatas(storyId).Count == 0)
+        {
+            callback();
             return;
         }
-        CheckStoryProgress(missionData.missionId, callback);
+        CheckStoryProgress(storyId, callback, true);
+    }
+
+    /// <summary>
+    /// The space's part of a story's triggers: Room takes the player back to the room (through
+    /// black), DetectorTurnOn / DetectorTurnOff switch the detector, GameProgress@CheckMission opens
+    /// the mission list, and new missions (MissionGroup) show their stars at once.
+    /// </summary>
+    partial void RunSpaceStoryTrigger(string trigger, string subTrigger, Action next, ref bool isHandled)
+    {
+        bool isInSpace = spaceCtrl.cacheGameObj.activeSelf;
+        if (trigger == ConstValue.STORYTRIGGER_ROOM && isInSpace)
+        {
+            isHandled = true;
+            BackRoomThroughBlack(next);
+        }
+        else if (trigger == ConstValue.STORYTRIGGER_DETECTOR_TURNON || trigger == ConstValue.STORYTRIGGER_DETECTOR_TURNOFF)
+        {
+            spaceCtrl.EnableDetector(trigger == ConstValue.STORYTRIGGER_DETECTOR_TURNON);
+        }
+        else if (trigger == ConstValue.STORYTRIGGER_GAMEPROGRESS && subTrigger == ConstValue.SUBTRIGGER_CHECK_MISSION)
+        {
+            isHandled = true;
+            CheckMission(true, next);
+        }
+        else if (trigger == ConstValue.STORYTRIGGER_MISSIONGROUP && isInSpace)
+        {
+            spaceCtrl.ResetSpace();
+        }
     }
     #endregion
 

@@ -180,10 +180,15 @@ public class HintV2Manager : Singleton<HintV2Manager>
 	}
 
 	/// <summary>
-	/// The first held mission whose star is in space and not found yet.
+	/// The first held mission whose star is in space and not found yet; none before the player has
+	/// been through the mission list's tutorial.
 	/// </summary>
 	private void StartNextHint()
 	{
+		if (Singleton<SaveInfoManager>.Instance.CheckProgress(EnumGameProgress.TUTORIAL_MISSION))
+		{
+			return;
+		}
 		GameController gameCtrl = TSRootBehaviour<GameController>.Instance;
 		foreach (MissionInfo missionInfo in Singleton<SaveInfoManager>.Instance.playerInfo.missionInfos)
 		{

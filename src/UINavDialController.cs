@@ -9,12 +9,12 @@ using SolvoVik.Utilities;
 /// </summary>
 public class UINavDialController : MonoBehaviour
 {
-	public Text coordinateX;
-	public Text coordinateY;
-	public Text sectionText;
+	public Text areaXText;
+	public Text areaYText;
+	public Text areaText;
 	public GameObject needleObj;
 	public Transform needle;
-	public Text degreeText;
+	public Text targetDegreeText;
 
 	private int nowAreaX;
 	private int nowAreaY;
@@ -30,9 +30,9 @@ public class UINavDialController : MonoBehaviour
 			nowAreaY = info.areaY;
 			TSRootBehaviour<AudioController>.Instance.PlayAudioSpaceHUD(AudioSpaceHUD.AudioCallType.NavDial_Rotate);
 		}
-		coordinateX.text = string.Format("{0:00}", info.areaX);
-		coordinateY.text = string.Format("{0:00}", info.areaY);
-		sectionText.text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(
+		areaXText.text = string.Format("{0:00}", info.areaX);
+		areaYText.text = string.Format("{0:00}", info.areaY);
+		areaText.text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(
 			string.IsNullOrEmpty(info.areaLocKey) ? ConstValue.LOCKEY_NOSECTION : info.areaLocKey);
 	}
 
@@ -58,7 +58,7 @@ public class UINavDialController : MonoBehaviour
 				degree += 360;
 			}
 			needle.localEulerAngles = new Vector3(0f, 0f, -degree);
-			degreeText.text = string.Format("{0}°", Mathf.RoundToInt(degree) % 360);
+			targetDegreeText.text = string.Format("{0}°", Mathf.RoundToInt(degree) % 360);
 		}
 	}
 }

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The scan screen's status line: "scanning" from the start of a scan, then the result that the
-/// scan screen's animator has reached (a dead star, planets, an unknown signal).
+/// scan screen's animator has reached (no life, planets, an unknown signal).
 /// </summary>
 public class UIStarScanStatusText : MonoBehaviour
 {
@@ -22,7 +22,7 @@ public class UIStarScanStatusText : MonoBehaviour
 		AnimatorStateInfo info = scanAnimator.GetCurrentAnimatorStateInfo(0);
 		if (info.IsName("ScanBad"))
 		{
-			Show("UIStarScan_Dead");
+			Show("UIStarScan_Bad");
 		}
 		else if (info.IsName("ScanOther"))
 		{

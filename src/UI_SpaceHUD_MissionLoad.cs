@@ -6,11 +6,11 @@ using UnityEngine.UI;
 /// </summary>
 public class UI_SpaceHUD_MissionLoad : MonoBehaviour
 {
-	public Text missionText;
+	public Text missionLoadText;
 
 	public string missionString
 	{
-		get { return missionText.text; }
-		set { missionText.text = value; }
+		get { return missionLoadText.text; }
+		set { missionLoadText.text = value; }
 	}
 }

@@ -21,7 +21,7 @@ public static class SpaceBuilder
     // The main layer comes first: the view's position is read from it.
     controller.spaceLayerBases.Add(Layer(space, "Stars", Columns, Rows, 1f, EnumSpaceLayerFilter.FILTER_OFF, EnumSpaceLayerMissionState.ALWAYS,
       EnumSpaceLayerStarsType.STARS,
-      Star("ExoStarYellow", 8f, 3f), Star("DeadStarBigRed", 15f, 6f), Star("M1_UnknownSignal", 6f, 8f),
+      Star("ExoStarYellow", 8f, 3f), Star("DeadStarBigRed", 15f, 6f), Star("M1_UnknownSignal", 6f, 7f),
       Star("S_Special_CanisMajor", 33f, 47f), Star("DeadStarPlanetGrey", 35f, 65f)));
     // The scan tutorial's stars by the origin: a dead one at the centre, planets a little to the right.
     controller.spaceLayerBases.Add(Layer(space, "TutorialStars", 1, 1, 1f, EnumSpaceLayerFilter.ALWAYS, EnumSpaceLayerMissionState.TUTORIAL,
@@ -29,7 +29,7 @@ public static class SpaceBuilder
       Star(ConstValue.TUTORIAL_SCANFAIL_STARID, 0f, 0f), Star(ConstValue.TUTORIAL_SCANSUCCESS_STARID, 4f, 0f)));
     controller.spaceLayerBases.Add(Layer(space, "FilterStars", Columns, Rows, 1f, EnumSpaceLayerFilter.FILTER_ON, EnumSpaceLayerMissionState.ALWAYS,
       EnumSpaceLayerStarsType.STARS,
-      Star("S_Special_CatsEye", 10f, 12f)));
+      Star("S_Special_CatsEye", 3f, 11f)));
     controller.spaceLayerBases.Add(Layer(space, "FinalStars", Columns, Rows, 1f, EnumSpaceLayerFilter.ALWAYS, EnumSpaceLayerMissionState.FINAL_ON,
       EnumSpaceLayerStarsType.STARS,
       Star(ConstValue.EARTH_STARID, 45f, 64f)));

@@ -38,6 +38,7 @@ public static class SpaceUI
     SceneKit.Wire(hudObj.GetComponent<HUDRed>());
     hud.detectorCtrl.targetRectTransform.sizeDelta = new Vector2(200f, 200f);
     hud.filterCtrl.tutorialObj.transform.SetParent(hud.filterCtrl.transform, false);
+    hud.navDialCtrl.targetDegreeText.transform.SetParent(hud.navDialCtrl.needleObj.transform, false);
 
     // The target panel: its loading animator enters IDLE (and updates the panel) once a target has loaded; each part
     // plays LOCKED, then UNLOCK into "NO MISSION", where it is ready.
