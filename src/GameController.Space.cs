@@ -47,6 +47,8 @@ public partial class GameController
         TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.Show(false, false);
 
         isTutorial = Singleton<SaveInfoManager>.Instance.CheckProgress(EnumGameProgress.TUTORIAL_SCAN_AGAIN);
+        // A drag on the sky starts only while nothing is selected.
+        Singleton<PlatformControllerManager>.Instance.CleanSelectObj();
         spaceCtrl.cacheGameObj.SetActive(true);
         spaceCtrl.ResetSpace();
         ListenSpaceInput(true);

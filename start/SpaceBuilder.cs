@@ -18,7 +18,8 @@ public static class SpaceBuilder
     space.SetActive(false);
     var controller = space.AddComponent<SpaceController>();
     starKey = 0;
-    // The main layer comes first: the view's position is read from it.
+    // The main layer comes first: the view's position is read from it. Its stars hide while the filter is on, which shows
+    // the filter layer's instead.
     controller.spaceLayerBases.Add(Layer(space, "Stars", Columns, Rows, 1f, EnumSpaceLayerFilter.FILTER_OFF, EnumSpaceLayerMissionState.ALWAYS,
       EnumSpaceLayerStarsType.STARS,
       Star("ExoStarYellow", 8f, 3f), Star("DeadStarBigRed", 15f, 6f), Star("M1_UnknownSignal", 6f, 7f),

@@ -120,7 +120,7 @@ namespace Game.Tests.Jobs
     }
 
     [Fact]
-    public void KeysPanTheViewAroundSpaceAndTheHudFollows()
+    public void KeysAndDragsPanTheViewAroundSpaceAndTheHudFollows()
     {
       var run = InSpace(TutorialDone);
       Assert.Contains("areaXText: 01", run.Screen);
@@ -130,9 +130,14 @@ namespace Game.Tests.Jobs
       run.Wait(2f);
       Assert.Contains("areaXText: 06", run.Screen);
       Assert.DoesNotContain("degreeText", run.Screen);
-      run.Key("Horizontal", 5f);
-      run.Wait(7f);
-      Assert.Contains("areaXText: 02", run.Screen);
+      // A finger held to the right of where it touched drags the view right.
+      HostInput.Touch(new Vector2(540f, 960f), TouchPhase.Began, 1f);
+      run.Wait(0.1f);
+      HostInput.Touch(new Vector2(740f, 960f), TouchPhase.Moved, 2f);
+      run.Wait(0.5f);
+      Assert.Contains("degreeText: 90°", run.Screen);
+      run.Wait(3f);
+      Assert.Contains("areaXText: 01", run.Screen);
       AssertNoException();
     }
 
