@@ -40,6 +40,11 @@ public static class Commands
         case "screen":
           Console.Write(Screen());
           break;
+        case "pause":
+          // The app goes to the background and comes back, as the phone's home button sends it.
+          Engine.Pause(true);
+          Engine.Pause(false);
+          break;
         case "quit":
           Application.Quit();
           break;

@@ -29,6 +29,8 @@ public static class MainScene
 
     var analytics = new GameObject("GoogleAnalyticsChecker").AddComponent<GoogleAnalyticsChecker>();
     analytics.defaultPrefab = SceneKit.Prefab("GAv4", p => p.AddComponent<GoogleAnalyticsV4>());
+    // Inits the Facebook SDK, or reports the app's activation again when scene 0 reloads.
+    new GameObject("FacebookHelper").AddComponent<Socializations.FacebookHelper>();
 
     BuildUIRoot();
   }

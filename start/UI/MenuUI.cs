@@ -17,6 +17,8 @@ public static class MenuUI
     Label(root.mainMenuController.playText, "PLAY");
     Label(root.mainMenuController.continueText, "CONTINUE");
     root.mainMenuController.merchBtn.transform.SetParent(root.mainMenuController.merchRoot.transform, false);
+    // The talk screen waits in the main menu, hidden once the menu first wakes, until the talk button shows it.
+    SceneKit.Make<UITalkController>("talk", root.mainMenuController.transform);
 
     root.languageCtrl = SceneKit.Make<UILanguageController>("language", root.transform);
     EnumLanguage[] languages = { EnumLanguage.EN, EnumLanguage.CHT, EnumLanguage.CHS, EnumLanguage.JP, EnumLanguage.KR };
