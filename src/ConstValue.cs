@@ -104,6 +104,7 @@ public static class ConstValue
     public static readonly string FREEMODE_HEROINETALK = "FreeModeLisa_1";
     public static readonly string FREEMODE_PREMISSIONID = "FreeMode";
 
+    public static readonly string OPENING_STORYID = "One_1";
     public static readonly string EARTH_STORYID = "Last_1";
     public static readonly string EARTH_STARID = "M5_EarthMoon";
     public static readonly string EARTH_MISSIONID = "M5_2_1";

@@ -13,16 +13,22 @@ public partial class GameController : TSRootBehaviour<GameController>
     /// <summary>
     /// Starts the game once the scene has loaded: the space is made ready and hidden, and the
     /// player is put in the room as the save left it, with its HUD and music. A new game's opening
-    /// runs first; the game is saved once it has, so the next start continues it.
+    /// story plays first; it ends its INTRO_CUTSCENE step and saves, so the next start continues.
     /// </summary>
     public void PreStartGame()
     {
         spaceCtrl.Init();
         TSRootBehaviour<AudioController>.Instance.PlayBGM(Singleton<SaveInfoManager>.Instance.playerInfo.currentRoomBGM);
-        if (Singleton<SaveInfoManager>.Instance.RemoveProgress(EnumGameProgress.INTRO_CUTSCENE))
+        if (Singleton<SaveInfoManager>.Instance.CheckProgress(EnumGameProgress.INTRO_CUTSCENE))
         {
-            Singleton<SaveInfoManager>.Instance.SaveGame();
+            CheckStoryProgress(ConstValue.OPENING_STORYID, EnterRoom, true);
+            return;
         }
+        EnterRoom();
+    }
+
+    void EnterRoom()
+    {
         roomCtrl.canMoveCamera = true;
         TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.Show(true, Singleton<SaveInfoManager>.Instance.CheckCollectionNew());
     }

@@ -47,6 +47,36 @@ namespace Game.Tests.Jobs
       Engine.Step();
     }
 
+    /// <summary>A new game played from a new save into the room, its opening story read, as the program does it.</summary>
+    public static GameRun NewGameInRoom(string mode = "mode1")
+    {
+      var run = new GameRun();
+      run.Wait(3f);
+      run.Click("playBtn");
+      run.Click("EN");
+      run.Click("freeBtn");
+      run.WaitFor("[" + mode + "]");
+      run.Click(mode);
+      run.WaitFor("noteMsgText: ");
+      run.ReadStory();
+      run.WaitFor("[goToSpaceBtn]");
+      return run;
+    }
+
+    /// <summary>Reads the story on screen to its end, clicking Next as a player does; done once no dialog has shown for 5 s.</summary>
+    public void ReadStory()
+    {
+      for (float closed = 0f; closed < 5f; closed += 0.5f)
+      {
+        if (UIRootController.Instance.storyDialogCtrl.gameObject.activeInHierarchy)
+        {
+          HostInput.Click(Commands.FindClickable("nextBtn"));
+          closed = 0f;
+        }
+        Wait(0.5f);
+      }
+    }
+
     /// <summary>Waits until the screen shows text, for at most that long.</summary>
     public void WaitFor(string text, float seconds = 10f)
     {

@@ -6,24 +6,10 @@ namespace Game.Tests.Jobs
 {
   public class MenuTests
   {
-    /// <summary>A game played from a new save into the room, as the program does it.</summary>
-    internal static GameRun NewGameInRoom()
-    {
-      var run = new GameRun();
-      run.Wait(3f);
-      run.Click("playBtn");
-      run.Click("EN");
-      run.Click("freeBtn");
-      run.WaitFor("[mode1]");
-      run.Click("mode1");
-      run.WaitFor("[goToSpaceBtn]");
-      return run;
-    }
-
     [Fact]
     public void ContinueLoadsTheSavedGameWithoutTheNewGameScreens()
     {
-      var run = NewGameInRoom().Restart();
+      var run = GameRun.NewGameInRoom().Restart();
       run.Wait(3f);
       run.Click("playBtn");
       Assert.DoesNotContain("[EN]", run.Screen);

@@ -22,6 +22,8 @@ namespace Game.Tests.Jobs
       run.Click("freeBtn");
       run.WaitFor("[mode1]");
       run.Click("mode2");
+      run.WaitFor("noteMsgText: ");
+      run.ReadStory();
       run.WaitFor("[goToSpaceBtn]");
       Assert.Equal(EnumDifficultyMode.HARD2, SaveInfoManager.Instance.optionInfo.difficultyMode);
 

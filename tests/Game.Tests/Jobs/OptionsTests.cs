@@ -7,26 +7,12 @@ namespace Game.Tests.Jobs
 {
   public class OptionsTests
   {
-    /// <summary>A new game played to the room, its HUD showing.</summary>
-    internal static GameRun ToRoom()
-    {
-      var run = new GameRun();
-      run.Wait(3f);
-      run.Click("playBtn");
-      run.Click("EN");
-      run.Click("freeBtn");
-      run.WaitFor("[mode1]");
-      run.Click("mode2");
-      run.WaitFor("[goToSpaceBtn]");
-      return run;
-    }
-
     static AudioManager Audio { get { return AudioController.Instance.audioManager; } }
 
     [Fact]
     public void MusicOffThenOnAndSoundOffAreKeptAfterClose()
     {
-      var run = ToRoom();
+      var run = GameRun.NewGameInRoom("mode2");
       run.Click("optionsBtn");
       run.Click("musicBtn");
       Assert.Contains("musicOffObj: OFF", run.Screen);
@@ -46,7 +32,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void LanguageButtonChangesTheTextsAndFonts()
     {
-      var run = ToRoom();
+      var run = GameRun.NewGameInRoom("mode2");
       run.Click("optionsBtn");
       Assert.Contains("gameModeText: Normal", run.Screen);
       run.Click("option/languageGroupRight/JP");
@@ -59,7 +45,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void DifficultyChangeIsKeptAfterARestart()
     {
-      var run = ToRoom();
+      var run = GameRun.NewGameInRoom("mode2");
       run.Key("Setting");
       run.Click("gameModeBtn");
       Assert.Contains("gameModeText: Explorer", run.Screen);
@@ -73,7 +59,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void GamepadIsKeptOnYesAndDroppedWhenTheConfirmTimesOut()
     {
-      var run = ToRoom();
+      var run = GameRun.NewGameInRoom("mode2");
       run.Click("optionsBtn");
       run.Click("controllerBtn");
       run.WaitFor("Play with a gamepad?  [5]");
@@ -93,7 +79,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void CloudSaveAndLoadShowTheirFailureNotesWhileNobodyIsSignedIn()
     {
-      var run = ToRoom();
+      var run = GameRun.NewGameInRoom("mode2");
       run.Click("optionsBtn");
       run.Click("cloudSaveBtn");
       run.Click("confirmBtnYes");
@@ -111,7 +97,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void ClosesByButtonBackInputAndBackKeyButNotWhileTheCloudBlockShows()
     {
-      var run = ToRoom();
+      var run = GameRun.NewGameInRoom("mode2");
       foreach (string close in new[] { "Cancel", "Escape", "Setting" })
       {
         run.Key("Setting");

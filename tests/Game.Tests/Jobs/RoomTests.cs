@@ -12,20 +12,6 @@ namespace Game.Tests.Jobs
 {
   public class RoomTests
   {
-    /// <summary>A new game played to the room.</summary>
-    static GameRun NewGameInRoom()
-    {
-      var run = new GameRun();
-      run.Wait(3f);
-      run.Click("playBtn");
-      run.Click("EN");
-      run.Click("freeBtn");
-      run.WaitFor("[mode1]");
-      run.Click("mode1");
-      run.WaitFor("[goToSpaceBtn]");
-      return run;
-    }
-
     /// <summary>The next run of a save changed as the game would change it, played to the room.</summary>
     static GameRun ContinueInRoom(GameRun run, Action<PlayerInfo> change)
     {
@@ -70,7 +56,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void HudCountsNewEntriesAndItsKeysOpenItsScreens()
     {
-      var run = NewGameInRoom();
+      var run = GameRun.NewGameInRoom();
       Assert.Contains("databaseNewCnt: 1", run.Screen);
       run.Key("Database");
       Assert.Contains("[entry0]", run.Screen);
@@ -85,7 +71,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void PropsTellTheirStoriesToTheEnd()
     {
-      var run = NewGameInRoom();
+      var run = GameRun.NewGameInRoom();
       run.Click("Prop_Telescope");
       Assert.Equal(new[] { "The telescope. It has seen more stars / than anyone." }, Read(run));
       Assert.DoesNotContain("[nextBtn]", run.Screen);
@@ -100,7 +86,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void PetWalksByItselfAndTellsItsStory()
     {
-      var run = NewGameInRoom();
+      var run = GameRun.NewGameInRoom();
       Transform pet = GameObject.Find("Pet").transform;
       float x = pet.localPosition.x;
       run.Wait(5f);
@@ -112,7 +98,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void AboutUsOpensFromTheHudAndItsPropAndLinksOut()
     {
-      var run = NewGameInRoom();
+      var run = GameRun.NewGameInRoom();
       run.Click("AboutUsBtn");
       run.Click("TwitterBtn");
       Assert.Equal(ConstValue.TWITTER_LINK, Application.openedURLs.Last());
@@ -128,7 +114,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void DatabaseListsTheCollectionAndKeepsItSeen()
     {
-      var run = ContinueInRoom(NewGameInRoom(), player => player.collectionInfos.Add(new CollectionInfo {
+      var run = ContinueInRoom(GameRun.NewGameInRoom(), player => player.collectionInfos.Add(new CollectionInfo {
         collectionId = "T_AtlasDebris_Dark", starId = "T_AtlasDebris_Dark", planetName = "Earthlike-1", systemName = "Atlas", isNew = true }));
       Assert.Contains("databaseNewCnt: 2", run.Screen);
       run.Click("databaseBtn");
@@ -150,7 +136,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void HeroWearsTheEquippedFashion()
     {
-      var run = NewGameInRoom();
+      var run = GameRun.NewGameInRoom();
       var skin = GameObject.Find("HeroSkin").GetComponent<SpriteRenderer>();
       Assert.Equal("Hero_Skin1P", skin.sprite.name);
       ContinueInRoom(run, player => player.products[EnumProduct.SKIN_2P] = true);
@@ -160,7 +146,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void RoomMovesByKeysWithinItsEdgesAndTilesTakeClicks()
     {
-      var run = NewGameInRoom();
+      var run = GameRun.NewGameInRoom();
       Transform layer = GameObject.Find("RoomLayer").transform;
       HostInput.SetAxis("RoomVertical", -1f, 2f);
       run.Wait(3f);
@@ -181,12 +167,9 @@ namespace Game.Tests.Jobs
     }
 
     [Fact]
-    public void MainStoryShowsTheHeroineInHerCutsceneAndGivesItsMission()
+    public void NewGamesOpeningShowsTheHeroineInHerCutsceneAndGivesItsMission()
     {
-      var run = NewGameInRoom();
-      Assert.Null(GameObject.Find("Heroine"));
-      List<string> texts = ReadStory(run, "One_1", true);
-      Assert.Equal(3, texts.Count);
+      var run = GameRun.NewGameInRoom();
       Assert.NotNull(GameObject.Find("Heroine"));
       Assert.NotNull(GameObject.Find("RoomCutscenes").GetComponent<RoomCutsceneCtrl>().cutscenes[0].GetComponent<CutsceneCallback>());
       Assert.True(Camera.main.enabled);
@@ -194,6 +177,7 @@ namespace Game.Tests.Jobs
       run = run.Restart();
       run.Wait(3f);
       Assert.Equal("One_1", SaveInfoManager.Instance.playerInfo.lastStoryId);
+      Assert.False(SaveInfoManager.Instance.CheckProgress(EnumGameProgress.INTRO_CUTSCENE));
       Assert.False(SaveInfoManager.Instance.CheckProgress(EnumGameProgress.HEROINE_SHOW));
       Assert.True(SaveInfoManager.Instance.CheckMissionGroup("M1_2"));
       Assert.DoesNotContain(UnityEngine.Debug.errors, e => e.Contains("Exception"));
@@ -202,10 +186,9 @@ namespace Game.Tests.Jobs
     [Fact]
     public void RowsThatMadeTheirProgressAreReadOnce()
     {
-      var run = NewGameInRoom();
-      Assert.Equal(3, ReadStory(run, "One_1", true).Count);
-      Assert.Equal(new[] { "Good morning. All systems are stable.", "Another day at the telescope. Somewhere / out there is a planet like Earth." },
-        ReadStory(run, "One_1", true));
+      // The opening was read as the new game started; its rows that made progress are not read again.
+      var run = GameRun.NewGameInRoom();
+      Assert.Equal(new[] { "Another day at the telescope. Somewhere / out there is a planet like Earth." }, ReadStory(run, "One_1", true));
       Assert.Equal(3, ReadStory(run, "Four_3", true).Count);
       Assert.Equal(2, ReadStory(run, "Four_3", true).Count);
     }
@@ -213,7 +196,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void StoryTriggersSetTheRoomAndPropsWithStateTellTheirAlertStory()
     {
-      var run = NewGameInRoom();
+      var run = GameRun.NewGameInRoom();
       ReadStory(run, "Four_3", true);
       PlayerInfo player = SaveInfoManager.Instance.playerInfo;
       Assert.Equal(VoltageState.ALERT, player.roomVoltageState);

@@ -78,7 +78,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void ShopOpensFromTheRoomWithItsSheetInTabsAndCloses()
     {
-      var run = MenuTests.NewGameInRoom();
+      var run = GameRun.NewGameInRoom();
       run.Click("iapBtn");
       Assert.Contains("titleText: Full Game", run.Screen);
       Assert.Contains("btnBuyPrice: Buy", run.Screen);
@@ -104,7 +104,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void UnpaidBuyIsRefusedAndGrantsNothing()
     {
-      var run = MenuTests.NewGameInRoom();
+      var run = GameRun.NewGameInRoom();
       run.Key("Shop");
       run.Key("NextTab");
       run.Click("btnBuy");
@@ -117,7 +117,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void AFashionItemOwnedIsWornAndTakenOff()
     {
-      var run = MenuTests.NewGameInRoom();
+      var run = GameRun.NewGameInRoom();
       SaveInfoManager.Instance.UpdateProduct(EnumProduct.SKIN_2P, false);
       run.Key("Shop");
       run.Key("NextTab");
@@ -138,7 +138,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void PaywallOnTheTelescopeLeavesOnlyThroughTheShop()
     {
-      var run = MenuTests.NewGameInRoom();
+      var run = GameRun.NewGameInRoom();
       SaveInfoManager.Instance.AddProgress(EnumGameProgress.PAYWALL);
       run.Click("goToSpaceBtn");
       Assert.Contains("[shopBtn]", run.Screen);
@@ -156,7 +156,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void PaidFullGameOnThePaywallLetsThePlayerThrough()
     {
-      var run = MenuTests.NewGameInRoom();
+      var run = GameRun.NewGameInRoom();
       SaveInfoManager.Instance.AddProgress(EnumGameProgress.PAYWALL);
       run.Click("goToSpaceBtn");
       Paid(() => run.Click("btnBuy"));
@@ -190,7 +190,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void RestoreGrantsWhatTheStoreHasOnRecordOnceTheShopFetches()
     {
-      var run = MenuTests.NewGameInRoom();
+      var run = GameRun.NewGameInRoom();
       IAPManager.Instance.ownedProductIds = new List<string> { FullGameIapId };
       Assert.False(Owns(EnumProduct.FULL_GAME));
       run.Key("Shop");
@@ -202,7 +202,7 @@ namespace Game.Tests.Jobs
     public void RedeemFailsOnAnEmptyCodeAndOnACodeTheServerRefuses()
     {
       WithServer(server => {
-        var run = MenuTests.NewGameInRoom();
+        var run = GameRun.NewGameInRoom();
         run.Key("Shop");
         run.Click("redeemBtn");
         run.Click("confirmInputBtnYes");
@@ -238,7 +238,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void FollowSavesItsRewardAndTheLinkOpensTheStorePage()
     {
-      var run = MenuTests.NewGameInRoom();
+      var run = GameRun.NewGameInRoom();
       Application.openedURLs.Clear();
       run.Key("Shop");
       run.Key("LastTab");
@@ -255,7 +255,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void BoughtEpisodePackStartsItsMissionFromTheShop()
     {
-      var run = MenuTests.NewGameInRoom();
+      var run = GameRun.NewGameInRoom();
       // Earth found in free mode: the pack's condition.
       UIRootController.Instance.missionList.Add("M5_2_1");
       SaveInfoManager.Instance.playerInfo.postMode = EnumPostMode.FREE;
@@ -274,7 +274,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void LockedWardrobeOffersTheCoatAndOpensOnceItIsBought()
     {
-      var run = MenuTests.NewGameInRoom();
+      var run = GameRun.NewGameInRoom();
       run.Click("Prop_Wardrobe");
       Assert.Equal(new[] { "The wardrobe is locked. New clothes are in the shop." }, Read(run));
       Assert.Contains("contentText: Get the Captain's Coat now?", run.Screen);

@@ -30,7 +30,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void SignInFromTheRoomHudIsRefusedSoLeaderboardAndAchievementsStayHidden()
     {
-      var run = OptionsTests.ToRoom();
+      var run = GameRun.NewGameInRoom("mode2");
       int heatmaps = UnityAnalyticsHeatmap.HeatmapEvent.sent.Count;
       string log = Logged(() => {
         run.Click("googleplayBtn");
@@ -46,7 +46,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void AchievementEarnedByAScanIsKeptAndResentAtTheNextStart()
     {
-      var run = OptionsTests.ToRoom();
+      var run = GameRun.NewGameInRoom("mode2");
       // The report that a scan makes when the found stars reach 5.
       SaveInfoManager.Instance.playerInfo.findStarCount = 5;
       SocialController.Instance.CheckAchievementStarScan();

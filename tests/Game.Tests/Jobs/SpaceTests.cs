@@ -13,14 +13,7 @@ namespace Game.Tests.Jobs
     /// <summary>A new game played to the room; with change, the next run of its save changed as the game would.</summary>
     static GameRun InRoom(Action<PlayerInfo> change = null)
     {
-      var run = new GameRun();
-      run.Wait(3f);
-      run.Click("playBtn");
-      run.Click("EN");
-      run.Click("freeBtn");
-      run.WaitFor("[mode1]");
-      run.Click("mode1");
-      run.WaitFor("[goToSpaceBtn]");
+      var run = GameRun.NewGameInRoom();
       if (change == null) return run;
       change(SaveInfoManager.Instance.playerInfo);
       SaveInfoManager.Instance.SaveGame();
@@ -214,6 +207,7 @@ namespace Game.Tests.Jobs
     {
       var run = InSpace(player => {
         TutorialDone(player);
+        player.gameProgress.Remove(EnumGameProgress.TUTORIAL_MISSION);
         player.gameProgress.Add(EnumGameProgress.ENABLE_FILTER);
       });
       run.WaitFor("tutorialObj: Try the filter.");
@@ -254,6 +248,20 @@ namespace Game.Tests.Jobs
       PanTo(run, "M1_UnknownSignal");
       Assert.Contains("closeObj: SIGNAL CLOSE", run.Screen);
       Assert.Contains("spaceDialogue: SHIP: Signal detected. The target is very close.", run.Screen);
+      AssertNoException();
+    }
+
+    [Fact]
+    public void ScanningTheFirstMissionsStarPlaysItsStoryThatSetsThePaywallAndTheNextMission()
+    {
+      var run = InSpace(WithMission("M1_UnknownSignal"));
+      PanTo(run, "M1_UnknownSignal");
+      run.Key("Scan");
+      run.WaitFor("noteMsgText: The signal comes from an old probe.", 20f);
+      run.ReadStory();
+      Assert.True(SaveInfoManager.Instance.CheckProgress(EnumGameProgress.PAYWALL));
+      Assert.True(SaveInfoManager.Instance.CheckMissionGroup("M5_2"));
+      Assert.Equal("M1_2_1", SaveInfoManager.Instance.playerInfo.lastStoryId);
       AssertNoException();
     }
 
