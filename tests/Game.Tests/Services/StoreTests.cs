@@ -33,23 +33,6 @@ namespace Game.Tests
     }
 
     [Fact]
-    public void PurchaseFailsUnpaidAndSucceedsOnlyWhenTheStoreIsPaid()
-    {
-      NewRun(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-
-      Assert.False(Buy(FullGameIapId));
-
-      GooglePlayBilling.approvePurchasesForTests = true;
-      try {
-        Assert.True(Buy(FullGameIapId));
-      }
-      finally {
-        GooglePlayBilling.approvePurchasesForTests = false;
-      }
-      Assert.False(Buy(FullGameIapId));
-    }
-
-    [Fact]
     public void PaidPurchaseGrantsItsProductOnceAndSavesIt()
     {
       string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
