@@ -77,6 +77,22 @@ namespace Game.Tests.Jobs
       }
     }
 
+    /// <summary>Pans with the arrow keys until the star stands in the centre of the view.</summary>
+    public void PanTo(string starId)
+    {
+      SpaceController space = GameController.Instance.spaceCtrl;
+      Vector3 target = space.GetStarBaseData(starId).worldPos;
+      for (int frame = 0; frame < 900; frame++)
+      {
+        Vector2 offset = space.coordiateCtrl.GetOffsetFromView(target);
+        if (offset.sqrMagnitude < 0.04f) break;
+        HostInput.SetAxis("Horizontal", Mathf.Clamp(offset.x * 0.2f, -1f, 1f));
+        HostInput.SetAxis("Vertical", Mathf.Clamp(offset.y * 0.2f, -1f, 1f));
+        Engine.Step();
+      }
+      Wait(1f);
+    }
+
     /// <summary>Waits until the screen shows text, for at most that long.</summary>
     public void WaitFor(string text, float seconds = 10f)
     {

@@ -47,9 +47,22 @@ namespace Game.Tests.Jobs
     public void AchievementEarnedByAScanIsKeptAndResentAtTheNextStart()
     {
       var run = GameRun.NewGameInRoom("mode2");
-      // The report that a scan makes when the found stars reach 5.
-      SaveInfoManager.Instance.playerInfo.findStarCount = 5;
-      SocialController.Instance.CheckAchievementStarScan();
+      // A player past the tutorials who has found four stars.
+      PlayerInfo player = SaveInfoManager.Instance.playerInfo;
+      player.gameProgress.Remove(EnumGameProgress.TUTORIAL_SCAN_AGAIN);
+      player.gameProgress.Remove(EnumGameProgress.TUTORIAL_MISSION);
+      player.findStarCount = 4;
+      SaveInfoManager.Instance.SaveGame();
+      run = run.Restart();
+      run.Wait(3f);
+      run.Click("playBtn");
+      run.WaitFor("[goToSpaceBtn]");
+      run.Click("goToSpaceBtn");
+      run.Wait(1f);
+      run.PanTo("DeadStarBigRed");
+      run.Key("Scan");
+      run.Wait(15f);
+      Assert.False(SocialController.Instance.socialInfo.achievements[EnumGameCenterAchievemnetId.Achievement_Star_Scan1]);
 
       string log = Logged(() => run.Restart().Wait(3f));
       Assert.Contains("SOCIAL ReportAchievementProgress", log);

@@ -50,22 +50,6 @@ namespace Game.Tests.Jobs
       };
     }
 
-    /// <summary>Pans with the arrow keys until the star stands in the centre of the view.</summary>
-    static void PanTo(GameRun run, string starId)
-    {
-      SpaceController space = GameController.Instance.spaceCtrl;
-      Vector3 target = space.GetStarBaseData(starId).worldPos;
-      for (int frame = 0; frame < 900; frame++)
-      {
-        Vector2 offset = space.coordiateCtrl.GetOffsetFromView(target);
-        if (offset.sqrMagnitude < 0.04f) break;
-        HostInput.SetAxis("Horizontal", Mathf.Clamp(offset.x * 0.2f, -1f, 1f));
-        HostInput.SetAxis("Vertical", Mathf.Clamp(offset.y * 0.2f, -1f, 1f));
-        Engine.Step();
-      }
-      run.Wait(1f);
-    }
-
     static void AssertNoException()
     {
       Assert.DoesNotContain(UnityEngine.Debug.errors, e => e.Contains("Exception"));
@@ -143,7 +127,7 @@ namespace Game.Tests.Jobs
       Assert.DoesNotContain("statusText", run.Screen);
       Assert.Equal(0, SaveInfoManager.Instance.playerInfo.findStarCount);
 
-      PanTo(run, "ExoStarYellow");
+      run.PanTo("ExoStarYellow");
       Assert.Contains("lockText: LOCK", run.Screen);
       run.Key("Scan");
       run.WaitFor("percentText: 77%");
@@ -212,7 +196,7 @@ namespace Game.Tests.Jobs
       });
       run.WaitFor("tutorialObj: Try the filter.");
       Assert.Contains("offObj: FILTER OFF", run.Screen);
-      PanTo(run, "S_Special_CatsEye");
+      run.PanTo("S_Special_CatsEye");
       Assert.DoesNotContain("lockText", run.Screen);
       run.Key("Filter");
       run.Wait(1.5f);
@@ -245,7 +229,7 @@ namespace Game.Tests.Jobs
       HostInput.SetAxis("Horizontal", -1f, 1f);
       run.WaitFor("spaceDialogue: SHIP: The target is in the section shown on the panel. Check the coordinates.", 15f);
       Assert.Contains("repositionTutorial", run.Screen);
-      PanTo(run, "M1_UnknownSignal");
+      run.PanTo("M1_UnknownSignal");
       Assert.Contains("closeObj: SIGNAL CLOSE", run.Screen);
       Assert.Contains("spaceDialogue: SHIP: Signal detected. The target is very close.", run.Screen);
       AssertNoException();
@@ -255,7 +239,7 @@ namespace Game.Tests.Jobs
     public void ScanningTheFirstMissionsStarPlaysItsStoryThatSetsThePaywallAndTheNextMission()
     {
       var run = InSpace(WithMission("M1_UnknownSignal"));
-      PanTo(run, "M1_UnknownSignal");
+      run.PanTo("M1_UnknownSignal");
       run.Key("Scan");
       run.WaitFor("noteMsgText: The signal comes from an old probe.", 20f);
       run.ReadStory();
@@ -269,7 +253,7 @@ namespace Game.Tests.Jobs
     public void ScanningEarthFindsItAndPlaysTheEnding()
     {
       var run = InSpace(WithMission(ConstValue.EARTH_STARID, EnumGameProgress.FINAL_MISSION));
-      PanTo(run, ConstValue.EARTH_STARID);
+      run.PanTo(ConstValue.EARTH_STARID);
       run.Key("Scan");
       run.WaitFor("percentText: 100%");
       run.WaitFor("noteMsgText: ");
