@@ -63,6 +63,18 @@ namespace Game.Tests.Jobs
       return run;
     }
 
+    /// <summary>The next run of this run's save, changed as the game would change it, continued into the room.</summary>
+    public GameRun ContinueInRoom(Action<PlayerInfo> change)
+    {
+      change(SaveInfoManager.Instance.playerInfo);
+      SaveInfoManager.Instance.SaveGame();
+      GameRun run = Restart();
+      run.Wait(3f);
+      run.Click("playBtn");
+      run.WaitFor("[goToSpaceBtn]");
+      return run;
+    }
+
     /// <summary>Reads the story on screen to its end, clicking Next as a player does; done once no dialog has shown for 5 s.</summary>
     public void ReadStory()
     {

@@ -12,18 +12,6 @@ namespace Game.Tests.Jobs
 {
   public class RoomTests
   {
-    /// <summary>The next run of a save changed as the game would change it, played to the room.</summary>
-    static GameRun ContinueInRoom(GameRun run, Action<PlayerInfo> change)
-    {
-      change(SaveInfoManager.Instance.playerInfo);
-      SaveInfoManager.Instance.SaveGame();
-      run = run.Restart();
-      run.Wait(3f);
-      run.Click("playBtn");
-      run.WaitFor("[goToSpaceBtn]");
-      return run;
-    }
-
     /// <summary>Reads the story shown to its end, through the cutscenes between its rows: each row's text once typed
     /// out (Next completes the typing, the next Next goes on).</summary>
     static List<string> Read(GameRun run)
@@ -114,7 +102,7 @@ namespace Game.Tests.Jobs
     [Fact]
     public void DatabaseListsTheCollectionAndKeepsItSeen()
     {
-      var run = ContinueInRoom(GameRun.NewGameInRoom(), player => player.collectionInfos.Add(new CollectionInfo {
+      var run = GameRun.NewGameInRoom().ContinueInRoom(player => player.collectionInfos.Add(new CollectionInfo {
         collectionId = "T_AtlasDebris_Dark", starId = "T_AtlasDebris_Dark", planetName = "Earthlike-1", systemName = "Atlas", isNew = true }));
       Assert.Contains("databaseNewCnt: 2", run.Screen);
       run.Click("databaseBtn");
@@ -139,7 +127,7 @@ namespace Game.Tests.Jobs
       var run = GameRun.NewGameInRoom();
       var skin = GameObject.Find("HeroSkin").GetComponent<SpriteRenderer>();
       Assert.Equal("Hero_Skin1P", skin.sprite.name);
-      ContinueInRoom(run, player => player.products[EnumProduct.SKIN_2P] = true);
+      run.ContinueInRoom(player => player.products[EnumProduct.SKIN_2P] = true);
       Assert.Equal("Hero_Skin2P", GameObject.Find("HeroSkin").GetComponent<SpriteRenderer>().sprite.name);
     }
 

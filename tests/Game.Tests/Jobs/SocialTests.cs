@@ -46,17 +46,12 @@ namespace Game.Tests.Jobs
     [Fact]
     public void AchievementEarnedByAScanIsKeptAndResentAtTheNextStart()
     {
-      var run = GameRun.NewGameInRoom("mode2");
       // A player past the tutorials who has found four stars.
-      PlayerInfo player = SaveInfoManager.Instance.playerInfo;
-      player.gameProgress.Remove(EnumGameProgress.TUTORIAL_SCAN_AGAIN);
-      player.gameProgress.Remove(EnumGameProgress.TUTORIAL_MISSION);
-      player.findStarCount = 4;
-      SaveInfoManager.Instance.SaveGame();
-      run = run.Restart();
-      run.Wait(3f);
-      run.Click("playBtn");
-      run.WaitFor("[goToSpaceBtn]");
+      var run = GameRun.NewGameInRoom("mode2").ContinueInRoom(player => {
+        player.gameProgress.Remove(EnumGameProgress.TUTORIAL_SCAN_AGAIN);
+        player.gameProgress.Remove(EnumGameProgress.TUTORIAL_MISSION);
+        player.findStarCount = 4;
+      });
       run.Click("goToSpaceBtn");
       run.Wait(1f);
       run.PanTo("DeadStarBigRed");

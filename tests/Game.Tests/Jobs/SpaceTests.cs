@@ -14,14 +14,7 @@ namespace Game.Tests.Jobs
     static GameRun InRoom(Action<PlayerInfo> change = null)
     {
       var run = GameRun.NewGameInRoom();
-      if (change == null) return run;
-      change(SaveInfoManager.Instance.playerInfo);
-      SaveInfoManager.Instance.SaveGame();
-      run = run.Restart();
-      run.Wait(3f);
-      run.Click("playBtn");
-      run.WaitFor("[goToSpaceBtn]");
-      return run;
+      return change == null ? run : run.ContinueInRoom(change);
     }
 
     static GameRun InSpace(Action<PlayerInfo> change = null)
