@@ -231,14 +231,14 @@ public class UIOptionController : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the label for a mode and makes it the pending selection. Apple mobile offers
+    /// Shows the label for a mode and makes it the pending selection. Mouse and keyboard offers
     /// VERY_EASY, EASY and HARD, and any other value falls back to EASY. Other platforms offer PC_2
     /// and PC_3, with PC_2 as fallback. So a mode saved on the other platform family is remapped,
     /// and if it differs from the saved value it gets written on close.
     /// </summary>
     private void ResetGameMode(EnumDifficultyMode mode)
     {
-        if (PlatformManager.nowPlatform == EnumPlatform.MOBILE)
+        if (PlatformManager.nowPlatform == EnumPlatform.PC)
         {
             switch (mode)
             {
@@ -514,14 +514,14 @@ public class UIOptionController : MonoBehaviour
     }
 
     /// <summary>
-    /// Cycles the pending mode: VERY_EASY → EASY → HARD → VERY_EASY on Apple mobile, and PC_2 ↔
+    /// Cycles the pending mode: VERY_EASY → EASY → HARD → VERY_EASY on mouse and keyboard, and PC_2 ↔
     /// PC_3 elsewhere. An unknown value goes to EASY or PC_3.
     /// </summary>
     void OnGameModeBtnClick(GameObject obj)
     {
         TSRootBehaviour<AudioController>.Instance.PlayAudioDefault(AudioDefault.AudioCallType.Option_MusicOn);
 
-        if (PlatformManager.nowPlatform == EnumPlatform.MOBILE)
+        if (PlatformManager.nowPlatform == EnumPlatform.PC)
         {
             switch (lastSelectMode)
             {

@@ -25,7 +25,8 @@ namespace Game.Tests.Jobs
       run.WaitFor("noteMsgText: ");
       run.ReadStory();
       run.WaitFor("[goToSpaceBtn]");
-      Assert.Equal(EnumDifficultyMode.HARD2, SaveInfoManager.Instance.optionInfo.difficultyMode);
+      Assert.Equal(EnumDifficultyMode.PC_3, SaveInfoManager.Instance.optionInfo.difficultyMode);
+      Assert.Same(GameDataController.Instance.pc3Setting.hintV2Setting, GameDataController.Instance.hintV2Setting);
 
       var next = run.Restart();
       next.Wait(3f);
@@ -60,7 +61,7 @@ namespace Game.Tests.Jobs
         run.Click("freeBtn");
         run.WaitFor("[mode3]");
         run.Click("mode1");
-        Assert.Equal(EnumDifficultyMode.BOOK, SaveInfoManager.Instance.optionInfo.difficultyMode);
+        Assert.Equal(EnumDifficultyMode.VERY_EASY, SaveInfoManager.Instance.optionInfo.difficultyMode);
       }
       finally {
         PlatformManager.nowPlatform = EnumPlatform.MOBILE;

@@ -34,26 +34,34 @@ namespace Game.Tests.Jobs
     {
       var run = GameRun.NewGameInRoom("mode2");
       run.Click("optionsBtn");
-      Assert.Contains("gameModeText: Normal", run.Screen);
+      Assert.Contains("gameModeText: Explorer", run.Screen);
       run.Click("option/languageGroupRight/JP");
-      Assert.Contains("gameModeText: ノーマル", run.Screen);
+      Assert.Contains("gameModeText: 探索者", run.Screen);
       Assert.Contains("controllerText: マウスとキーボード", run.Screen);
       Assert.Equal("NotoSansJP_Regular", UIRootController.Instance.optionCtrl.transform.Find("title").GetComponent<UnityEngine.UI.Text>().font.name);
       Assert.Equal(EnumLanguage.JP, SaveInfoManager.Instance.optionInfo.language);
     }
 
     [Fact]
-    public void DifficultyChangeIsKeptAfterARestart()
+    public void DifficultyShowsTheNewGamesChoiceAndAChangeIsKeptAfterARestart()
     {
       var run = GameRun.NewGameInRoom("mode2");
       run.Key("Setting");
-      run.Click("gameModeBtn");
       Assert.Contains("gameModeText: Explorer", run.Screen);
       run.Click("closeBtn");
-      Assert.Equal(EnumDifficultyMode.HARD, SaveInfoManager.Instance.optionInfo.difficultyMode);
+      Assert.Equal(EnumDifficultyMode.PC_3, SaveInfoManager.Instance.optionInfo.difficultyMode);
+      run.Key("Setting");
+      run.Click("gameModeBtn");
+      Assert.Contains("gameModeText: Normal", run.Screen);
+      run.Click("gameModeBtn");
+      Assert.Contains("gameModeText: Explorer", run.Screen);
+      run.Click("gameModeBtn");
+      run.Click("closeBtn");
+      Assert.Equal(EnumDifficultyMode.PC_2, SaveInfoManager.Instance.optionInfo.difficultyMode);
+      Assert.Same(GameDataController.Instance.pc2Setting.hintV2Setting, GameDataController.Instance.hintV2Setting);
 
       run.Restart().Wait(1f);
-      Assert.Equal(EnumDifficultyMode.HARD, SaveInfoManager.Instance.optionInfo.difficultyMode);
+      Assert.Equal(EnumDifficultyMode.PC_2, SaveInfoManager.Instance.optionInfo.difficultyMode);
     }
 
     [Fact]
