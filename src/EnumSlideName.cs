@@ -4,4 +4,5 @@
 public enum EnumSlideName
 {
     Slide_Demo,
+    MakoNote_End,
 }

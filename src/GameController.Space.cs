@@ -541,7 +541,7 @@ public partial class GameController
     /// <summary>
     /// Whether the star is kept as scanned, by its id.
     /// </summary>
-    public bool CheckStarFound(string starId)
+    public static bool CheckStarFound(string starId)
     {
         StarGoogleData starData = Singleton<GoogleDataLinker>.Instance.starGoogleDataView.GetData(starId);
         PlayerInfo playerInfo = Singleton<SaveInfoManager>.Instance.playerInfo;

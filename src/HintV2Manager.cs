@@ -192,7 +192,7 @@ public class HintV2Manager : Singleton<HintV2Manager>
 		GameController gameCtrl = TSRootBehaviour<GameController>.Instance;
 		foreach (MissionInfo missionInfo in Singleton<SaveInfoManager>.Instance.playerInfo.missionInfos)
 		{
-			if (!gameCtrl.CheckStarFound(missionInfo.starId) && null != gameCtrl.spaceCtrl.GetStarBaseData(missionInfo.starId))
+			if (!GameController.CheckStarFound(missionInfo.starId) && null != gameCtrl.spaceCtrl.GetStarBaseData(missionInfo.starId))
 			{
 				hintV2Info.isProcess = true;
 				hintV2Info.nowStarId = missionInfo.starId;

@@ -104,6 +104,7 @@ public partial class MainController : TSRootBehaviour<MainController> {
   public void Init() {
     //check load game
     isNewGame = !SaveInfoManager.Instance.LoadGame();
+    UIRootController.Instance.missionList = SaveInfoManager.Instance.playerInfo.missionInfos.FindAll(m => GameController.CheckStarFound(m.starId)).ConvertAll(m => m.missionId);
 
     #region init analytics
     //set analytic GA

@@ -111,7 +111,7 @@ public class UIMissionDialogController : TSBaseBehaviour
 			{
 				continue;
 			}
-			bool isDone = TSRootBehaviour<GameController>.Instance.CheckStarFound(missionInfo.starId);
+			bool isDone = GameController.CheckStarFound(missionInfo.starId);
 			lines.Add(string.Format("{0}  X {1}  Y {2}{3}\n{4}",
 				(ConstValue.LOCKEY_MISSIONHEADER + missionData.missionId).ToLocalText(),
 				missionData.missionCoordinateX,

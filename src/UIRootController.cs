@@ -54,8 +54,8 @@ public class UIRootController : TSRootBehaviour<UIRootController>
     public int charOfLine = 40;
 
     /// <summary>
-    /// Ids of the missions the player has completed; the episode packs' conditions are checked
-    /// against it.
+    /// Ids of the missions the player has completed, read from the save as it loads; the episode
+    /// packs' conditions are checked against it.
     /// </summary>
     [HideInInspector]
     public List<string> missionList = new List<string>();

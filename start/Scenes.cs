@@ -8,10 +8,13 @@ public static class Scenes
     Engine.RegisterScene(0, "Main", MainScene.Build);
     Engine.RegisterScene(1, "Game", GameScene.Build);
     // Assets the game loads by path (Resources): the slide cutscenes.
-    Engine.RegisterResource("Cutscenes/" + EnumSlideName.Slide_Demo, SceneKit.Prefab(EnumSlideName.Slide_Demo.ToString(), p => {
-      p.AddComponent<CinemaDirector.Cutscene>().Duration = 3f;
-      p.AddComponent<CutsceneTransition>();
-    }));
+    foreach (EnumSlideName slide in System.Enum.GetValues(typeof(EnumSlideName)))
+    {
+      Engine.RegisterResource("Cutscenes/" + slide, SceneKit.Prefab(slide.ToString(), p => {
+        p.AddComponent<CinemaDirector.Cutscene>().Duration = 3f;
+        p.AddComponent<CutsceneTransition>();
+      }));
+    }
     SpaceAssets.Register();
   }
 }

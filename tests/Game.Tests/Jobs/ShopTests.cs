@@ -252,14 +252,30 @@ namespace Game.Tests.Jobs
         "http://redirect.studio.example/OurGamesRedirect.html?game=Store_OPUS2&p=Android&l=EN" }, Application.openedURLs);
     }
 
+    /// <summary>The next run of this run's save: Play, the post-story choice's free mode, the shop.</summary>
+    static GameRun FreeModeShop(GameRun run)
+    {
+      run = run.Restart();
+      run.Wait(3f);
+      run.Click("playBtn");
+      run.WaitFor("[mode2]");
+      run.Click("mode2");
+      run.WaitFor("[goToSpaceBtn]");
+      run.Key("Shop");
+      return run;
+    }
+
     [Fact]
-    public void BoughtEpisodePackStartsItsMissionFromTheShop()
+    public void BoughtEpisodePackStartsItsMissionOnceEarthIsFoundAndCompletes()
     {
       var run = GameRun.NewGameInRoom();
-      // Earth found in free mode: the pack's condition.
-      UIRootController.Instance.missionList.Add("M5_2_1");
-      SaveInfoManager.Instance.playerInfo.postMode = EnumPostMode.FREE;
-      run.Key("Shop");
+      // The save as the ending leaves it: Earth's mission held and its star scanned, free mode open.
+      PlayerInfo player = SaveInfoManager.Instance.playerInfo;
+      player.missionInfos.Add(new MissionInfo { starId = ConstValue.EARTH_STARID, missionId = ConstValue.EARTH_MISSIONID, missionGroup = "M5_2" });
+      player.scanedSolarPlanet.Add(ConstValue.EARTH_STARID);
+      player.isFoundEarth = player.canPlayFreeMode = true;
+      SaveInfoManager.Instance.SaveGame();
+      run = FreeModeShop(run);
       Paid(() => ClickOnCard(run, "Mako's Note", "btnBuy"));
       Read(run);
       Assert.True(Owns(EnumProduct.PACK_MAKONOTE));
@@ -267,7 +283,14 @@ namespace Game.Tests.Jobs
       run.Click("btnMissionStart");
       Assert.DoesNotContain("[closeBtn]", run.Screen);
       Assert.Equal("If you are reading this, my note has reached you.", Read(run)[0]);
+      // The memory's slide plays before the last row.
+      Assert.Equal(new[] { "A note from Mako? Let's find out where it came from." }, Read(run));
       run.WaitFor("[goToSpaceBtn]");
+      run.Key("Shop");
+      Assert.Contains("[btnMissionComplete]", run.Screen);
+      run = FreeModeShop(run);
+      Assert.Contains("[btnMissionComplete]", run.Screen);
+      Assert.DoesNotContain("[btnMissionStart]", run.Screen);
       Assert.Empty(UnityEngine.Debug.errors);
     }
 
