@@ -61,15 +61,19 @@ public static class Commands
 
   static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }
 
-  /// <summary>The active object of that name, or whose path ends with it ("shop/closeBtn"), that takes a click; the latest made when several do.</summary>
+  /// <summary>The active object of that name, or whose path ends with it ("shop/closeBtn"), that takes a click; the latest made when several do,
+  /// or the N-th of them in the order `screen` prints them when a whole number N follows the name ("btnBuy 2").</summary>
   public static GameObject FindClickable(string name)
   {
-    GameObject found = null;
+    int space = name.LastIndexOf(' '), nth;
+    if (space < 0 || !int.TryParse(name.Substring(space + 1), NumberStyles.None, CultureInfo.InvariantCulture, out nth)) nth = -1;
+    else name = name.Substring(0, space).TrimEnd();
+    var found = new List<GameObject>();
     foreach (GameObject go in Objects())
     {
-      if ((go.name == name || PathOf(go).EndsWith("/" + name)) && ExecuteEvents.GetEventHandler<IPointerClickHandler>(go) != null) found = go;
+      if ((go.name == name || PathOf(go).EndsWith("/" + name)) && ExecuteEvents.GetEventHandler<IPointerClickHandler>(go) != null) found.Add(go);
     }
-    return found;
+    return nth < 0 ? found.LastOrDefault() : found.ElementAtOrDefault(nth - 1);
   }
 
   /// <summary>The active objects that show text or take a click, in the order they are drawn, one a line.</summary>

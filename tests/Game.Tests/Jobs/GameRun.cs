@@ -31,7 +31,7 @@ namespace Game.Tests.Jobs
     /// <summary>What the start's `screen` command prints.</summary>
     public string Screen { get { return Commands.Screen(); } }
 
-    /// <summary>The start's `click NAME`, then one frame.</summary>
+    /// <summary>The start's `click NAME [N]`, then one frame.</summary>
     public void Click(string name)
     {
       GameObject target = Commands.FindClickable(name);

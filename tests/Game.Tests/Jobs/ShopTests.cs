@@ -106,12 +106,13 @@ namespace Game.Tests.Jobs
     {
       var run = GameRun.NewGameInRoom();
       run.Key("Shop");
+      run.Click("btnBuy 1");
       run.Key("NextTab");
       run.Click("btnBuy");
       run.Wait(4f);
       Assert.Contains("[btnBuy]", run.Screen);
       Assert.DoesNotContain("MsgText", run.Screen);
-      Assert.False(Owns(EnumProduct.SKIN_2P));
+      Assert.False(Owns(EnumProduct.SKIN_2P) || Owns(EnumProduct.FULL_GAME));
     }
 
     [Fact]
