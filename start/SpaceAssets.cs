@@ -6,7 +6,8 @@ public static class SpaceAssets
 {
   static readonly string[] starIds = {
     "DeadStarSmallBlue", "T_AtlasDebris_Dark", "M5_EarthMoon", "S_Special_CanisMajor", "S_Special_CatsEye",
-    "DeadStarBigRed", "DeadStarPlanetGrey", "ExoStarYellow", "M1_UnknownSignal", "BgStarWhite",
+    "DeadStarBigRed", "DeadStarPlanetGrey", "ExoStarYellow", "M1_UnknownSignal", "BgStarWhite", "M1_OceanPlanet",
+    "M1_HiddenSignal", "M4_StrongSignal",
   };
 
   public static void Register()

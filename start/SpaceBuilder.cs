@@ -22,15 +22,19 @@ public static class SpaceBuilder
     // the filter layer's instead.
     controller.spaceLayerBases.Add(Layer(space, "Stars", Columns, Rows, 1f, EnumSpaceLayerFilter.FILTER_OFF, EnumSpaceLayerMissionState.ALWAYS,
       EnumSpaceLayerStarsType.STARS,
-      Star("ExoStarYellow", 8f, 3f), Star("DeadStarBigRed", 15f, 6f), Star("M1_UnknownSignal", 6f, 7f),
-      Star("S_Special_CanisMajor", 33f, 47f), Star("DeadStarPlanetGrey", 35f, 65f)));
+      Star("ExoStarYellow", 8f, 3f), Star("DeadStarBigRed", 15f, 6f), Star("M1_OceanPlanet", 24f, 15f),
+      Star("S_Special_CanisMajor", 33f, 47f), Star("DeadStarPlanetGrey", 35f, 65f), Star("M4_StrongSignal", 52f, 25f)));
     // The scan tutorial's stars by the origin: a dead one at the centre, planets a little to the right.
     controller.spaceLayerBases.Add(Layer(space, "TutorialStars", 1, 1, 1f, EnumSpaceLayerFilter.ALWAYS, EnumSpaceLayerMissionState.TUTORIAL,
       EnumSpaceLayerStarsType.STARS,
       Star(ConstValue.TUTORIAL_SCANFAIL_STARID, 0f, 0f), Star(ConstValue.TUTORIAL_SCANSUCCESS_STARID, 4f, 0f)));
+    // The first mission's star, shown from the first star's hint on.
+    controller.spaceLayerBases.Add(Layer(space, "FirstStar", Columns, Rows, 1f, EnumSpaceLayerFilter.FILTER_OFF, EnumSpaceLayerMissionState.FIRST_STAR_TUTORIAL,
+      EnumSpaceLayerStarsType.STARS,
+      Star("M1_UnknownSignal", 6f, 7f)));
     controller.spaceLayerBases.Add(Layer(space, "FilterStars", Columns, Rows, 1f, EnumSpaceLayerFilter.FILTER_ON, EnumSpaceLayerMissionState.ALWAYS,
       EnumSpaceLayerStarsType.STARS,
-      Star("S_Special_CatsEye", 3f, 11f)));
+      Star("S_Special_CatsEye", 3f, 11f), Star("M1_HiddenSignal", 5f, 4f)));
     controller.spaceLayerBases.Add(Layer(space, "FinalStars", Columns, Rows, 1f, EnumSpaceLayerFilter.ALWAYS, EnumSpaceLayerMissionState.FINAL_ON,
       EnumSpaceLayerStarsType.STARS,
       Star(ConstValue.EARTH_STARID, 45f, 64f)));

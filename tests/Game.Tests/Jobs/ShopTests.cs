@@ -16,7 +16,7 @@ namespace Game.Tests.Jobs
     const string FullGameIapId = "com.solvovik.opus01.unlockcomplete";
 
     /// <summary>The store stand-in takes the payment of the purchases made while act runs (the test's own call).</summary>
-    static void Paid(Action act)
+    internal static void Paid(Action act)
     {
       GooglePlayBilling.approvePurchasesForTests = true;
       try { act(); }

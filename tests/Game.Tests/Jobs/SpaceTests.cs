@@ -228,42 +228,6 @@ namespace Game.Tests.Jobs
       AssertNoException();
     }
 
-    [Fact]
-    public void ScanningTheFirstMissionsStarPlaysItsStoryThatSetsThePaywallAndTheNextMission()
-    {
-      var run = InSpace(WithMission("M1_UnknownSignal"));
-      run.PanTo("M1_UnknownSignal");
-      run.Key("Scan");
-      run.WaitFor("noteMsgText: The signal comes from an old probe.", 20f);
-      run.ReadStory();
-      Assert.True(SaveInfoManager.Instance.CheckProgress(EnumGameProgress.PAYWALL));
-      Assert.True(SaveInfoManager.Instance.CheckMissionGroup("M5_2"));
-      Assert.Equal("M1_2_1", SaveInfoManager.Instance.playerInfo.lastStoryId);
-      AssertNoException();
-    }
-
-    [Fact]
-    public void ScanningEarthFindsItAndPlaysTheEnding()
-    {
-      var run = InSpace(WithMission(ConstValue.EARTH_STARID, EnumGameProgress.FINAL_MISSION));
-      run.PanTo(ConstValue.EARTH_STARID);
-      run.Key("Scan");
-      run.WaitFor("percentText: 100%");
-      run.WaitFor("noteMsgText: ");
-      // The ending read to its last row (the room moves between its rows).
-      for (float time = 0f; time < 20f; time += 0.5f)
-      {
-        if (UIRootController.Instance.storyDialogCtrl.gameObject.activeInHierarchy) run.Click("nextBtn");
-        run.Wait(0.5f);
-      }
-      run.WaitFor("Earth / Solar System");
-      PlayerInfo player = SaveInfoManager.Instance.playerInfo;
-      Assert.True(player.isFoundEarth);
-      Assert.True(player.canPlayFreeMode);
-      Assert.Equal(ConstValue.EARTH_STORYID, player.lastStoryId);
-      AssertNoException();
-    }
-
     // The rules the jobs rest on.
 
     [Fact]
