@@ -5,12 +5,17 @@ using SolvoVik.Utilities;
 
 /// <summary>
 /// The space HUD's scan button (one for touch screens, one for PC). canScan is false while a scan
-/// runs, so the Scan input is ignored until it ends.
+/// runs or the button is hidden, so the Scan input is ignored until it ends or the button shows.
 /// </summary>
 public class UIScanBtnController : TSBaseBehaviour
 {
-	[HideInInspector]
-	public bool canScan = true;
+	private bool isFree = true;
+
+	public bool canScan
+	{
+		get { return isFree && cacheGameObj.activeInHierarchy; }
+		set { isFree = value; }
+	}
 
 	public void Init(Action clickCallback)
 	{

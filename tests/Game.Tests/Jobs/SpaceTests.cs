@@ -90,6 +90,26 @@ namespace Game.Tests.Jobs
     }
 
     [Fact]
+    public void ScanInputDoesNothingWhileTheScanButtonIsHidden()
+    {
+      var run = InSpace();
+      run.Wait(1f);
+      run.Key("Scan");
+      run.Wait(3f);
+      Assert.Empty(SaveInfoManager.Instance.playerInfo.starInfos);
+      run.Key("Horizontal", 3.5f);
+      run.Wait(4f);
+      run.Click("repositionBtn");
+      run.Click("confirmBtnYes");
+      run.Wait(2f);
+      run.Key("Scan");
+      run.WaitFor("statusText: No life found");
+      run.WaitFor("spaceDialogue: SHIP: This star is dead. No planets circle it.");
+      Assert.DoesNotContain("teachScanBtnTutorial", run.Screen);
+      AssertNoException();
+    }
+
+    [Fact]
     public void KeysAndDragsPanTheViewAroundSpaceAndTheHudFollows()
     {
       var run = InSpace(TutorialDone);
