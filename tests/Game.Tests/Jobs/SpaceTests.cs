@@ -249,6 +249,23 @@ namespace Game.Tests.Jobs
     }
 
     [Fact]
+    public void DetectorMarksStandOverTheTargetAndItsConfusingStars()
+    {
+      var run = InSpace(WithMission("M1_UnknownSignal", EnumGameProgress.ENABLE_DETECTOR));
+      run.WaitFor("normalObj: SIGNAL");
+      // The target at (6, 7); the stars that may confuse it: within 5.4 across and 9.6 up or down, on any star layer.
+      Vector3[] stars = { new Vector3(6f, 7f, 0f), new Vector3(8f, 3f, 0f), new Vector3(4f, 0f, 0f), new Vector3(3f, 11f, 0f) };
+      RectTransform target = UIRootController.Instance.spaceHUDCtrl.detectorCtrl.targetRectTransform;
+      RectTransform[] marks = target.GetComponentsInChildren<RectTransform>();
+      Assert.Equal(stars[0], target.position);
+      Assert.InRange(marks.Length, 1, 3);
+      Assert.Equal(marks.Length, marks.Select(mark => Array.IndexOf(stars, mark.position)).Where(i => i >= 0).Distinct().Count());
+      run.PanTo("M1_UnknownSignal");
+      Assert.InRange(target.position.magnitude, 0f, 0.2f);
+      AssertNoException();
+    }
+
+    [Fact]
     public void ScanningTheFirstMissionsStarPlaysItsStoryThatSetsThePaywallAndTheNextMission()
     {
       var run = InSpace(WithMission("M1_UnknownSignal"));
