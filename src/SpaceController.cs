@@ -250,9 +250,9 @@ public class SpaceController : TSBaseBehaviour
 			CallUserTouchCallback(TouchPhase.Moved, this.cacheUICamera.ScreenToWorldPoint(checkPos));
 		}
 
-		// Tiles refresh only after the main layer has moved at least the configured distance
-		// (compared squared) since the last refresh; this runs even without input, so drift and
-		// MoveToPosition also trigger it.
+		// Besides when their layer wraps them, tiles refresh only after the main layer has moved at
+		// least the configured distance (compared squared) since the last refresh; this runs even
+		// without input, so drift and MoveToPosition also trigger it.
 		Vector3 checkDis = lastUpdateMainLayerPos - spaceLayerBases[0].cacheTrans.position;
 
 		if (checkDis.sqrMagnitude >= TSRootBehaviour<GameDataController>.Instance.sqrUpdateLayerDis)

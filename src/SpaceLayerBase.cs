@@ -79,6 +79,7 @@ public class SpaceLayerBase : TSBaseBehaviour
             {
                 nowRightIdx = tiles.Length - 1;
             }
+            UpdateTiles();
         }
 
         // Mirror of the left case: the leftmost column is moved past the right edge.
@@ -97,6 +98,7 @@ public class SpaceLayerBase : TSBaseBehaviour
             {
                 nowLeftIdx = 0;
             }
+            UpdateTiles();
         }
 
         // Vertical wrap moves one whole row, so every column's verticals at nowTopIdx is
@@ -118,6 +120,7 @@ public class SpaceLayerBase : TSBaseBehaviour
                 // length.
                 nowTopIdx = tiles[0].verticals.Length - 1;
             }
+            UpdateTiles();
         }
 
         if (-cacheTrans.localPosition.y > nowTopBorder)
@@ -135,6 +138,7 @@ public class SpaceLayerBase : TSBaseBehaviour
             {
                 nowBottomIdx = 0;
             }
+            UpdateTiles();
         }
     }
 

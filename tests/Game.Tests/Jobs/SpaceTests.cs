@@ -351,6 +351,21 @@ namespace Game.Tests.Jobs
     }
 
     [Fact]
+    public void StarsOfAWrappedTileLockAtOnce()
+    {
+      var run = InSpace(TutorialDone);
+      // DeadStarPlanetGrey lies at (35, 65), the short way left and down at (-25, -15): the keys cross the bottom edge,
+      // then the left one 1.6 after the stars were last refreshed by distance, and stop 5.4 after it.
+      HostInput.SetAxis("Vertical", -1f, 3.5f);
+      run.Wait(1f);
+      HostInput.SetAxis("Horizontal", -1f, 5.5f);
+      run.Wait(7f);
+      run.PanTo("DeadStarPlanetGrey");
+      Assert.Contains("lockText: LOCK", run.Screen);
+      Assert.Equal("DeadStarPlanetGrey", GameController.Instance.lockTarget.starBaseData.starId);
+    }
+
+    [Fact]
     public void StarsLockOnOnlyWithinTheLockDistance()
     {
       var run = InSpace(TutorialDone);
