@@ -90,6 +90,26 @@ namespace Game.Tests.Jobs
     }
 
     [Fact]
+    public void ScanInputDoesNothingWhileTheScanButtonIsHidden()
+    {
+      var run = InSpace();
+      run.Wait(1f);
+      run.Key("Scan");
+      run.Wait(3f);
+      Assert.Empty(SaveInfoManager.Instance.playerInfo.starInfos);
+      run.Key("Horizontal", 3.5f);
+      run.Wait(4f);
+      run.Click("repositionBtn");
+      run.Click("confirmBtnYes");
+      run.Wait(2f);
+      run.Key("Scan");
+      run.WaitFor("statusText: No life found");
+      run.WaitFor("spaceDialogue: SHIP: This star is dead. No planets circle it.");
+      Assert.DoesNotContain("teachScanBtnTutorial", run.Screen);
+      AssertNoException();
+    }
+
+    [Fact]
     public void KeysAndDragsPanTheViewAroundSpaceAndTheHudFollows()
     {
       var run = InSpace(TutorialDone);
@@ -228,6 +248,24 @@ namespace Game.Tests.Jobs
       AssertNoException();
     }
 
+    [Fact]
+    public void DetectorMarksStandOverTheTargetAndItsConfusingStars()
+    {
+      var run = InSpace(WithMission("M1_UnknownSignal", EnumGameProgress.ENABLE_DETECTOR));
+      run.WaitFor("normalObj: SIGNAL");
+      // The target at (6, 7); the stars that may confuse it: within 5.4 across and 9.6 up or down, on any star layer.
+      Vector3[] stars = { new Vector3(6f, 7f, 0f), new Vector3(8f, 3f, 0f), new Vector3(4f, 0f, 0f), new Vector3(3f, 11f, 0f),
+        new Vector3(5f, 4f, 0f) };
+      RectTransform target = UIRootController.Instance.spaceHUDCtrl.detectorCtrl.targetRectTransform;
+      RectTransform[] marks = target.GetComponentsInChildren<RectTransform>();
+      Assert.Equal(stars[0], target.position);
+      Assert.InRange(marks.Length, 1, 3);
+      Assert.Equal(marks.Length, marks.Select(mark => Array.IndexOf(stars, mark.position)).Where(i => i >= 0).Distinct().Count());
+      run.PanTo("M1_UnknownSignal");
+      Assert.InRange(target.position.magnitude, 0f, 0.2f);
+      AssertNoException();
+    }
+
     // The rules the jobs rest on.
 
     [Fact]
@@ -275,6 +313,21 @@ namespace Game.Tests.Jobs
       run.Wait(0.2f);
       Assert.All(layer.tiles[2].verticals, tile => Assert.Equal(40f, tile.transform.localPosition.x));
       Assert.Equal(80f, layer.tiles[0].verticals[0].transform.localPosition.y);
+    }
+
+    [Fact]
+    public void StarsOfAWrappedTileLockAtOnce()
+    {
+      var run = InSpace(TutorialDone);
+      // DeadStarPlanetGrey lies at (35, 65), the short way left and down at (-25, -15): the keys cross the bottom edge,
+      // then the left one 1.6 after the stars were last refreshed by distance, and stop 5.4 after it.
+      HostInput.SetAxis("Vertical", -1f, 3.5f);
+      run.Wait(1f);
+      HostInput.SetAxis("Horizontal", -1f, 5.5f);
+      run.Wait(7f);
+      run.PanTo("DeadStarPlanetGrey");
+      Assert.Contains("lockText: LOCK", run.Screen);
+      Assert.Equal("DeadStarPlanetGrey", GameController.Instance.lockTarget.starBaseData.starId);
     }
 
     [Fact]
