@@ -297,11 +297,12 @@ public partial class GameController
 
     /// <summary>
     /// Scans the locked star. Refused while nothing is locked on, the lock has not settled, the star
-    /// is scanned already or a scan runs. The view holds still until the scan's result is kept.
+    /// is scanned already (outside the tutorial, which a quit game starts again) or a scan runs. The
+    /// view holds still until the scan's result is kept.
     /// </summary>
     public void ScanStar()
     {
-        if (isScanning || null == lockTarget || !CheckLockCoolDown(lockTarget) || lockTarget.isOwn)
+        if (isScanning || null == lockTarget || !CheckLockCoolDown(lockTarget) || (lockTarget.isOwn && !isTutorial))
         {
             return;
         }
@@ -323,7 +324,7 @@ public partial class GameController
     {
         PlayerInfo playerInfo = Singleton<SaveInfoManager>.Instance.playerInfo;
         bool isTutorialSuccess = tutorialLv == EnumTutorialLv.SCAN_AGAIN && starData.starId == ConstValue.TUTORIAL_SCANSUCCESS_STARID;
-        if (isTutorialSuccess)
+        if (isTutorialSuccess && !playerInfo.tutorialStarKeys.Contains(star.starBaseData.starKey))
         {
             playerInfo.tutorialStarKeys.Add(star.starBaseData.starKey);
         }
@@ -331,7 +332,7 @@ public partial class GameController
         playerInfo.lastStarId = starData.starId;
 
         CoordinateInfo coordinate = spaceCtrl.GetCoordinateInfoForMissionHint(star.starBaseData.worldPos);
-        CollectionInfo collectionInfo = KeepStar(star.starBaseData, starData, coordinate);
+        CollectionInfo collectionInfo = KeepStar(star, starData, coordinate);
         SubStarType? scanType = GetScanType(starData);
         if (isTutorialSuccess)
         {
@@ -434,11 +435,16 @@ public partial class GameController
     /// <summary>
     /// Saves the star as scanned under a catalogue name from its coordinates and key (e.g. "0502-017"):
     /// planets and signals in the collection (new), dead stars apart, found stars in their lists.
-    /// Returns the collection's entry, if any.
+    /// Returns the collection's entry, if any; a star kept already keeps its entry.
     /// </summary>
-    private CollectionInfo KeepStar(StarBaseData starBaseData, StarGoogleData starData, CoordinateInfo coordinate)
+    private CollectionInfo KeepStar(StarBase star, StarGoogleData starData, CoordinateInfo coordinate)
     {
         PlayerInfo playerInfo = Singleton<SaveInfoManager>.Instance.playerInfo;
+        StarBaseData starBaseData = star.starBaseData;
+        if (star.isOwn)
+        {
+            return Singleton<SaveInfoManager>.Instance.GetStarInfo(starData, starBaseData) as CollectionInfo;
+        }
         string systemName = string.Format("{0:00}{1:00}-{2:000}", coordinate.areaX, coordinate.areaY, starBaseData.starKey);
         CollectionInfo collectionInfo = new CollectionInfo {
             collectionId = starData.starId,

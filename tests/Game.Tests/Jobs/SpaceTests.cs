@@ -90,6 +90,41 @@ namespace Game.Tests.Jobs
     }
 
     [Fact]
+    public void TutorialQuitAfterTheDeadStarsScanIsFinishedInTheNextRun()
+    {
+      var run = InSpace();
+      for (int runs = 0; runs < 2; runs++)
+      {
+        if (runs > 0)
+        {
+          run = run.Restart();
+          run.Wait(3f);
+          run.Click("playBtn");
+          run.WaitFor("[goToSpaceBtn]");
+          run.Click("goToSpaceBtn");
+          run.Wait(1f);
+        }
+        run.Key("Horizontal", 3.5f);
+        run.Wait(4f);
+        run.Click("repositionBtn");
+        run.Click("confirmBtnYes");
+        run.Wait(2f);
+        run.Click("scanMobileCtrl");
+        run.WaitFor("spaceDialogue: SHIP: This star is dead. No planets circle it.");
+      }
+      run.Key("Horizontal", 0.95f);
+      run.Wait(2f);
+      run.Click("scanMobileCtrl");
+      run.WaitFor("Earthlike-1");
+      run.Wait(10f);
+      Assert.Contains("[backBtn]", run.Screen);
+      PlayerInfo player = SaveInfoManager.Instance.playerInfo;
+      Assert.Single(player.starInfos);
+      Assert.Single(player.tutorialStarKeys);
+      Assert.False(SaveInfoManager.Instance.CheckProgress(EnumGameProgress.TUTORIAL_SCAN_AGAIN));
+    }
+
+    [Fact]
     public void ScanInputDoesNothingWhileTheScanButtonIsHidden()
     {
       var run = InSpace();
