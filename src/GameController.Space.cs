@@ -550,20 +550,7 @@ public partial class GameController
     public static bool CheckStarFound(string starId)
     {
         StarGoogleData starData = Singleton<GoogleDataLinker>.Instance.starGoogleDataView.GetData(starId);
-        PlayerInfo playerInfo = Singleton<SaveInfoManager>.Instance.playerInfo;
-        if (null == starData)
-        {
-            return false;
-        }
-        switch (starData.starType)
-        {
-            case EnumStarType.FoundSolar:
-                return playerInfo.scanedSolarPlanet.Contains(starId);
-            case EnumStarType.FoundLisa:
-                return playerInfo.scanedLisaStar.Contains(starId);
-            default:
-                return null != Singleton<SaveInfoManager>.Instance.GetStarInfo(starData, null);
-        }
+        return null != starData && Singleton<SaveInfoManager>.Instance.CheckOwnStarInfo(starData);
     }
     #endregion
 

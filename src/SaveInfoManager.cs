@@ -206,14 +206,17 @@ public class SaveInfoManager : Singleton<SaveInfoManager> {
   /// kept star for dead stars, the scanned lists for FoundSolar and FoundLisa.
   /// </summary>
   public bool CheckOwnStarInfo(StarBase star) {
-    StarGoogleData googleData = star.starGoogleData;
+    return CheckOwnStarInfo(star.starGoogleData);
+  }
+
+  public bool CheckOwnStarInfo(StarGoogleData googleData) {
     switch (googleData.starType) {
       case EnumStarType.FoundSolar:
         return playerInfo.scanedSolarPlanet.Contains(googleData.starId);
       case EnumStarType.FoundLisa:
         return playerInfo.scanedLisaStar.Contains(googleData.starId);
       default:
-        return null != GetStarInfo(googleData, star.starBaseData);
+        return null != GetStarInfo(googleData, null);
     }
   }
 
