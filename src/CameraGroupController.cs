@@ -68,9 +68,10 @@ public class CameraGroupController : TSRootBehaviour<CameraGroupController>
         }
 
         cacheMainCam = Camera.main;
-        // The multiplication runs before the division, so the result stays a float. For example, a
-        // size of 9.6 on a 1080x1920 portrait screen gives 9.6 * 1920 / 1080 ≈ 17.07.
-        camWidthSize = Camera.main.orthographicSize * Screen.height / Screen.width;
+        // The half-width in world units: the multiplication runs before the division, so the result
+        // stays a float. For example, a size of 9.6 on a 1080x1920 portrait screen gives
+        // 9.6 * 1080 / 1920 = 5.4.
+        camWidthSize = Camera.main.orthographicSize * Screen.width / Screen.height;
 
         mainCamChannelMixer = cacheMainCam.GetComponent<ChannelMixer>();
         mainCamChannelMixer.enabled = false;

@@ -59,6 +59,7 @@ public class CinemaCutsceneController : Singleton<CinemaCutsceneController>
         if (null == cut)
         {
             Debug.LogWarning("CinemaCutsceneController GetCutscene Cutscene component Null: " + cutsceneName);
+            Destroy(instance);
             TSRootBehaviour<AudioController>.Instance.ChangeSnapshot(oldSnapshot, TSRootBehaviour<AudioController>.Instance.snapshot_SlideToRoom);
             if (callback != null)
             {

@@ -41,6 +41,12 @@ public class ImageMaterialColorController : MonoBehaviour
         }
     }
 
+    private void OnDestroy()
+    {
+        // The copy made in _SyncMaterial belongs to this component, so it goes with it.
+        Destroy(_sharedMaterial);
+    }
+
     private void Update()
     {
         if (_sharedMaterial == null)

@@ -160,6 +160,9 @@ public partial class MainController : TSRootBehaviour<MainController> {
       if (rand < GameSettingController.Instance.surveyShowPercent) {
         LoadSurveySetting(nextProcess);
       }
+      else if (nextProcess != null) {
+        nextProcess();
+      }
     }
     else if (nextProcess != null) {
       nextProcess();

@@ -78,7 +78,7 @@ public class MainMenuController : MonoBehaviour
         QuitGame();
     }
 
-    void FixedUpdate()
+    void Update()
     {
         if (buttonClicking)
             return;
@@ -164,9 +164,11 @@ public class MainMenuController : MonoBehaviour
 
                     PlayerPrefs.DeleteAll();
 
-                    optionInfo.difficultyMode = EnumDifficultyMode.NONE;
                     if (optionInfo != null)
+                    {
+                        optionInfo.difficultyMode = EnumDifficultyMode.NONE;
                         SaveInfoManager.Instance.SaveOptionInfo();
+                    }
                     if (playerInfo != null)
                     {
                         SaveInfoManager.Instance.InitPlayerInfo(playerInfo);

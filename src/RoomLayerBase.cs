@@ -124,7 +124,7 @@ public class RoomLayerBase: TSBaseBehaviour {
 		if( -cacheTrans.position.y > upperEdgePos.y ) {
 			CleanVelocity();
 
-			cacheTrans.position = new Vector3(0, Mathf.Lerp(cacheTrans.position.y, upperEdgePos.y, 0.1f), 0);
+			cacheTrans.position = new Vector3(0, Mathf.Lerp(cacheTrans.position.y, -upperEdgePos.y, 0.1f), 0);
 		}
 		else if ( -cacheTrans.position.y < bottomEdgePos.y ) {
 			CleanVelocity();

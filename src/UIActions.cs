@@ -127,8 +127,10 @@ public class UIActions : MonoBehaviour
             Debug.Log(img);
             Application.CaptureScreenshot(img);
             // On mobile, a relative screenshot name is saved under persistentDataPath, so this
-            // path is built to match.
-            Features.Instance.SocialSharing("Look how good I am! My score was xxxx!", Application.persistentDataPath + "/" + img);
+            // path is built to match. The capture is written at the end of the frame, so the share
+            // waits for the next one.
+            StartCoroutine(SolvoVik.Utilities.TSUtil.WaitForNextFrame(() =>
+                Features.Instance.SocialSharing("Look how good I am! My score was xxxx!", Application.persistentDataPath + "/" + img)));
             long after = DateTime.Now.Ticks;
             // One tick is 100 ns, so 10,000 ticks is 1 ms.
             Debug.Log("Time used to open Social Sharing: " + (after - before));
@@ -206,6 +208,7 @@ public class UIActions : MonoBehaviour
         string img = "uniqueName.png";
         Debug.Log(img);
         Application.CaptureScreenshot(img);
+        yield return null;
         Features.Instance.SocialSharing("Look how good I am! My score was xxxx!", Application.persistentDataPath + "/" + img);
         long after = DateTime.Now.Ticks;
 

@@ -13,8 +13,8 @@ using UnityEngine.Networking;
 using UnityEngine.UI;
 
 /// <summary>
-/// Popup for a single episode pack. Only one instance is expected: the static isInstance flag tells
-/// late async callbacks whether the popup still exists.
+/// Popup for a single episode pack. Each instance's isInstance flag tells late async callbacks
+/// whether that popup still exists.
 /// </summary>
 public class UIExtendPacksController : TSBaseBehaviour
 {
@@ -23,7 +23,7 @@ public class UIExtendPacksController : TSBaseBehaviour
     public UGUIDynamicScrollbar dynamicScrollBar;
     public GameObject connectBlock;
     public GameObject packItemPrefab;
-    public static bool isInstance = false;
+    public bool isInstance = false;
 
     private System.Action closeCallback;
     private System.Action<string> uiSelectCallback;
@@ -89,11 +89,11 @@ public class UIExtendPacksController : TSBaseBehaviour
         isInstance = false;
     }
 
-    private void FixedUpdate()
+    private void Update()
     {
-        // Polled here as well as through the back callback, so the Android back button closes the
-        // popup unless a request is in flight.
-        if (PlatformControllerManager.Instance.AndroidBackBtnDown() && !connectBlock.activeInHierarchy)
+        // Polled once a frame here as well as through the back callback, so the Android back
+        // button closes the popup unless a redeem prompt is open or a request is in flight.
+        if (PlatformControllerManager.Instance.AndroidBackBtnDown() && enableHotkey && !connectBlock.activeInHierarchy)
         {
             OnCloseBtnClick(closeBtn);
         }
@@ -209,10 +209,10 @@ public class UIExtendPacksController : TSBaseBehaviour
         for (var i = 0; i < itemCtrls.Count; ++i)
         {
             EnumProduct product;
-            // Only Fashion items with a parsable product_0 match. The loop stops at the first
-            // match, so duplicates after it are left as they are.
+            // Only episode packs, the items this popup holds, with a parsable product_0 match. The
+            // loop stops at the first match, so duplicates after it are left as they are.
             if (itemCtrls[i].googleData != null &&
-                itemCtrls[i].googleData.category == EnumIAPCategory.Fashion &&
+                itemCtrls[i].googleData.category == EnumIAPCategory.EpisodePacks &&
                 !itemCtrls[i].googleData.product_0.Equals(string.Empty) && 
                 ProductManager.GetEnumProductByString(itemCtrls[i].googleData.product_0, out product) &&
                 targetProduct == product)
@@ -397,6 +397,7 @@ public class UIExtendPacksController : TSBaseBehaviour
     public void OnForceDisable()
     {
         AnalyticManager.Instance.SendShopCloseBtn();
+        JoystickEnd();
         Destroy(gameObject);
     }
 

@@ -404,12 +404,12 @@ public class UINotificationController : TSBaseBehaviour {
 			return;
 
 		TSRootBehaviour<AudioController>.Instance.PlayAudioNotification(AudioNotification.AudioCallType.Confirm_BtnNo);
-		JoystickEnd();
-		// Tutorial questions cannot be declined: the sound plays and the selection is restored,
-		// but the dialog stays open and no answer is sent.
+		// Tutorial questions cannot be declined: the sound plays, but the dialog stays open with
+		// its selection, and no answer is sent.
 		if(isTutorial)
 			return;
 
+		JoystickEnd();
 		enablePlayCtrl = false;
 
 		TSRootBehaviour<MainController>.Instance.StartWaitForEndOfFrame(()=>{

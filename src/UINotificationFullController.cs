@@ -99,7 +99,7 @@ public class UINotificationFullController : MonoBehaviour
 		OnBtnNoClick(btnNo);
 	}
 
-	void FixedUpdate()
+	void Update()
 	{
 		// Unlike the other dialog, there is no delay after opening, so a held back press closes it
 		// at once.
@@ -150,6 +150,11 @@ public class UINotificationFullController : MonoBehaviour
 			}
 		}
 
+		// Both callbacks are stored even when their button is hidden, since the submit key and back
+		// still answer OK and No.
+		okCallback = setting.OnOkClick;
+		noCallback = setting.OnNoClick;
+
 		if(string.IsNullOrEmpty(setting.OkLocalKey))
 		{
 			okText.transform.parent.gameObject.SetActive(false);
@@ -166,9 +171,6 @@ public class UINotificationFullController : MonoBehaviour
 			{
 				okText.text = setting.OkLocalKey;
 			}
-			// The OK callback is stored only when the button is shown; otherwise the previous
-			// value, null on first use, is kept.
-			okCallback = setting.OnOkClick;
 		}
 
 		if(string.IsNullOrEmpty(setting.NoLocalKey))
@@ -187,7 +189,6 @@ public class UINotificationFullController : MonoBehaviour
 			{
 				noText.text = setting.NoLocalKey;
 			}
-			noCallback = setting.OnNoClick;
 		}
 
 		endCallback = setting.EndCallback;

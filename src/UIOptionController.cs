@@ -134,10 +134,10 @@ public class UIOptionController : MonoBehaviour
     }
 
     /// <summary>
-    /// The Android back key is polled here in addition to the registered back handler, and both
-    /// routes go through OnCloseClick.
+    /// The Android back key is polled here once a frame in addition to the registered back
+    /// handler, and both routes go through OnCloseClick.
     /// </summary>
-    private void FixedUpdate()
+    private void Update()
     {
         if (Singleton<PlatformControllerManager>.Instance.AndroidBackBtnDown())
         {
@@ -596,7 +596,7 @@ public class UIOptionController : MonoBehaviour
         if (Singleton<PlatformControllerManager>.Instance.nowControl == EnumPlatformControl.JOYSTICK)
         {
             // Back is unhooked during the gamepad confirm so pressing back cannot close the panel
-            // under the dialog. It is re-registered only on cancel.
+            // under the dialog. It is re-registered on either answer.
             Singleton<PlatformControllerManager>.Instance.DeregisterOnBackDown(OnBack);
             // The dialog opens a frame later, after the switch, so the submit that triggered this
             // click does not also answer it.
@@ -606,9 +606,9 @@ public class UIOptionController : MonoBehaviour
                 TSRootBehaviour<UIRootController>.Instance.notificationCtrl.transform.SetAsLastSibling();
                 TSRootBehaviour<UIRootController>.Instance.notificationCtrl.ShowConfirm("UINotification_Confirm_Gamepad", ConstValue.SYSTEM_AVATAR_IMG, ConstValue.SYSTEM_AVATAR_NAME_LOCKEY, (bool isYes) =>
                 {
+                    Singleton<PlatformControllerManager>.Instance.RegisterOnBackDown(OnBack);
                     if (!isYes)
                     {
-                        Singleton<PlatformControllerManager>.Instance.RegisterOnBackDown(OnBack);
                         Singleton<AnalyticManager>.Instance.SendOptionSelectPadCancel();
                         // Cancelling reverts to MOUSE_KEYBOARD, whatever the mode was before.
                         Singleton<PlatformControllerManager>.Instance.nowControl = EnumPlatformControl.MOUSE_KEYBOARD;

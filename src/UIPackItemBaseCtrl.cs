@@ -211,6 +211,15 @@ public class UIPackItemBaseCtrl : MonoBehaviour
         // temp[1].
         string[] array = googleData.includeItemDescription.Split('#');
 
+        // The entries of an earlier Init on this card go first, so each entry shows once.
+        foreach (GameObject column in packIncludeList)
+        {
+            foreach (Transform entry in column.transform)
+            {
+                Destroy(entry.gameObject);
+            }
+        }
+
         //include物件
         for (int i = 0; i < array.Length; i++)
         {

@@ -16,7 +16,7 @@ public class UIShopController : TSBaseBehaviour
     /// <summary>
     /// 類別狀態
     /// </summary>
-    public static bool isInstance = false;
+    public bool isInstance = false;
 
     /// <summary>
     /// 關閉按鈕
@@ -255,12 +255,13 @@ public class UIShopController : TSBaseBehaviour
     }
 
     /// <summary>
-    /// FixedUpdate
+    /// Update
     /// </summary>
-    private void FixedUpdate()
+    private void Update()
     {
-        // Polled every physics step. A back press is ignored while the connect block is up.
-        if (SolvoVik.Utilities.Singleton<PlatformControllerManager>.Instance.AndroidBackBtnDown() && !connectBlock.activeInHierarchy)
+        // Polled once a frame. A back press is ignored while the redeem prompt is open or the
+        // connect block is up.
+        if (SolvoVik.Utilities.Singleton<PlatformControllerManager>.Instance.AndroidBackBtnDown() && enableHotkey && !connectBlock.activeInHierarchy)
         {
             OnCloseBtnClick(closeBtn);
         }
@@ -694,8 +695,8 @@ public class UIShopController : TSBaseBehaviour
     /// </summary>
     private void OnRequestProductData(List<IAPProduct> products)
     {
-        // The fetch can finish after the shop has been closed. This guard stops access to
-        // destroyed UI.
+        // The fetch can finish after this shop has been closed, even once another has opened. This
+        // guard, kept by each shop, stops access to destroyed UI.
         if (false == isInstance)
         {
             Debug.LogWarning("OnRequestProductData call but gameobject is Destroy");

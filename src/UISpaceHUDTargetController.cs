@@ -99,7 +99,8 @@ public class UISpaceHUDTargetController : MonoBehaviour {
 
 	/// <summary>
 	/// Each check returns early and leaves the fields as they were before the call, except
-	/// missionData, layerBase and coordinateInfo, which may already hold the new, partial values.
+	/// missionData, layerBase and coordinateInfo, which may already hold the new, partial values;
+	/// a missing mission row also clears coordinateInfo, so no target is matched against it.
 	/// </summary>
 	public void SetTargetInfo(string starId) {
 		//Check MissionInfo
@@ -113,6 +114,7 @@ public class UISpaceHUDTargetController : MonoBehaviour {
 		missionData = Singleton<GoogleDataLinker>.Instance.missionDataView.GetMissionData(missionInfo.missionId);
 		if (missionData == null) {
 			Debug.LogError("UISpaceHUDTargetController SetTargetInfo missionData is null");
+			coordinateInfo = null;
 			return;
 		}
 

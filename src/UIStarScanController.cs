@@ -49,8 +49,9 @@ public class UIStarScanController : TSBaseBehaviour {
 	}
 
 	/// <summary>
-	/// Returns false on inconsistent data, which needs total &gt;= good &gt;= number and total &gt;
-	/// 0. planetNumber is the 1-based slot of the scored planet, or 0 for none.
+	/// Returns false on inconsistent data, which needs total &gt;= good, total &gt; 0 and a
+	/// planetNumber within the slots. planetNumber is the 1-based slot of the scored planet, or 0
+	/// for none.
 	/// </summary>
 	private bool EffectInit(StarGoogleData starData) {
 		//Init Effect Data
@@ -59,7 +60,7 @@ public class UIStarScanController : TSBaseBehaviour {
 		//Check Data Good
 		if (starData.planetTotal < starData.planetGood || 
 			starData.planetTotal <= 0 || 
-			starData.planetGood < starData.planetNumber) {
+			exos.Count < starData.planetNumber) {
 			Debug.LogError(string.Format("StarScan EffectInit Error: Total[{0}] Good[{1}] Num[{2}]",
 				starData.planetTotal, starData.planetGood, starData.planetNumber));
 			return false;
@@ -69,7 +70,7 @@ public class UIStarScanController : TSBaseBehaviour {
 		//Set Result List
 		//---Is Good?(Score=1)
 		if (starData.planetNumber > 0) {
-			// With planetNumber 2, total 5 and good 2, slot 1 gets the real score; 4 more slots
+			// With planetNumber 3, total 5 and good 2, slot 2 gets the real score; 4 more slots
 			// are drawn, and the first of them is also marked good.
 			goodPlanetIdx = starData.planetNumber - 1;
 			showPlanets.Add(new StarScanPlanetInfo(goodPlanetIdx, true));
@@ -123,13 +124,16 @@ public class UIStarScanController : TSBaseBehaviour {
 				string[] azLetters = new string[] { "A","B","C","D","E","F","G","H","I","J","K","L","M","N","O","P",
 					"Q","R","S","T","U","V","W","X","Y","Z"};
 				CoordinateInfo info = TSRootBehaviour<GameController>.Instance.spaceCtrl.GetCoordinateInfoForMissionHint(starBase.starBaseData.worldPos);
-				// Shows area X and Y as two digits each, followed by three random letters.
-				graphCText.text = string.Format("{0:00}{1:00}{2}{3}{4}", 
-					info.areaX, 
-					info.areaY,
-					azLetters[UnityEngine.Random.Range(0, azLetters.Length)],
-					azLetters[UnityEngine.Random.Range(0, azLetters.Length)],
-					azLetters[UnityEngine.Random.Range(0, azLetters.Length)]);
+				// Shows area X and Y as two digits each, followed by three random letters; a place
+				// with no coordinate info leaves the text as it was.
+				if (info != null) {
+					graphCText.text = string.Format("{0:00}{1:00}{2}{3}{4}", 
+						info.areaX, 
+						info.areaY,
+						azLetters[UnityEngine.Random.Range(0, azLetters.Length)],
+						azLetters[UnityEngine.Random.Range(0, azLetters.Length)],
+						azLetters[UnityEngine.Random.Range(0, azLetters.Length)]);
+				}
 			}
 			break;
 		default:

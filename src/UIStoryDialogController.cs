@@ -86,8 +86,8 @@ public class UIStoryDialogController : TSBaseBehaviour {
 	/// <summary>
 	/// Android back acts as Next at most once every 0.05s.
 	/// </summary>
-	private void FixedUpdate() {
-		timerAndroidBackBtn -= Time.fixedDeltaTime;
+	private void Update() {
+		timerAndroidBackBtn -= Time.deltaTime;
 		if (timerAndroidBackBtn <= 0 && Singleton<PlatformControllerManager>.Instance.AndroidBackBtnDown()) {
 			OnNextClick(nextBtn);
 			timerAndroidBackBtn = 0.05f;

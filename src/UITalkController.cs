@@ -38,7 +38,7 @@ public class UITalkController : MonoBehaviour
     /// <summary>
     /// The Android back key closes the talk like the close button.
     /// </summary>
-    void FixedUpdate()
+    void Update()
     {
         if (Singleton<PlatformControllerManager>.Instance.AndroidBackBtnDown())
         {

@@ -224,6 +224,8 @@ namespace SolvoVik.Utilities
             // Suspends the coroutine until the request completes or times out.
             yield return request.Send();
             callback(request);
+            // The callback has read the response, so the request and its handlers are released.
+            request.Dispose();
         }
 
         private static IEnumerator DoRequest<TPayload>(string url, Config config, TPayload payload,
@@ -232,6 +234,7 @@ namespace SolvoVik.Utilities
             UnityWebRequest request = CreateWebRequest(url, config, payload);
             yield return request.Send();
             callback(request);
+            request.Dispose();
         }
 
         /// <summary>

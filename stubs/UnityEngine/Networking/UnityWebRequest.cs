@@ -28,6 +28,13 @@ namespace UnityEngine.Networking
 
     public void SetRequestHeader(string name, string value) { headers[name] = value; }
 
+    /// <summary>Releases the request and its upload and download handlers; they are not read after it.</summary>
+    public void Dispose()
+    {
+      uploadHandler = null;
+      downloadHandler = null;
+    }
+
     public AsyncOperation Send()
     {
       var operation = new AsyncOperation();

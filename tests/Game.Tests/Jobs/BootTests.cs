@@ -15,6 +15,8 @@ namespace Game.Tests.Jobs
       Assert.Contains("playText: PLAY", screen);
       Assert.Contains("versionText: v2.9.0", screen);
       Assert.DoesNotContain("restartBtn", screen);
+      // The view's half-width on the portrait screen: 9.6 * 1080 / 1920.
+      Assert.Equal(5.4f, CameraGroupController.Instance.camWidthSize, 3);
     }
 
     [Fact]

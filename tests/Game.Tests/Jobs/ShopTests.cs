@@ -205,6 +205,14 @@ namespace Game.Tests.Jobs
       WithServer(server => {
         var run = GameRun.NewGameInRoom();
         run.Key("Shop");
+        // Back answers the prompt, not the shop under it.
+        run.Click("redeemBtn");
+        run.Wait(0.3f);
+        run.Key("Escape");
+        run.Wait(0.3f);
+        Assert.DoesNotContain("confirmInputText", run.Screen);
+        Assert.Contains("[redeemBtn]", run.Screen);
+
         run.Click("redeemBtn");
         run.Click("confirmInputBtnYes");
         Assert.Contains("notificationMsgText: That code didn't work. Please check it and try again.", run.Screen);

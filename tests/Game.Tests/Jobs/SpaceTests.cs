@@ -63,6 +63,7 @@ namespace Game.Tests.Jobs
       run.Click("confirmBtnNo");
       run.Wait(0.5f);
       Assert.Contains("confirmMsgText: Move the telescope back to where it started?", run.Screen);
+      Assert.Equal("confirmBtnYes", UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject?.name);
       run.Click("confirmBtnYes");
       run.Wait(2f);
       Assert.Contains("teachScanBtnTutorial", run.Screen);
@@ -318,13 +319,19 @@ namespace Game.Tests.Jobs
       run.Wait(5f);
       Assert.Equal(1, ended);
 
-      // The scored planet must lie among the good ones, else the scan finds no life.
-      StarGoogleData wrong = sheet.GetData("ExoStarYellow");
-      wrong.planetNumber = wrong.planetGood + 1;
-      scan.ShowEffect(null, wrong, () => ended++);
+      // The scored planet may sit in any slot of the scan, past the count of good ones too; a slot the scan lacks finds
+      // no life.
+      StarGoogleData data = sheet.GetData("ExoStarYellow");
+      data.planetNumber = data.planetGood + 1;
+      scan.ShowEffect(null, data, () => ended++);
+      run.WaitFor("statusText: Planets found");
+      Assert.Equal(0.77f, scan.exos[data.planetNumber - 1].percentValue);
+      run.Wait(5f);
+      data.planetNumber = scan.exos.Count + 1;
+      scan.ShowEffect(null, data, () => ended++);
       run.WaitFor("statusText: No life found");
       run.Wait(3f);
-      Assert.Equal(2, ended);
+      Assert.Equal(3, ended);
 
       var signal = new GameObject("signal").AddComponent<StarBase>();
       signal.starBaseData = new StarBaseData { worldPos = new Vector3(6f, 27f, 0f) };
@@ -332,7 +339,7 @@ namespace Game.Tests.Jobs
       run.WaitFor("statusText: Unknown signal");
       Assert.Matches("graphCText: 0103[A-Z]{3}", run.Screen);
       run.Wait(3f);
-      Assert.Equal(3, ended);
+      Assert.Equal(4, ended);
     }
 
     [Fact]

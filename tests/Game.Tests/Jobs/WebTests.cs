@@ -1,5 +1,6 @@
 // Issue: web services: the remote settings and discount labels, the survey, through the web server stand-in as the proxy.
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Http;
 using GameServer;
@@ -70,6 +71,26 @@ namespace Game.Tests.Jobs
       run.Click("btnNo");
       Assert.DoesNotContain("titleText: Survey", run.Screen);
       Assert.Empty(Application.openedURLs);
+    }
+
+    [Fact]
+    public void SurveyWhoseServerHidesAButtonIsStillAnsweredByItsKey()
+    {
+      string folder = Directory.CreateTempSubdirectory().FullName;
+      File.Copy(Path.Combine(AppContext.BaseDirectory, "GameSetting.json"), Path.Combine(folder, "GameSetting.json"));
+      var hiding = new WebServer(folder, 0);
+      hiding.Start();
+      HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + hiding.port, true);
+      try {
+        foreach (string button in new[] { "No", "Yes" }) {
+          File.WriteAllText(Path.Combine(folder, "SurveySetting.json"), "{\"EN\": {\"UISurvey_" + button + "\": \"\"}}");
+          GameRun run = RunWhereEarthIsFound();
+          run.WaitFor("titleText: Survey");
+          run.Key(button == "No" ? "Cancel" : "Submit");
+          Assert.DoesNotContain("titleText: Survey", run.Screen);
+        }
+      }
+      finally { hiding.Stop(); }
     }
   }
 }

@@ -32,9 +32,8 @@ namespace SolvoVik.Utilities.UGUI
             if (!isForceShowOff)
             {
                 // Fades in only when content is taller than the viewport. For example, content
-                // offsets spanning 800 against a viewport spanning 600 gives 800 > 600, so the
-                // alpha target is 1.
-                if (scrollRect.content.offsetMax.y - scrollRect.content.offsetMin.y > rt.offsetMax.y - rt.offsetMin.y)
+                // 800 high against a viewport 600 high gives 800 > 600, so the alpha target is 1.
+                if (scrollRect.content.rect.height > rt.rect.height)
                 {
                     to = 1f;
                 }
