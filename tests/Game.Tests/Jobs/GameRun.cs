@@ -105,6 +105,17 @@ namespace Game.Tests.Jobs
       Wait(1f);
     }
 
+    /// <summary>In the telescope's tutorial: moves off its first star, then answers its REPOSITION step, which brings the
+    /// view back onto it.</summary>
+    public void RepositionToTheTutorialsStar()
+    {
+      Key("Horizontal", 3.5f);
+      Wait(4f);
+      Click("repositionBtn");
+      Click("confirmBtnYes");
+      Wait(2f);
+    }
+
     /// <summary>Waits until the screen shows text, for at most that long.</summary>
     public void WaitFor(string text, float seconds = 10f)
     {

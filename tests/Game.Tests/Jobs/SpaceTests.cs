@@ -105,11 +105,7 @@ namespace Game.Tests.Jobs
           run.Click("goToSpaceBtn");
           run.Wait(1f);
         }
-        run.Key("Horizontal", 3.5f);
-        run.Wait(4f);
-        run.Click("repositionBtn");
-        run.Click("confirmBtnYes");
-        run.Wait(2f);
+        run.RepositionToTheTutorialsStar();
         run.Click("scanMobileCtrl");
         run.WaitFor("spaceDialogue: SHIP: This star is dead. No planets circle it.");
       }
@@ -133,11 +129,7 @@ namespace Game.Tests.Jobs
       run.Key("Scan");
       run.Wait(3f);
       Assert.Empty(SaveInfoManager.Instance.playerInfo.starInfos);
-      run.Key("Horizontal", 3.5f);
-      run.Wait(4f);
-      run.Click("repositionBtn");
-      run.Click("confirmBtnYes");
-      run.Wait(2f);
+      run.RepositionToTheTutorialsStar();
       run.Key("Scan");
       run.WaitFor("statusText: No life found");
       run.WaitFor("spaceDialogue: SHIP: This star is dead. No planets circle it.");

@@ -29,11 +29,7 @@ namespace Game.Tests.Jobs
       var run = GameRun.NewGameInRoom();
       // The telescope's tutorial, then the mission list's.
       run.Click("goToSpaceBtn");
-      run.Key("Horizontal", 3.5f);
-      run.Wait(4f);
-      run.Click("repositionBtn");
-      run.Click("confirmBtnYes");
-      run.Wait(2f);
+      run.RepositionToTheTutorialsStar();
       run.Click("scanMobileCtrl");
       run.Wait(5f);
       run.Key("Horizontal", 0.95f);
