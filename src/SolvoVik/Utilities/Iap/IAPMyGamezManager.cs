@@ -127,13 +127,13 @@ namespace SolvoVik.Utilities.Iap
 
         void OnExitGame(string result)
         {
-            bool isFalse = false;
+            bool isExit = false;
             if (result.Equals("1"))
-                isFalse = true;
+                isExit = true;
             else
-                isFalse = false;
+                isExit = false;
 
-            if (null != onExitGame) { onExitGame.Invoke(isFalse); }
+            if (null != onExitGame) { onExitGame.Invoke(isExit); }
         }
     }
 
