@@ -9,10 +9,6 @@ using UnityEngine;
 
 public class AnalyticManager : Singleton<AnalyticManager>
 {
-    /// <summary>
-    /// Load and Save pass the same text as a literal. Changing this constant alone does not change
-    /// where the record is saved.
-    /// </summary>
     public const string analyticKey = "ANALYTICINFO";
     public AnalyticInfo analyticInfo;
     public GoogleAnalyticsV4 googleAnalytics;
@@ -20,10 +16,6 @@ public class AnalyticManager : Singleton<AnalyticManager>
     /// This flag gates only the Google Analytics debug logs. Other Debug.Log calls ignore it.
     /// </summary>
     private static readonly bool EnableLog = true;
-
-    public AnalyticManager()
-    {
-    }
 
     private void Awake()
     {
@@ -59,10 +51,8 @@ public class AnalyticManager : Singleton<AnalyticManager>
         {
             return;
         }
-        AnalyticInfo analyticInfo = this.analyticInfo;
-        analyticInfo.deltaSec = analyticInfo.deltaSec + Time.fixedDeltaTime;
-        AnalyticInfo analyticInfo1 = this.analyticInfo;
-        analyticInfo1.playSec = analyticInfo1.playSec + Time.fixedDeltaTime;
+        this.analyticInfo.deltaSec += Time.fixedDeltaTime;
+        this.analyticInfo.playSec += Time.fixedDeltaTime;
     }
 
     /// <summary>
@@ -106,7 +96,7 @@ public class AnalyticManager : Singleton<AnalyticManager>
     {
         try
         {
-            this.analyticInfo = Singleton<SaveHelper>.Instance.LoadFile<AnalyticInfo>("ANALYTICINFO");
+            this.analyticInfo = Singleton<SaveHelper>.Instance.LoadFile<AnalyticInfo>(analyticKey);
         }
         catch
         {
@@ -125,20 +115,17 @@ public class AnalyticManager : Singleton<AnalyticManager>
     /// </summary>
     private void LogEvent(EnumAnalytic category, string action, string label, string value)
     {
-        string str = string.Format("{0}:{1}:{2}:{3}", new object[] { category.ToString(), action, label, value });
-        Singleton<GameAnalyticsController>.Instance.SendEvent(str);
+        Singleton<GameAnalyticsController>.Instance.SendEvent(string.Format("{0}:{1}:{2}:{3}", category.ToString(), action, label, value));
     }
 
     private void LogEvent(EnumAnalytic category, string action, string label)
     {
-        string str = string.Format("{0}:{1}:{2}", category.ToString(), action, label);
-        Singleton<GameAnalyticsController>.Instance.SendEvent(str);
+        Singleton<GameAnalyticsController>.Instance.SendEvent(string.Format("{0}:{1}:{2}", category.ToString(), action, label));
     }
 
     private void LogEvent(EnumAnalytic category, string action)
     {
-        string str = string.Format("{0}:{1}", category.ToString(), action);
-        Singleton<GameAnalyticsController>.Instance.SendEvent(str);
+        Singleton<GameAnalyticsController>.Instance.SendEvent(string.Format("{0}:{1}", category.ToString(), action));
     }
 
     /// <summary>
@@ -147,14 +134,12 @@ public class AnalyticManager : Singleton<AnalyticManager>
     /// </summary>
     private void LogEvent(EnumAnalytic category, string action, string label, float time)
     {
-        string str = string.Format("{0}:{1}:{2}", category.ToString(), action, label);
-        Singleton<GameAnalyticsController>.Instance.SendEvent(str, time);
+        Singleton<GameAnalyticsController>.Instance.SendEvent(string.Format("{0}:{1}:{2}", category.ToString(), action, label), time);
     }
 
     private void LogEvent(EnumAnalytic category, string action, float time)
     {
-        string str = string.Format("{0}:{1}", category.ToString(), action);
-        Singleton<GameAnalyticsController>.Instance.SendEvent(str, time);
+        Singleton<GameAnalyticsController>.Instance.SendEvent(string.Format("{0}:{1}", category.ToString(), action), time);
     }
 
     private void LogFbEvent(string logEvent)
@@ -322,8 +307,7 @@ public class AnalyticManager : Singleton<AnalyticManager>
     /// </summary>
     private void LogProgress(ProgressionStatus status, string storyId)
     {
-        GameAnalyticsSDK.GAProgressionStatus pROGRESSIONEVENTSTATUS = (GameAnalyticsSDK.GAProgressionStatus)status;
-        Singleton<GameAnalyticsController>.Instance.SendProgressionEvents(pROGRESSIONEVENTSTATUS, storyId);
+        Singleton<GameAnalyticsController>.Instance.SendProgressionEvents((GameAnalyticsSDK.GAProgressionStatus)status, storyId);
     }
 
     /// <summary>
@@ -351,7 +335,7 @@ public class AnalyticManager : Singleton<AnalyticManager>
         }
         try
         {
-            Singleton<SaveHelper>.Instance.SaveFile(this.analyticInfo, "ANALYTICINFO");
+            Singleton<SaveHelper>.Instance.SaveFile(this.analyticInfo, analyticKey);
         }
         catch
         {
@@ -421,10 +405,10 @@ public class AnalyticManager : Singleton<AnalyticManager>
     /// </summary>
     public void SendEndScreen()
     {
-        float single = this.analyticInfo.playSec / 60f;
-        string str = Singleton<SaveInfoManager>.Instance.playerInfo.totalCollectionCount.ToString();
-        this.LogEvent(EnumAnalytic.MenuButton, "EndScreen", str, single);
-        this.LogGaEvent("UI_Results", "Enter", (long)Singleton<SaveInfoManager>.Instance.playerInfo.totalCollectionCount);
+        float playMinutes = this.analyticInfo.playSec / 60f;
+        string collectionCount = Singleton<SaveInfoManager>.Instance.playerInfo.totalCollectionCount.ToString();
+        this.LogEvent(EnumAnalytic.MenuButton, "EndScreen", collectionCount, playMinutes);
+        this.LogGaEvent("UI_Results", "Enter", Singleton<SaveInfoManager>.Instance.playerInfo.totalCollectionCount);
     }
 
     public void SendEndShareFacebook()
@@ -474,8 +458,8 @@ public class AnalyticManager : Singleton<AnalyticManager>
     /// </summary>
     public void SendFoundStar(string starId)
     {
-        float single = this.analyticInfo.deltaSec / 60f;
-        this.LogEvent(EnumAnalytic.SpaceEvents, "FoundStar", starId, single);
+        float deltaMinutes = this.analyticInfo.deltaSec / 60f;
+        this.LogEvent(EnumAnalytic.SpaceEvents, "FoundStar", starId, deltaMinutes);
         this.analyticInfo.deltaSec = 0f;
     }
 
@@ -532,12 +516,12 @@ public class AnalyticManager : Singleton<AnalyticManager>
     /// </summary>
     public void SendGameQuit()
     {
-        string str = Singleton<SaveInfoManager>.Instance.playerInfo.lastStarId;
-        if (string.IsNullOrEmpty(str))
+        string lastStarId = Singleton<SaveInfoManager>.Instance.playerInfo.lastStarId;
+        if (string.IsNullOrEmpty(lastStarId))
         {
             return;
         }
-        this.LogEvent(EnumAnalytic.Game, "Quit", str);
+        this.LogEvent(EnumAnalytic.Game, "Quit", lastStarId);
     }
 
     public void SendGameTalkEnd(string storyId)
@@ -776,33 +760,33 @@ public class AnalyticManager : Singleton<AnalyticManager>
     /// </summary>
     public void SendModeSelect(EnumDifficultyMode mode)
     {
-        string str = "Easy";
+        string label = "Easy";
         switch (mode)
         {
             case EnumDifficultyMode.EASY:
-                str = "Easy";
+                label = "Easy";
                 break;
             case EnumDifficultyMode.HARD:
-                str = "Hard";
+                label = "Hard";
                 break;
             case EnumDifficultyMode.VERY_EASY:
-                str = "VeryEasy";
+                label = "VeryEasy";
                 break;
             case EnumDifficultyMode.PC_2:
-                str = "pc2";
+                label = "pc2";
                 break;
             case EnumDifficultyMode.PC_3:
-                str = "pc3";
+                label = "pc3";
                 break;
         }
-        this.LogEvent(EnumAnalytic.MenuButton, "ModeSelect", str);
-        this.LogGaEvent("UI_Difficulty", "Select", str);
+        this.LogEvent(EnumAnalytic.MenuButton, "ModeSelect", label);
+        this.LogGaEvent("UI_Difficulty", "Select", label);
     }
 
     public void SendMusicBtn(bool turnOn)
     {
-        string str = (turnOn ? "MusicOn" : "MusicOff");
-        this.LogEvent(EnumAnalytic.RoomButton, "OptionButton", str);
+        string label = (turnOn ? "MusicOn" : "MusicOff");
+        this.LogEvent(EnumAnalytic.RoomButton, "OptionButton", label);
     }
 
     public void SendOptionBtn()
@@ -838,7 +822,7 @@ public class AnalyticManager : Singleton<AnalyticManager>
         {
             return;
         }
-        string str = "EasyToHard";
+        string modeChange = "EasyToHard";
         switch (originMode)
         {
             case EnumDifficultyMode.EASY:
@@ -847,10 +831,10 @@ public class AnalyticManager : Singleton<AnalyticManager>
                     case EnumDifficultyMode.EASY:
                         return;
                     case EnumDifficultyMode.HARD:
-                        str = "EasyToHard";
+                        modeChange = "EasyToHard";
                         break;
                     case EnumDifficultyMode.VERY_EASY:
-                        str = "EasyToVeryEasy";
+                        modeChange = "EasyToVeryEasy";
                         break;
                 }
                 break;
@@ -858,12 +842,12 @@ public class AnalyticManager : Singleton<AnalyticManager>
                 switch (changeMode)
                 {
                     case EnumDifficultyMode.EASY:
-                        str = "HardToEasy";
+                        modeChange = "HardToEasy";
                         break;
                     case EnumDifficultyMode.HARD:
                         return;
                     case EnumDifficultyMode.VERY_EASY:
-                        str = "HardToVeryEasy";
+                        modeChange = "HardToVeryEasy";
                         break;
                 }
                 break;
@@ -871,10 +855,10 @@ public class AnalyticManager : Singleton<AnalyticManager>
                 switch (changeMode)
                 {
                     case EnumDifficultyMode.EASY:
-                        str = "VeryEasyToEasy";
+                        modeChange = "VeryEasyToEasy";
                         break;
                     case EnumDifficultyMode.HARD:
-                        str = "VeryEasyToHard";
+                        modeChange = "VeryEasyToHard";
                         break;
                     case EnumDifficultyMode.VERY_EASY:
                         return;
@@ -886,7 +870,7 @@ public class AnalyticManager : Singleton<AnalyticManager>
                     case EnumDifficultyMode.PC_2:
                         return;
                     case EnumDifficultyMode.PC_3:
-                        str = "Pc2ToPc3";
+                        modeChange = "Pc2ToPc3";
                         break;
                 }
                 break;
@@ -894,14 +878,14 @@ public class AnalyticManager : Singleton<AnalyticManager>
                 switch (changeMode)
                 {
                     case EnumDifficultyMode.PC_2:
-                        str = "Pc3ToPc2";
+                        modeChange = "Pc3ToPc2";
                         break;
                     case EnumDifficultyMode.PC_3:
                         return;
                 }
                 break;
         }
-        this.LogEvent(EnumAnalytic.Option, str, storyId);
+        this.LogEvent(EnumAnalytic.Option, modeChange, storyId);
         this.analyticInfo.firstChangeGameMode = true;
     }
 
@@ -930,17 +914,17 @@ public class AnalyticManager : Singleton<AnalyticManager>
     /// </summary>
     public void SendPostModeSelect(EnumPostMode mode)
     {
-        string str = "Normal";
+        string label = "Normal";
         switch (mode)
         {
             case EnumPostMode.NORMAL:
-                str = "Normal";
+                label = "Normal";
                 break;
             case EnumPostMode.FREE:
-                str = "Free";
+                label = "Free";
                 break;
         }
-        this.LogGaEvent("UI_PostMode", "Select", str);
+        this.LogGaEvent("UI_PostMode", "Select", label);
     }
 
     public void SendPreRateUs(string storyId, bool selectYes)
@@ -988,9 +972,9 @@ public class AnalyticManager : Singleton<AnalyticManager>
 
     public void SendRateUs(string storyId, bool selectYes)
     {
-        string str = (selectYes ? "Yes" : "No");
-        this.LogEvent(EnumAnalytic.IAP, "RateUs", storyId, str);
-        this.LogGaEvent("UI_RateUs", str, storyId);
+        string answer = (selectYes ? "Yes" : "No");
+        this.LogEvent(EnumAnalytic.IAP, "RateUs", storyId, answer);
+        this.LogGaEvent("UI_RateUs", answer, storyId);
     }
 
     public void SendReposition(string storyID)
@@ -1164,8 +1148,8 @@ public class AnalyticManager : Singleton<AnalyticManager>
 
     public void SendSoundBtn(bool turnOn)
     {
-        string str = (turnOn ? "SoundOn" : "SoundOff");
-        this.LogEvent(EnumAnalytic.RoomButton, "OptionButton", str);
+        string label = (turnOn ? "SoundOn" : "SoundOff");
+        this.LogEvent(EnumAnalytic.RoomButton, "OptionButton", label);
     }
 
     /// <summary>

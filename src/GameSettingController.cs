@@ -30,12 +30,12 @@ public class GameSettingController : Singleton<GameSettingController> {
 			return;
 
 		try{
-			Dictionary<string, GameSetting> T =  JsonConvert.DeserializeObject<Dictionary<string, GameSetting>>(text);
-			if (T != null){
+			Dictionary<string, GameSetting> settingsByGroup =  JsonConvert.DeserializeObject<Dictionary<string, GameSetting>>(text);
+			if (settingsByGroup != null){
 				string groupStr = ConstValue.GAME_GROUP.ToString();
 				// A response without this game's group leaves the values unchanged.
-				if (T.ContainsKey(groupStr)){
-					GameSetting setting = T[groupStr];
+				if (settingsByGroup.ContainsKey(groupStr)){
+					GameSetting setting = settingsByGroup[groupStr];
 					this.surveyShowPercent = setting.surveyShowPercent;
 					this.enableRedeem = setting.enableRedeem;
 				}
@@ -50,13 +50,13 @@ public class GameSettingController : Singleton<GameSettingController> {
 			return;
 
 		try{
-			IDictionary<string, IDictionary<string, string>> T =  JsonConvert.DeserializeObject<IDictionary<string, IDictionary<string, string>>>(text);
-			if (T != null){
+			IDictionary<string, IDictionary<string, string>> discountsByPlatform =  JsonConvert.DeserializeObject<IDictionary<string, IDictionary<string, string>>>(text);
+			if (discountsByPlatform != null){
 				// Only the android entry is read, on every platform.
 				string os = "android";
 				if (!string.IsNullOrEmpty(os)){
-					if (T.ContainsKey(os)){
-						this.discountSetting = T[os];
+					if (discountsByPlatform.ContainsKey(os)){
+						this.discountSetting = discountsByPlatform[os];
 					}
 				}
 			}
@@ -77,8 +77,8 @@ public class GameSettingController : Singleton<GameSettingController> {
 			return;
 
 		try{
-			IDictionary<string, IDictionary<string, string>>  T =  JsonConvert.DeserializeObject<IDictionary<string, IDictionary<string, string>>>(text);
-			TSSingleton<LocalizationManager>.Instance.UpdateLocalizationStrings(T);
+			IDictionary<string, IDictionary<string, string>>  stringDatas =  JsonConvert.DeserializeObject<IDictionary<string, IDictionary<string, string>>>(text);
+			TSSingleton<LocalizationManager>.Instance.UpdateLocalizationStrings(stringDatas);
 		}
 		catch (Exception ex){
 			Debug.Log(ex.Message);
