@@ -183,7 +183,7 @@ public class StarBase : TSBaseBehaviour
                     break;
                 case EnumStarType.Dead:
                 case EnumStarType.DeadWithPlanet:
-                    StarInfo deadStarInfo = SaveInfoManager.Instance.GetStarInfo(starGoogleData, starBaseData) as StarInfo;
+                    StarInfo deadStarInfo = SaveInfoManager.Instance.GetStarInfo(starGoogleData, starBaseData);
                     if (null != deadStarInfo)
                     {
                         name = string.Format("{0}", deadStarInfo.systemName);

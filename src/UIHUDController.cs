@@ -89,11 +89,11 @@ public class UIHUDController : TSBaseBehaviour {
 
         // hudGlitch is taken from this same GameObject; Show calls it unconditionally, so the
         // component must be present.
-        hudGlitch = GetComponent<HUDGlitch>() as HUDGlitch;
+        hudGlitch = GetComponent<HUDGlitch>();
 
         // Must exist on this GameObject, since the normal-level branch of Show calls HUDEntry on
         // it.
-        entryEffect = GetComponent<UISpaceHUDEntry>() as UISpaceHUDEntry;
+        entryEffect = GetComponent<UISpaceHUDEntry>();
 
         filterCtrl.Init(OnFilterToggle);
     }
@@ -232,7 +232,7 @@ public class UIHUDController : TSBaseBehaviour {
 			// cacheGameObj must be active before children are toggled, and before the glitch check
 			// below that reads activeSelf.
 			cacheGameObj.SetActive(true);
-            missionInfoObj.gameObject.SetActive(false);
+            missionInfoObj.SetActive(false);
 			scanCtrl.gameObject.SetActive(false);
 			scanMobileCtrl.gameObject.SetActive(false);
 			scanPCCtrl.gameObject.SetActive(false);
@@ -324,7 +324,7 @@ public class UIHUDController : TSBaseBehaviour {
 			case EnumTutorialLv.MAX:
 			default:
 				//正式關
-                missionInfoObj.gameObject.SetActive(true);
+                missionInfoObj.SetActive(true);
 				scanCtrl.gameObject.SetActive(true);
 				repositionBtn.gameObject.SetActive(true);
 				navDialCtrl.gameObject.SetActive(true);
@@ -386,24 +386,24 @@ public class UIHUDController : TSBaseBehaviour {
 	/// </summary>
 	private void ResetTutorialSpaceMove()
 	{
-		GameObject obj = null;
+		GameObject moveTutorial = null;
 		
 		if(Singleton<PlatformControllerManager>.Instance.nowControl == EnumPlatformControl.JOYSTICK)
 		{
-			obj = navMoveJoystick;
+			moveTutorial = navMoveJoystick;
 		}
 		else
 		{
-			obj = navMovementTutorialPC;
+			moveTutorial = navMovementTutorialPC;
 		}
 
 		if(PlatformManager.nowPlatform == EnumPlatform.PC && Singleton<SaveInfoManager>.Instance.CheckProgress(EnumGameProgress.TUTORIAL_SPACEMOVE))
 		{
-			obj.SetActive(true);
+			moveTutorial.SetActive(true);
 		}
 		else
 		{
-			obj.SetActive(false);
+			moveTutorial.SetActive(false);
 		}
 	}
 
@@ -543,7 +543,7 @@ public class UIHUDController : TSBaseBehaviour {
 
     public void EnableHUDHotEffect()
     {
-        HUDRed hudRed = GetComponent<HUDRed>() as HUDRed;
+        HUDRed hudRed = GetComponent<HUDRed>();
         if (null == hudRed)
         {
             Debug.LogError("EnableHUDHotEffect hudRed null");

@@ -58,8 +58,7 @@ public class UINavMoveController : TSBaseBehaviour {
 		switch(touchPhase) {
 			case TouchPhase.Began:
 				TSRootBehaviour<AudioController>.Instance.PlayAudioSpaceHUD(AudioSpaceHUD.AudioCallType.NavMovement_Click);
-				Vector3 vector3 = new Vector3(now.x, now.y, 0);
-				rectTrans.position = vector3;
+				rectTrans.position = new Vector3(now.x, now.y, 0);
 				lineLayout.preferredHeight = 0f;
 				lineAnimator1.speed = 1f;
 				lineAnimator2.speed = 1f;
@@ -122,7 +121,7 @@ public class UINavMoveController : TSBaseBehaviour {
 				// Negating the z angle mirrors the LookAt result so the line points toward the
 				// finger in screen space.
 				anchorTrans.eulerAngles = new Vector3(0f, 0f, -anchorTrans.eulerAngles.z);
-				compass.transform.eulerAngles = new Vector3(0f, 0f, anchorTrans.eulerAngles.z);
+				compass.eulerAngles = new Vector3(0f, 0f, anchorTrans.eulerAngles.z);
 				degreeText.text = string.Format("{0}°", (int)GetVectorAngle(Vector3.up, delta));
 				break;
 		}
@@ -166,7 +165,7 @@ public class UINavMoveController : TSBaseBehaviour {
 				float inputVolume = now.sqrMagnitude;
 				TSRootBehaviour<AudioController>.Instance.SetSfxLoopAudioVolume(inputVolume);
 
-				compass.transform.LookAt(now, Vector3.forward);
+				compass.LookAt(now, Vector3.forward);
 				degreeText.text = string.Format("{0}°", (int)GetVectorAngle(Vector3.up, now));
 				break;
 		}

@@ -170,7 +170,7 @@ public class UINotificationController : TSBaseBehaviour {
 			else
 			{
 				// The object passed is not read; this only answers No.
-				OnBtnNoClick( base.gameObject );
+				OnBtnNoClick( gameObject );
 			}
 		}
 
