@@ -383,15 +383,15 @@ public class UIOptionController : MonoBehaviour
     /// </summary>
     void OnLanguageClick(GameObject obj)
     {
-        UIOptionLanguageBase objectValue = obj.GetComponent<UIOptionLanguageBase>();
-        if (null == objectValue)
+        UIOptionLanguageBase languageBase = obj.GetComponent<UIOptionLanguageBase>();
+        if (null == languageBase)
         {
             Debug.LogError("UIOption OnLanguageClick null");
             return;
         }
 
-        Singleton<SaveInfoManager>.Instance.optionInfo.language = objectValue.language;
-        TSSingleton<LocalizationManager>.Instance.nowLanguage = objectValue.language;
+        Singleton<SaveInfoManager>.Instance.optionInfo.language = languageBase.language;
+        TSSingleton<LocalizationManager>.Instance.nowLanguage = languageBase.language;
         ResetLanguageBtn();
         // Passes the saved mode, not lastSelectMode, so an uncommitted difficulty choice made
         // before switching language is dropped.

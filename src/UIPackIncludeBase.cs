@@ -30,11 +30,11 @@ public class UIPackIncludeBase : MonoBehaviour
         switch (type)
         {
             case "FASHION":
-                icon.sprite = iconList[0];
+                icon.sprite = iconList[(int)UIPackItemBaseCtrl.EnumUIPackIncludeIcon.IconFashion];
                 break;
 
             case "MISSION":
-                icon.sprite = iconList[1];
+                icon.sprite = iconList[(int)UIPackItemBaseCtrl.EnumUIPackIncludeIcon.IconMission];
                 break;
         }
     }

@@ -115,10 +115,10 @@ public class UIPackItemBaseCtrl : MonoBehaviour
                     break;
             }
 
-            UGUINavigationCtrl temp = btns[i].gameObject.GetComponent<UGUINavigationCtrl>();
-            if (null != temp)
+            UGUINavigationCtrl navigationCtrl = btns[i].gameObject.GetComponent<UGUINavigationCtrl>();
+            if (null != navigationCtrl)
             {
-                temp.onSelect = OnItemSelect;
+                navigationCtrl.onSelect = OnItemSelect;
             }
         }
     }
@@ -147,11 +147,11 @@ public class UIPackItemBaseCtrl : MonoBehaviour
         // list empty, which CheckCondition treats as met.
         if (!googleData.condition.Equals(string.Empty))
         {
-            string[] array = googleData.condition.Split(',');
+            string[] conditionIds = googleData.condition.Split(',');
 
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < conditionIds.Length; i++)
             {
-                conditionList.Add(array[i]);
+                conditionList.Add(conditionIds[i]);
             }
         }
 
@@ -208,8 +208,8 @@ public class UIPackItemBaseCtrl : MonoBehaviour
     void SetPackInclude()
     {
         // Entries are split on '#', and each is "icon@locKey"; an entry without '@' throws on
-        // temp[1].
-        string[] array = googleData.includeItemDescription.Split('#');
+        // parts[1].
+        string[] entries = googleData.includeItemDescription.Split('#');
 
         // The entries of an earlier Init on this card go first, so each entry shows once.
         foreach (GameObject column in packIncludeList)
@@ -221,17 +221,17 @@ public class UIPackItemBaseCtrl : MonoBehaviour
         }
 
         //include物件
-        for (int i = 0; i < array.Length; i++)
+        for (int i = 0; i < entries.Length; i++)
         {
             // Entries alternate between the first two include columns: index 0, 2, 4 go left and
             // 1, 3 go right, so packIncludeList needs at least two entries.
             GameObject content = TSUtil.InstantiateForUGUI(includeItemContentPrefab, packIncludeList[i % 2].transform);
 
-            UIPackIncludeBase base_ = content.GetComponent<UIPackIncludeBase>();
-            if (null != base_)
+            UIPackIncludeBase includeBase = content.GetComponent<UIPackIncludeBase>();
+            if (null != includeBase)
             {
-                string[] temp = array[i].Split('@');
-                base_.Init(temp[0], TSSingleton<LocalizationManager>.Instance.GetLocalizationString(temp[1]));
+                string[] parts = entries[i].Split('@');
+                includeBase.Init(parts[0], TSSingleton<LocalizationManager>.Instance.GetLocalizationString(parts[1]));
             }
         }
     }
@@ -445,13 +445,13 @@ public class UIPackItemBaseCtrl : MonoBehaviour
         {
             AnalyticManager.Instance.SendShopEquip(googleData.id);
 
-            EnumProduct _enm;
-            if ((ProductManager.GetEnumProductByString(googleData.product_0, out _enm)))
+            EnumProduct enumProduct;
+            if (ProductManager.GetEnumProductByString(googleData.product_0, out enumProduct))
             {
-                SaveInfoManager.Instance.UpdateProduct(_enm, true);
+                SaveInfoManager.Instance.UpdateProduct(enumProduct, true);
                 if (null != TSRootBehaviour<GameController>.Instance)
                 {
-                    TSRootBehaviour<GameController>.Instance.UpdateIAPProduct(_enm, true);
+                    TSRootBehaviour<GameController>.Instance.UpdateIAPProduct(enumProduct, true);
                 }
                 SaveInfoManager.Instance.SaveGame();
             }
@@ -467,13 +467,13 @@ public class UIPackItemBaseCtrl : MonoBehaviour
 
         if (googleData != null && !googleData.product_0.Equals(string.Empty))
         {
-            EnumProduct _enm;
-            if ((ProductManager.GetEnumProductByString(googleData.product_0, out _enm)))
+            EnumProduct enumProduct;
+            if (ProductManager.GetEnumProductByString(googleData.product_0, out enumProduct))
             {
-                SaveInfoManager.Instance.UpdateProduct(_enm, false);
+                SaveInfoManager.Instance.UpdateProduct(enumProduct, false);
                 if (null != TSRootBehaviour<GameController>.Instance)
                 {
-                    TSRootBehaviour<GameController>.Instance.UpdateIAPProduct(_enm, false);
+                    TSRootBehaviour<GameController>.Instance.UpdateIAPProduct(enumProduct, false);
                 }
                 SaveInfoManager.Instance.SaveGame();
             }
@@ -491,8 +491,8 @@ public class UIPackItemBaseCtrl : MonoBehaviour
         // Only this store entry gets platform and current language appended to its url.
         if (googleData.id == ConstValue.IAP_STORE_OPUS2)
         {
-            string langueage = "&p=Android&l=" + TSSingleton<LocalizationManager>.Instance.nowLanguage.ToString();
-            Application.OpenURL(googleData.url + langueage);
+            string languageQuery = "&p=Android&l=" + TSSingleton<LocalizationManager>.Instance.nowLanguage.ToString();
+            Application.OpenURL(googleData.url + languageQuery);
         }
         else
         {

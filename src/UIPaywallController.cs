@@ -86,8 +86,8 @@ public class UIPaywallController : MonoBehaviour
 
         // If the prefab has no UIShopItemBaseCtrl, the fetch callback still dereferences
         // paywallProductCtrl.
-        var gun = TSUtil.InstantiateForUGUI(shopItemPrefab, windowShopTrans);
-        paywallProductCtrl = gun.GetComponent<UIShopItemBaseCtrl>();
+        var item = TSUtil.InstantiateForUGUI(shopItemPrefab, windowShopTrans);
+        paywallProductCtrl = item.GetComponent<UIShopItemBaseCtrl>();
         if (null != paywallProductCtrl)
         {
             paywallProductCtrl.Init(product,OnBuyProduct, true);

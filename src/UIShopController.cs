@@ -322,7 +322,7 @@ public class UIShopController : TSBaseBehaviour
             {
                 // Parsing the index string maps 0..2 onto EnumShopTab values. If a number has no
                 // matching value, the catch block logs it and skips that tab.
-                EnumShopTab enumShopTab = (EnumShopTab)(int)System.Enum.Parse(typeof(EnumShopTab), ii.ToString());
+                EnumShopTab enumShopTab = (EnumShopTab)System.Enum.Parse(typeof(EnumShopTab), ii.ToString());
 
                 bool isShowTab = true;
                 switch (enumShopTab)
@@ -351,8 +351,8 @@ public class UIShopController : TSBaseBehaviour
                     continue;
                 }
 
-                GameObject prefab = TSUtil.InstantiateForUGUI(tabPrefab, tabGroupTrans);
-                UIShopTabBase tabBase = prefab.GetComponent<UIShopTabBase>();
+                GameObject tabObj = TSUtil.InstantiateForUGUI(tabPrefab, tabGroupTrans);
+                UIShopTabBase tabBase = tabObj.GetComponent<UIShopTabBase>();
                 tabBase.Init(enumShopTab, OnTabClick);
                 tabs.Add(tabBase);
             }
@@ -379,19 +379,19 @@ public class UIShopController : TSBaseBehaviour
             }
         }
 
-        bool check = false;
+        bool hasNowTab = false;
         for (int ii = 0; ii < tabs.Count; ++ii)
         {
             if (tabs[ii].theTab == nowTab)
             {
-                check = true;
+                hasNowTab = true;
                 break;
             }
         }
 
         // If the chosen tab was hidden, the first visible tab is used instead. With no tabs at
         // all, nowTab stays unchanged.
-        if (!check && tabs.Count > 0)
+        if (!hasNowTab && tabs.Count > 0)
         {
             nowTab = tabs[0].theTab;
         }
@@ -581,25 +581,25 @@ public class UIShopController : TSBaseBehaviour
         // is chosen.
         Canvas.ForceUpdateCanvases();
 
-        Transform child = null;
+        Transform category = null;
         switch (selTab)
         {
             case EnumShopTab.Game:
-                child = categoryUnlock;
+                category = categoryUnlock;
                 break;
             case EnumShopTab.Fashion:
-                child = categoryFashion;
+                category = categoryFashion;
                 break;
             case EnumShopTab.Misc:
-                child = categoryMisc;
+                category = categoryMisc;
                 break;
         }
 
-        if (null != child && child.childCount > 0)
+        if (null != category && category.childCount > 0)
         {
-            for (int ii = 0; ii < child.childCount; ++ii)
+            for (int ii = 0; ii < category.childCount; ++ii)
             {
-                Transform trans = child.GetChild(ii);
+                Transform trans = category.GetChild(ii);
                 // Focus goes to the first child that is backed by a known item controller. If
                 // there is none, focus falls back to the close button.
                 if (null == trans || (!inactive && !trans.gameObject.activeInHierarchy))

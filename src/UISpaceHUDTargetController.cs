@@ -244,9 +244,9 @@ public class UISpaceHUDTargetController : MonoBehaviour {
 	/// Writes the bool only on change and only while the object is active, so repeated updates
 	/// don't rewrite it.
 	/// </summary>
-	private void SetOnChange(Animator animator, string animatorInside, bool value) {
-		if (animator.gameObject.activeInHierarchy && animator.GetBool(animatorInside)!=value) {
-			animator.SetBool(animatorInside, value);
+	private void SetOnChange(Animator animator, string paramName, bool value) {
+		if (animator.gameObject.activeInHierarchy && animator.GetBool(paramName)!=value) {
+			animator.SetBool(paramName, value);
 		}
 	}
 }

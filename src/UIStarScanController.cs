@@ -79,10 +79,10 @@ public class UIStarScanController : TSBaseBehaviour {
 		}
 		//---Distribution Other
 		for (int i=0; totalCount > 0 && i < 1000000; i++) {
-			int Idx = UnityEngine.Random.Range(0, exos.Count);
-			if (!showPlanets.Exists(t => t.idx.Equals(Idx))) {
-				bool Good = goodCount > 0 ? true : false;
-				showPlanets.Add(new StarScanPlanetInfo(Idx, Good));
+			int idx = UnityEngine.Random.Range(0, exos.Count);
+			if (!showPlanets.Exists(t => t.idx.Equals(idx))) {
+				bool isGood = goodCount > 0;
+				showPlanets.Add(new StarScanPlanetInfo(idx, isGood));
 				totalCount--;
 				goodCount--;
 			}
@@ -92,9 +92,9 @@ public class UIStarScanController : TSBaseBehaviour {
 		for (int i=0;i<exos.Count;i++) {
 			exos[i].gameObject.SetActive(false);
 			exos[i].SetColor(normalColor);
-			StarScanPlanetInfo hasOne = showPlanets.Find(t => t.idx.Equals(i));
+			StarScanPlanetInfo shownPlanet = showPlanets.Find(t => t.idx.Equals(i));
 			exos[i].percentValue = 0;
-			if (hasOne != null) {
+			if (shownPlanet != null) {
 				if (goodPlanetIdx == i) {
 					exos[i].percentValue = starData.planetScore;
 				} else {
