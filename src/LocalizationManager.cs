@@ -91,14 +91,14 @@ public class LocalizationManager : TSSingleton<LocalizationManager> {
 
 		for( int i = 0; i < content.datas.Count; i++ )
 		{
-			string lockeyS = string.Empty;
-			if( content.datas[i].TryGetValue( lockey, out lockeyS ) )
+			string langKey = string.Empty;
+			if( content.datas[i].TryGetValue( lockey, out langKey ) )
 			{
 				try
 				{
                     // Enum.Parse throws on a name not in EnumLanguage; that table is logged and
                     // skipped, and the search goes on.
-                    EnumLanguage language = (EnumLanguage)Enum.Parse( typeof(EnumLanguage), lockeyS );
+                    EnumLanguage language = (EnumLanguage)Enum.Parse( typeof(EnumLanguage), langKey );
 
 					if( this.nowLanguage == language )
 					{
@@ -107,7 +107,7 @@ public class LocalizationManager : TSSingleton<LocalizationManager> {
 				}
 				catch
 				{
-					Debug.LogError( "Localization Goolge LocKey Error: " + lockeyS );
+					Debug.LogError( "Localization Goolge LocKey Error: " + langKey );
 				}
 			}
 		}

@@ -89,7 +89,6 @@ public partial class MainController : TSRootBehaviour<MainController> {
     SaveInfoManager.Instance.InitialDeviceId();
     //PlatformControllerManager
     PlatformControllerManager.Instance.eventSystem = eventSystem;
-    PlatformControllerManager.Instance.nowControl=PlatformControllerManager.Instance.nowControl;
     // init platform controller
     PlatformManager.Init(OPUSPlatformFetcher.Instance);
   }
@@ -270,8 +269,8 @@ public partial class MainController : TSRootBehaviour<MainController> {
     // A null product list means nothing has been fetched yet. Otherwise the cached list is passed
     // back at once.
     if (IAPManager.Instance.products == null) {
-      String[] deckIds = GoogleDataLinker.Instance.IAPDataView.GetIAPIDs();
-      IAPManager.Instance.RequestProductData(deckIds,deckIds,callback);
+      String[] iapIds = GoogleDataLinker.Instance.IAPDataView.GetIAPIDs();
+      IAPManager.Instance.RequestProductData(iapIds,iapIds,callback);
     }
     else if (callback != null) {
       callback(IAPManager.Instance.products);

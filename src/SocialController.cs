@@ -503,8 +503,7 @@ public class SocialController : Singleton<SocialController>
             return;
         }
 
-        EnumGameCenterAchievemnetId _id = settings[amount];
-        this.ReportAchievementProgress(_id);
+        this.ReportAchievementProgress(settings[amount]);
     }
 
     #endregion

@@ -9,5 +9,4 @@ using SolvoVik.Utilities;
 public class SolarInfoController : TSRootBehaviour<SolarInfoController> 
 {
     public List<SolarInfo> solarInfos;
-	public SolarInfoController(){}
 }

@@ -212,20 +212,20 @@ public class UIOptionController : MonoBehaviour
     {
         for (int i = 0; i < languageBtns.Length; i++)
         {
-            UIOptionLanguageBase b = languageBtns[i].GetComponent<UIOptionLanguageBase>();
-            if (b.language == Singleton<SaveInfoManager>.Instance.optionInfo.language)
+            UIOptionLanguageBase languageBase = languageBtns[i].GetComponent<UIOptionLanguageBase>();
+            if (languageBase.language == Singleton<SaveInfoManager>.Instance.optionInfo.language)
             {
-                b.frame.color = onLangFrameColor;
-                b.bg.color = onLangBgColor;
-                b.tab.color = onLangTabColor;
-                b.title.color = onLangTitleColor;
+                languageBase.frame.color = onLangFrameColor;
+                languageBase.bg.color = onLangBgColor;
+                languageBase.tab.color = onLangTabColor;
+                languageBase.title.color = onLangTitleColor;
             }
             else
             {
-                b.frame.color = offLangFrameColor;
-                b.bg.color = offLangBgColor;
-                b.tab.color = offLangTabColor;
-                b.title.color = offLangTitleColor;
+                languageBase.frame.color = offLangFrameColor;
+                languageBase.bg.color = offLangBgColor;
+                languageBase.tab.color = offLangTabColor;
+                languageBase.title.color = offLangTitleColor;
             }
         }
     }
