@@ -19,9 +19,7 @@ public class RoomCutsceneCtrl : CutsceneController {
 		TSRootBehaviour<CameraGroupController>.Instance.EnableCameras(false);
 
 		// cutscene will be play by index
-		int cutscene_index = (int)effect;
-
-		PlayCutscene(cutscene_index, delegate {
+		PlayCutscene((int)effect, delegate {
 			TSRootBehaviour<CameraGroupController>.Instance.EnableCameras (true);
 			if (callback != null) callback ();
 		});

@@ -115,7 +115,7 @@ public class RoomPropBase : MonoBehaviour
 
         // Parent rotation and scale are ignored, so a parent at (100,0) with a child at (20,5)
         // logs (120,5).
-        Vector3 posWithoutRotation = parentTrans.transform.localPosition + this.transform.localPosition;
+        Vector3 posWithoutRotation = parentTrans.localPosition + this.transform.localPosition;
         Singleton<HeatmapManager>.Instance.LogEvent("UI_RoomProp", posWithoutRotation);
     }
 }

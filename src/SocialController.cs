@@ -431,7 +431,7 @@ public class SocialController : Singleton<SocialController>
     [Conditional("ENABLE_SOCIAL")]
     public void ReportSubMissionComplete(MissionData missionData)
     {
-        string missionName = missionData.missionGroup;
+        string missionGroup = missionData.missionGroup;
         // Only Sub group missions count; other groups return before the counter or analytics
         // change.
         if (missionData.group != EnumStarGroup.Sub)
@@ -443,7 +443,7 @@ public class SocialController : Singleton<SocialController>
         // Achievement_Sub_Mission1.
         this.CheckAchivement(++socialInfo.subMissionCompleteCnt, SubMissionSettings);
         AnalyticManager.Instance.SendDoneOneSubMission(socialInfo.subMissionCompleteCnt);
-        AnalyticManager.Instance.SendCompleteSubMission(missionName);
+        AnalyticManager.Instance.SendCompleteSubMission(missionGroup);
 
         // Persists the incremented counter even when no threshold was hit.
         SaveSocialInfo();
